@@ -13,7 +13,7 @@ using System.Drawing.Printing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using System.Threading;
-using ItemManage;
+using ALSALIO.ItemManage;
 
 
 namespace ALSALIO.SampleInputsEx.App
