@@ -11,7 +11,11 @@ namespace ALSALIO.USampleInputsEx
         public void DropCodeTable() { throw new NotImplementedException(); }
         public void AddParamTable() { throw new NotImplementedException(); }
         public void SaveSampInfo(ref string info, ref decimal totalPrice) { throw new NotImplementedException(); }
-        public bool IsSave() { throw new NotImplementedException(); }
+        /// <summary>True while the record has unsaved changes (a new record counts as unsaved).</summary>
+        public bool IsSave()
+        {
+            return _isNew || SampleDs.HasChanges();
+        }
         public void CopySample() { throw new NotImplementedException(); }
         public void ImportExcel() { throw new NotImplementedException(); }
         public void CompleteWorkItem() { throw new NotImplementedException(); }
