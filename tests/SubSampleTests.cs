@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ALSALIO.SampleInputsEx.App;
+using ALSALIO.USampleInputsEx;
+using Xunit;
+
+namespace SampleInputsEx.Tests
+{
+    /// <summary>Sub-samples (jobs 10-13): the grid dgSubSample, its buttons and context menu, groups and sampling instruments.</summary>
+    public class SubSampleTests
+    {
+        /// <summary>A stored acceptance whose sub-samples have these SubCodes (SubIDSort 1, 2, ...); returns its AcceptID.</summary>
+        private static string Stored(params string[] codes)
+        {
+            string acceptID = Data.Acceptance(Data.Id("委托"), "样品" + codes[0]);
+            DbHelper.Execute("update \"LsSampPub\" set \"SubCode\" = @p1 where \"AcceptID\" = @p0", acceptID, codes[0]);
+            for (int i = 1; i < codes.Length; i++)
+                DbHelper.Execute("insert into \"LsSampPub\" (\"SampGuID\", \"AcceptID\", \"SubCode\", \"SubIDSort\", \"SampName\") values (@p0, @p1, @p2, @p3, @p4)",
+                    Guid.NewGuid().ToString(), acceptID, codes[i], i + 1, "样品" + codes[i]);
+            return acceptID;
+        }
+
+        private static string GuidOf(string acceptID, string subCode)
+        {
+            return DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0 and \"SubCode\" = @p1", acceptID, subCode).ToString();
+        }
+
+        /// <summary>An instrument of its own; returns its code.</summary>
+        private static string Instrument(string name)
+        {
+            string code = Data.Id("YQ");
+            DbHelper.Execute("insert into \"LsInstr\" (\"InstrCode\", \"InstrName\") values (@p0, @p1)", code, name);
+            return code;
+        }
+
+        private static DataGridView Grid(Form form)
+        {
+            return Ui.Get<DataGridView>(form, "dgSubSample");
+        }
+
+        private static List<string> Column(Form form, string name)
+        {
+            return Grid(form).Rows.Cast<DataGridViewRow>()
+                .Select(r => ((DataRowView)r.DataBoundItem)[name].ToString()).ToList();
+        }
+
+        private static List<string> Codes(Form form)
+        {
+            return Column(form, "SubCode");
+        }
+
+        /// <summary>Selects these grid rows as a user would: the first becomes the current row.</summary>
+        private static void Select(Form form, params int[] rows)
+        {
+            DataGridView grid = Grid(form);
+            grid.CurrentCell = grid.Rows[rows[0]].Cells[0];
+            grid.ClearSelection();
+            foreach (int i in rows) grid.Rows[i].Selected = true;
+            Ui.Pump();
+        }
+
+        private static DataRow[] Rows(USampleInputsEx u, string table, string sampGuID)
+        {
+            return u.SampleDs.Tables[table].Select("SampGuID = '" + sampGuID + "'");
+        }
+
+        [Fact]
+        public void AddThenInsert_PutsTheNewRowBeforeTheSelectedOne()
+        {
+            FrmMultiSampleInputDist form = Ui.Open();
+            try
+            {
+                Ui.Click(form, "btnAddSub");
+                Assert.Equal(new[] { "1", "2" }, Codes(form));
+                Select(form, 1);
+                Ui.Click(form, "btnInsertSub");
+                Assert.Equal(new[] { "1", "3", "2" }, Codes(form));
+                Assert.Equal(new[] { "1", "2", "3" }, Column(form, "SubIDSort"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void CopyAndBatch_CopyTheRowsWithTheirItemsAndInstruments()
+        {
+            string acceptID = Stored("1");
+            string guid = GuidOf(acceptID, "1");
+            string instr = Instrument("采样泵");
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
+            DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, instr);
+            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            try
+            {
+                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                Select(form, 0);
+                Ui.Click(form, "btnCopySub");
+                Assert.Equal(new[] { "1", "2" }, Codes(form));
+                Assert.Equal(new[] { "样品1", "样品1" }, Column(form, "SampName"));
+                string copy = Column(form, "SampGuID")[1];
+                Assert.NotEqual(guid, copy);
+                Assert.Equal("铅", Rows(u, "LsSampItem", copy).Single()["ItemName"]);
+                Assert.Equal(instr, Rows(u, "LsSampColInstr", copy).Single()["InstrCode"]);
+
+                Ui.Get<TextBox>(form, "txtNumbers").Text = "2";
+                Select(form, 0);
+                Ui.Click(form, "btnBatch");
+                Assert.Equal(new[] { "1", "2", "3", "4" }, Codes(form));
+                Assert.All(Column(form, "SampGuID").Skip(2), g => Assert.Single(Rows(u, "LsSampItem", g)));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void Delete_RemovesTheRowWithItsItemsInstrumentsAndDistribution()
+        {
+            string acceptID = Stored("1", "2");
+            string guid = GuidOf(acceptID, "2");
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
+            DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Instrument("采样泵"));
+            DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
+            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            try
+            {
+                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                Select(form, 1);
+                List<string> said = Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes);
+                Assert.Equal(new[] { "是否要删除选定的样品？" }, said);
+                Assert.Equal(new[] { "1" }, Codes(form));
+                foreach (string table in new[] { "LsSampItem", "LsSampColInstr", "LsSampDist" })
+                    Assert.Empty(Rows(u, table, guid));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void Delete_TheOnlySubSample_EmptiesTheGridAndAddStartsAgainAtOne()
+        {
+            FrmMultiSampleInputDist form = Ui.Open();
+            try
+            {
+                Select(form, 0);
+                List<string> said = Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes);
+                Assert.Equal(new[] { "是否要删除选定的样品？" }, said);
+                Assert.Empty(Codes(form));
+                Ui.Click(form, "btnAddSub");
+                Assert.Equal(new[] { "1" }, Codes(form));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void MoveUpAndDown_TradePlacesInSubIDSortOrder()
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3"));
+            try
+            {
+                Select(form, 1, 2);
+                Ui.Click(form, "tsmMoveUp");
+                Assert.Equal(new[] { "2", "3", "1" }, Codes(form));
+                Select(form, 0);
+                Ui.Click(form, "tsmMoveDown");
+                Assert.Equal(new[] { "3", "2", "1" }, Codes(form));
+                Assert.Equal(new[] { "1", "2", "3" }, Column(form, "SubIDSort"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void ContinueNumber_NumbersOnFromTheRowAbove()
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Stored("A-07", "X", "Y"));
+            try
+            {
+                Select(form, 1);
+                Ui.Click(form, "tsmContinueNumber");
+                Assert.Equal(new[] { "A-07", "A-08", "A-09" }, Codes(form));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void FirstAndLastRows_MoveUpDownAndContinueNumberLeaveThemAlone()
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Stored("5", "9", "7"));
+            try
+            {
+                Select(form, 0);
+                Ui.Click(form, "tsmMoveUp");
+                Ui.Click(form, "tsmContinueNumber");
+                Select(form, 2);
+                Ui.Click(form, "tsmMoveDown");
+                Assert.Equal(new[] { "5", "9", "7" }, Codes(form));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void Groups_SetCancelAndRenumber()
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3", "4"));
+            try
+            {
+                Select(form, 0, 1);
+                Ui.Click(form, "tsmGroup");
+                Select(form, 2, 3);
+                Ui.Click(form, "tsmGroup");
+                Assert.Equal(new[] { "1", "1", "2", "2" }, Column(form, "GroupNo"));
+                Select(form, 0, 1);
+                Ui.Click(form, "txmCancelGroup");
+                Assert.Equal(new[] { "", "", "2", "2" }, Column(form, "GroupNo"));
+                Ui.Click(form, "tsmRefGroup");
+                Assert.Equal(new[] { "", "", "1", "1" }, Column(form, "GroupNo"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void Group_WhenASelectedRowIsAlreadyGrouped_IsRefused()
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3"));
+            try
+            {
+                Select(form, 0, 1);
+                Ui.Click(form, "tsmGroup");
+                Select(form, 1, 2);
+                List<string> said = Ui.Answering(() => Ui.Click(form, "tsmGroup"), Ui.Ok);
+                Assert.Equal(new[] { "已有分好组的样品，要分组请先将其取消分组！" }, said);
+                Assert.Equal(new[] { "1", "1", "" }, Column(form, "GroupNo"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        /// <summary>Ticks (or unticks) the instruments with these codes in the instrument dialog, then OK.</summary>
+        private static Action<Form> Tick(Dictionary<string, bool> ticks, List<bool> shownTicked)
+        {
+            return f =>
+            {
+                var list = Ui.Get<CheckedListBox>(f, "clbInstr");
+                for (int i = 0; i < list.Items.Count; i++)
+                    foreach (var t in ticks)
+                        if (list.Items[i].ToString().StartsWith(t.Key + " "))
+                        {
+                            shownTicked.Add(list.GetItemChecked(i));
+                            list.SetItemChecked(i, t.Value);
+                        }
+                Ui.Get<Button>(f, "btnOK").PerformClick();
+            };
+        }
+
+        [Fact]
+        public void SamplingInstruments_TickedOnesAreStoredForTheSampleAndShownTickedNextTime()
+        {
+            string acceptID = Stored("1", "2");
+            string guid = GuidOf(acceptID, "2");
+            string pump = Instrument("采样泵"), meter = Instrument("流量计");
+            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            try
+            {
+                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                Ui.Get<Button>(form, "btnColInstr").Visible = true;
+                Select(form, 1);
+                var shown = new List<bool>();
+                List<string> said = Ui.Answering(() => Ui.Click(form, "btnColInstr"),
+                    Tick(new Dictionary<string, bool> { { pump, true }, { meter, true } }, shown));
+                Assert.Equal(new[] { "选择采样设备" }, said);
+                Assert.Equal(new[] { false, false }, shown);
+                Assert.Equal("采样泵,流量计", Ui.Get<TextBox>(form, "txtColInstr").Text);
+                Assert.Equal(new[] { pump, meter }, Rows(u, "LsSampColInstr", guid).Select(r => r["InstrCode"].ToString()).OrderBy(c => c));
+
+                shown.Clear();
+                Ui.Answering(() => Ui.Click(form, "btnColInstr"), Tick(new Dictionary<string, bool> { { pump, false }, { meter, true } }, shown));
+                Assert.Equal(new[] { true, true }, shown);
+                Assert.Equal("流量计", Ui.Get<TextBox>(form, "txtColInstr").Text);
+                Assert.Equal(meter, Rows(u, "LsSampColInstr", guid).Single()["InstrCode"]);
+                Assert.Equal(meter, Column(form, "ColInstrCode")[1]);
+                Assert.Empty(Rows(u, "LsSampColInstr", GuidOf(acceptID, "1")));
+            }
+            finally { form.Dispose(); }
+        }
+    }
+}
