@@ -1,0 +1,214 @@
+// Stand-in for SmartFrame.UI.WinControls.UscMultiComboBox: a multi-choice combo. It offers the rows of its
+// DataSource in a drop-down check list; the ticked items are written, joined by ",", into txtText.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace SmartFrame.UI.WinControls
+{
+    public class UscMultiComboBox : UserControl
+    {
+        /// <summary>Separator between the ticked items in txtText.</summary>
+        public const string Separator = ",";
+
+        /// <summary>The text box that shows (and is bound to) the ticked items.</summary>
+        public TextBox txtText;
+        private readonly System.Windows.Forms.Button _btnDrop;
+        private CheckedListBox _list;
+        private Control _listHost;
+        private object _dataSource;
+        private bool _filling;
+
+        public UscMultiComboBox()
+        {
+            txtText = new TextBox();
+            txtText.Name = "txtText";
+            txtText.BorderStyle = BorderStyle.FixedSingle;
+            txtText.Dock = DockStyle.Fill;
+            _btnDrop = new System.Windows.Forms.Button();
+            _btnDrop.Text = "▼";
+            _btnDrop.Dock = DockStyle.Right;
+            _btnDrop.Width = 20;
+            _btnDrop.FlatStyle = FlatStyle.Flat;
+            _btnDrop.TabStop = false;
+            _btnDrop.Click += (s, e) => { if (DroppedDown) HideDropDown(); else ShowDropDown(); };
+            Controls.Add(txtText);
+            Controls.Add(_btnDrop);
+            Size = new Size(150, 21);
+        }
+
+        [DefaultValue("")] public string DisplayMember { get; set; } = "";
+        [DefaultValue("")] public string ValueMember { get; set; } = "";
+
+        /// <summary>The rows to offer: a DataTable, a DataView or any list of objects.</summary>
+        [DefaultValue(null)]
+        public object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                _dataSource = value;
+                if (DroppedDown) FillList();
+            }
+        }
+
+        /// <summary>True while the check list is shown.</summary>
+        [Browsable(false)]
+        public bool DroppedDown { get { return _list != null && _list.Visible; } }
+
+        /// <summary>The texts of the items the DataSource offers.</summary>
+        [Browsable(false)]
+        public string[] ItemTexts
+        {
+            get { return Rows().Select(ItemText).ToArray(); }
+        }
+
+        /// <summary>The ticked items, read from txtText.</summary>
+        [Browsable(false)]
+        public string[] CheckedTexts
+        {
+            get
+            {
+                return (txtText.Text ?? "").Split(new[] { Separator, "，" }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(x => x.Trim()).Where(x => x.Length > 0).ToArray();
+            }
+        }
+
+        /// <summary>Ticks or unticks item <paramref name="index"/> of ItemTexts, as the user does in the list.</summary>
+        public void SetItemChecked(int index, bool isChecked)
+        {
+            string[] items = ItemTexts;
+            if (index < 0 || index >= items.Length)
+                throw new ArgumentOutOfRangeException("index", "没有第 " + index + " 项可选。");
+            var chosen = new List<string>(CheckedTexts);
+            chosen.Remove(items[index]);
+            if (isChecked) chosen.Add(items[index]);
+            // keep the order of the list
+            txtText.Text = string.Join(Separator, items.Where(chosen.Contains).Concat(chosen.Where(c => !items.Contains(c))).Distinct());
+            if (DroppedDown)
+            {
+                _filling = true;
+                _list.SetItemChecked(index, isChecked);
+                _filling = false;
+            }
+        }
+
+        public void ShowDropDown()
+        {
+            if (_list == null)
+            {
+                _list = new CheckedListBox();
+                _list.CheckOnClick = true;
+                _list.IntegralHeight = false;
+                _list.BorderStyle = BorderStyle.FixedSingle;
+                _list.ItemCheck += List_ItemCheck;
+                _list.Leave += (s, e) => HideDropDown();
+                _list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter) { HideDropDown(); e.Handled = true; } };
+            }
+            FillList();
+            Control host = FindForm() ?? Parent;
+            if (host == null) return;
+            if (_listHost != host)
+            {
+                if (_listHost != null) _listHost.Controls.Remove(_list);
+                host.Controls.Add(_list);
+                _listHost = host;
+            }
+            Point p;
+            try { p = host.PointToClient(PointToScreen(Point.Empty)); }
+            catch (Exception) { p = Location; }
+            int rows = Math.Max(1, Math.Min(10, _list.Items.Count));
+            _list.Bounds = new Rectangle(p.X, p.Y + Height, Width, rows * (_list.ItemHeight + 2) + 6);
+            _list.Visible = true;
+            _list.BringToFront();
+            _list.Focus();
+        }
+
+        public void HideDropDown()
+        {
+            if (_list != null) _list.Visible = false;
+        }
+
+        private void FillList()
+        {
+            if (_list == null) return;
+            _filling = true;
+            try
+            {
+                var chosen = new HashSet<string>(CheckedTexts);
+                _list.BeginUpdate();
+                _list.Items.Clear();
+                foreach (var r in Rows())
+                {
+                    string t = ItemText(r);
+                    _list.Items.Add(t, chosen.Contains(t));
+                }
+                _list.EndUpdate();
+            }
+            finally { _filling = false; }
+        }
+
+        private void List_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (_filling) return;
+            var items = new List<string>();
+            for (int i = 0; i < _list.Items.Count; i++)
+            {
+                bool on = i == e.Index ? e.NewValue == CheckState.Checked : _list.GetItemChecked(i);
+                if (on) items.Add(Convert.ToString(_list.Items[i]));
+            }
+            // text typed by hand that is not an item of the list stays
+            var listed = new HashSet<string>(_list.Items.Cast<object>().Select(Convert.ToString));
+            items.AddRange(CheckedTexts.Where(c => !listed.Contains(c) && !items.Contains(c)));
+            txtText.Text = string.Join(Separator, items);
+        }
+
+        private IEnumerable<object> Rows()
+        {
+            object ds = _dataSource;
+            if (ds is DataSet && ((DataSet)ds).Tables.Count > 0) ds = ((DataSet)ds).Tables[0];
+            if (ds is DataTable) ds = ((DataTable)ds).DefaultView;
+            var list = ds as IEnumerable;
+            if (list == null || ds is string) yield break;
+            foreach (object o in list) yield return o;
+        }
+
+        /// <summary>Text of an item: DisplayMember, else ValueMember, else a dictionary row's DictName, else its first column.</summary>
+        private string ItemText(object item)
+        {
+            var r = item as DataRowView;
+            if (r != null)
+            {
+                DataColumnCollection cols = r.DataView.Table.Columns;
+                foreach (string c in new[] { DisplayMember, ValueMember, "DictName" })
+                    if (!string.IsNullOrEmpty(c) && cols.Contains(c))
+                        return Convert.ToString(r[c]);
+                return cols.Count > 0 ? Convert.ToString(r[0]) : "";
+            }
+            if (item == null) return "";
+            string member = !string.IsNullOrEmpty(DisplayMember) ? DisplayMember : ValueMember;
+            if (!string.IsNullOrEmpty(member))
+            {
+                PropertyDescriptor pd = TypeDescriptor.GetProperties(item).Find(member, true);
+                if (pd != null) return Convert.ToString(pd.GetValue(item));
+            }
+            return Convert.ToString(item);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _list != null)
+            {
+                if (_listHost != null) _listHost.Controls.Remove(_list);
+                _list.Dispose();
+                _list = null;
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,167 @@
+// Stand-in for SmartFrame.UI.WinControls: the plain framework controls (Label, TextBox, ComboBox, CheckBox,
+// DateTimePicker, Button, Panel, GroupBox, DataGrid, TextBoxDouble, TextBoxInteger), built on System.Windows.Forms.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace SmartFrame.UI.WinControls
+{
+    /// <summary>Label. StarMark draws a red star in front of the text (a required field).</summary>
+    public class Label : System.Windows.Forms.Label
+    {
+        private bool _starMark;
+        private const int StarWidth = 9;
+
+        /// <summary>The caption the designer gave the control; kept as given.</summary>
+        [DefaultValue("")]
+        public string MyValue { get; set; } = "";
+
+        /// <summary>True marks the label of a required field with a red star.</summary>
+        [DefaultValue(false)]
+        public bool StarMark
+        {
+            get { return _starMark; }
+            set
+            {
+                if (_starMark == value) return;
+                _starMark = value;
+                Padding = new Padding(Math.Max(0, Padding.Left + (value ? StarWidth : -StarWidth)), Padding.Top, Padding.Right, Padding.Bottom);
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (_starMark)
+            {
+                using (var f = new Font(Font, FontStyle.Bold))
+                {
+                    var sz = e.Graphics.MeasureString("*", f);
+                    e.Graphics.DrawString("*", f, Brushes.Red, 0, (ClientSize.Height - sz.Height) / 2f);
+                }
+            }
+        }
+    }
+
+    /// <summary>TextBox. MyMaxLength is the longest text the user may type.</summary>
+    public class TextBox : System.Windows.Forms.TextBox
+    {
+        [DefaultValue("")]
+        public string MyValue { get; set; } = "";
+
+        [DefaultValue(32767)]
+        public int MyMaxLength
+        {
+            get { return MaxLength; }
+            set { MaxLength = value; }
+        }
+    }
+
+    public class ComboBox : System.Windows.Forms.ComboBox
+    {
+        [DefaultValue("")]
+        public string MyValue { get; set; } = "";
+    }
+
+    public class CheckBox : System.Windows.Forms.CheckBox
+    {
+        /// <summary>The checked state the designer gave the control; kept as given.</summary>
+        [DefaultValue(false)]
+        public bool MyValue { get; set; }
+    }
+
+    public class DateTimePicker : System.Windows.Forms.DateTimePicker
+    {
+    }
+
+    public class Button : System.Windows.Forms.Button
+    {
+        [DefaultValue("")]
+        public string MyValue { get; set; } = "";
+    }
+
+    public class Panel : System.Windows.Forms.Panel
+    {
+    }
+
+    public class GroupBox : System.Windows.Forms.GroupBox
+    {
+    }
+
+    /// <summary>The framework grid: a DataGridView.</summary>
+    public class DataGrid : DataGridView
+    {
+        /// <summary>A value the designer gave the control; kept as given.</summary>
+        [DefaultValue(null)]
+        public object MyValue { get; set; }
+    }
+
+    /// <summary>
+    /// Number box: the user can type digits and one decimal point, at most ForwardDotLength digits before
+    /// the point and BehindDotLength after it; on leaving, a value above MaxValue is cut back to MaxValue.
+    /// </summary>
+    public class TextBoxDouble : TextBox
+    {
+        [DefaultValue(1000)]
+        public int ForwardDotLength { get; set; } = 1000;
+
+        [DefaultValue(1000)]
+        public int BehindDotLength { get; set; } = 1000;
+
+        public decimal MaxValue { get; set; } = decimal.MaxValue;
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !Accepts(e.KeyChar))
+                e.Handled = true;
+            base.OnKeyPress(e);
+        }
+
+        /// <summary>Whether the typed character may go in at the caret (replacing the selection).</summary>
+        private bool Accepts(char c)
+        {
+            if (c != '.' && !char.IsDigit(c)) return false;
+            string t = Text ?? "";
+            int start = Math.Min(SelectionStart, t.Length);
+            int len = Math.Min(SelectionLength, t.Length - start);
+            string next = t.Substring(0, start) + c + t.Substring(start + len);
+            int dot = next.IndexOf('.');
+            if (dot >= 0 && next.IndexOf('.', dot + 1) >= 0) return false;
+            string whole = dot >= 0 ? next.Substring(0, dot) : next;
+            string frac = dot >= 0 ? next.Substring(dot + 1) : "";
+            return whole.Length <= ForwardDotLength && frac.Length <= BehindDotLength;
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            decimal d;
+            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.InvariantCulture, out d) && d > MaxValue)
+                Text = MaxValue.ToString(CultureInfo.InvariantCulture);
+            base.OnLeave(e);
+        }
+    }
+
+    /// <summary>Whole-number box: the user can type digits only; on leaving, a value above MaxValue is cut back.</summary>
+    public class TextBoxInteger : TextBox
+    {
+        public decimal MaxValue { get; set; } = int.MaxValue;
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
+                e.Handled = true;
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            decimal d;
+            if (decimal.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out d) && d > MaxValue)
+                Text = MaxValue.ToString(CultureInfo.InvariantCulture);
+            base.OnLeave(e);
+        }
+    }
+}
