@@ -36,6 +36,15 @@ namespace SampleInputsEx.Tests
             return code;
         }
 
+        /// <summary>The form as the program opens it, on its sub-samples' page.</summary>
+        private static FrmMultiSampleInputDist Open(params string[] args)
+        {
+            FrmMultiSampleInputDist form = Ui.Open(args);
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Ui.Pump();
+            return form;
+        }
+
         private static DataGridView Grid(Form form)
         {
             return Ui.Get<DataGridView>(form, "dgSubSample");
@@ -70,7 +79,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void AddThenInsert_PutsTheNewRowBeforeTheSelectedOne()
         {
-            FrmMultiSampleInputDist form = Ui.Open();
+            FrmMultiSampleInputDist form = Open();
             try
             {
                 Ui.Click(form, "btnAddSub");
@@ -91,7 +100,7 @@ namespace SampleInputsEx.Tests
             string instr = Instrument("采样泵");
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, instr);
-            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            FrmMultiSampleInputDist form = Open(acceptID);
             try
             {
                 var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
@@ -121,7 +130,7 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Instrument("采样泵"));
             DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
-            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            FrmMultiSampleInputDist form = Open(acceptID);
             try
             {
                 var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
@@ -138,7 +147,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void Delete_TheOnlySubSample_EmptiesTheGridAndAddStartsAgainAtOne()
         {
-            FrmMultiSampleInputDist form = Ui.Open();
+            FrmMultiSampleInputDist form = Open();
             try
             {
                 Select(form, 0);
@@ -154,7 +163,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void MoveUpAndDown_TradePlacesInSubIDSortOrder()
         {
-            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3"));
+            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3"));
             try
             {
                 Select(form, 1, 2);
@@ -171,7 +180,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void ContinueNumber_NumbersOnFromTheRowAbove()
         {
-            FrmMultiSampleInputDist form = Ui.Open(Stored("A-07", "X", "Y"));
+            FrmMultiSampleInputDist form = Open(Stored("A-07", "X", "Y"));
             try
             {
                 Select(form, 1);
@@ -184,7 +193,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void FirstAndLastRows_MoveUpDownAndContinueNumberLeaveThemAlone()
         {
-            FrmMultiSampleInputDist form = Ui.Open(Stored("5", "9", "7"));
+            FrmMultiSampleInputDist form = Open(Stored("5", "9", "7"));
             try
             {
                 Select(form, 0);
@@ -200,7 +209,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void Groups_SetCancelAndRenumber()
         {
-            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3", "4"));
+            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3", "4"));
             try
             {
                 Select(form, 0, 1);
@@ -220,7 +229,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void Group_WhenASelectedRowIsAlreadyGrouped_IsRefused()
         {
-            FrmMultiSampleInputDist form = Ui.Open(Stored("1", "2", "3"));
+            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3"));
             try
             {
                 Select(form, 0, 1);
@@ -256,11 +265,10 @@ namespace SampleInputsEx.Tests
             string acceptID = Stored("1", "2");
             string guid = GuidOf(acceptID, "2");
             string pump = Instrument("采样泵"), meter = Instrument("流量计");
-            FrmMultiSampleInputDist form = Ui.Open(acceptID);
+            FrmMultiSampleInputDist form = Open(acceptID);
             try
             {
                 var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
-                Ui.Get<Button>(form, "btnColInstr").Visible = true;
                 Select(form, 1);
                 var shown = new List<bool>();
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnColInstr"),
