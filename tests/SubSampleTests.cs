@@ -264,7 +264,8 @@ namespace SampleInputsEx.Tests
         {
             string acceptID = Stored("1", "2");
             string guid = GuidOf(acceptID, "2");
-            string pump = Instrument("采样泵"), meter = Instrument("流量计");
+            string pump = Instrument("采样泵"), meter = pump + "B";
+            DbHelper.Execute("insert into \"LsInstr\" (\"InstrCode\", \"InstrName\") values (@p0, '流量计')", meter);
             FrmMultiSampleInputDist form = Open(acceptID);
             try
             {

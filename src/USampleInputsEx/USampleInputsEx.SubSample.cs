@@ -73,7 +73,6 @@ namespace ALSALIO.USampleInputsEx
             foreach (DataTable child in new[] { _sampPubBusiness._sampItemBusiness.SampItem, _sampPubBusiness.SampColInstr, SampleDs.Tables["LsSampDist"] })
                 foreach (DataRow r in child.Select(filter))
                     r.Delete();
-            row.Row.EndEdit();
             row.Row.Delete();
         }
 
@@ -91,9 +90,6 @@ namespace ALSALIO.USampleInputsEx
 
         private static void SwapSort(DataRow a, DataRow b)
         {
-            // Pending edits are committed first, so the sorted view moves the rows at once.
-            a.EndEdit();
-            b.EndEdit();
             object sort = a["SubIDSort"];
             a["SubIDSort"] = b["SubIDSort"];
             b["SubIDSort"] = sort;
