@@ -28,14 +28,6 @@ namespace SampleInputsEx.Tests
             return DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0 and \"SubCode\" = @p1", acceptID, subCode).ToString();
         }
 
-        /// <summary>An instrument of its own; returns its code.</summary>
-        private static string Instrument(string name)
-        {
-            string code = Data.Id("YQ");
-            DbHelper.Execute("insert into \"LsInstr\" (\"InstrCode\", \"InstrName\") values (@p0, @p1)", code, name);
-            return code;
-        }
-
         /// <summary>The form as the program opens it, on its sub-samples' page.</summary>
         private static FrmMultiSampleInputDist Open(params string[] args)
         {
@@ -97,7 +89,7 @@ namespace SampleInputsEx.Tests
         {
             string acceptID = Stored("1");
             string guid = GuidOf(acceptID, "1");
-            string instr = Instrument("采样泵");
+            string instr = Data.Id("YQ");
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, instr);
             FrmMultiSampleInputDist form = Open(acceptID);
@@ -128,7 +120,7 @@ namespace SampleInputsEx.Tests
             string acceptID = Stored("1", "2");
             string guid = GuidOf(acceptID, "2");
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
-            DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Instrument("采样泵"));
+            DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Data.Id("YQ"));
             DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
             FrmMultiSampleInputDist form = Open(acceptID);
             try
@@ -260,12 +252,14 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
-        public void SamplingInstruments_TickedOnesAreStoredForTheSampleAndShownTickedNextTime()
+        public void SamplingInstruments_TickedOnesAreStoredForTheSampleAndShownTicked()
         {
             string acceptID = Stored("1", "2");
             string guid = GuidOf(acceptID, "2");
-            string pump = Instrument("采样泵"), meter = pump + "B";
-            DbHelper.Execute("insert into \"LsInstr\" (\"InstrCode\", \"InstrName\") values (@p0, '流量计')", meter);
+            string pump = Data.Id("YQ"), meter = pump + "B";
+            DbHelper.Execute("insert into \"LsInstr\" (\"InstrCode\", \"InstrName\") values (@p0, '采样泵'), (@p1, '流量计')", pump, meter);
+            // an instrument the sample had that is no longer in the list
+            DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '旧采样器')", guid, pump + "A");
             FrmMultiSampleInputDist form = Open(acceptID);
             try
             {
@@ -273,9 +267,9 @@ namespace SampleInputsEx.Tests
                 Select(form, 1);
                 var shown = new List<bool>();
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnColInstr"),
-                    Tick(new Dictionary<string, bool> { { pump, true }, { meter, true } }, shown));
+                    Tick(new Dictionary<string, bool> { { pump, true }, { meter, true }, { pump + "A", false } }, shown));
                 Assert.Equal(new[] { "选择采样设备" }, said);
-                Assert.Equal(new[] { false, false }, shown);
+                Assert.Equal(new[] { false, true, false }, shown);
                 Assert.Equal("采样泵,流量计", Ui.Get<TextBox>(form, "txtColInstr").Text);
                 Assert.Equal(new[] { pump, meter }, Rows(u, "LsSampColInstr", guid).Select(r => r["InstrCode"].ToString()).OrderBy(c => c));
 
@@ -287,7 +281,11 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(meter, Column(form, "ColInstrCode")[1]);
                 Assert.Empty(Rows(u, "LsSampColInstr", GuidOf(acceptID, "1")));
             }
-            finally { form.Dispose(); }
+            finally
+            {
+                form.Dispose();
+                DbHelper.Execute("delete from \"LsInstr\" where \"InstrCode\" in (@p0, @p1)", pump, meter);
+            }
         }
     }
 }

@@ -22,7 +22,7 @@ namespace ALSALIO.InstrUseRec.App
         public FrmSamplingInstrSelectNew(DataTable instrDt)
         {
             Text = "选择采样设备";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MinimizeBox = MaximizeBox = false;
             ClientSize = new Size(360, 380);
