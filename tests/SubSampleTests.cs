@@ -165,6 +165,8 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "tsmMoveDown");
                 Assert.Equal(new[] { "3", "2", "1" }, Codes(form));
                 Assert.Equal(new[] { "1", "2", "3" }, Column(form, "SubIDSort"));
+                Ui.Click(form, "btnAddSub");   // numbered on from the highest code, not the last row's
+                Assert.Equal(new[] { "3", "2", "1", "4" }, Codes(form));
             }
             finally { form.Dispose(); }
         }

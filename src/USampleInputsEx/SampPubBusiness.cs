@@ -43,16 +43,21 @@ namespace ALSALIO.USampleInputsEx
             return null;
         }
 
-        /// <summary>A new sub-sample row of the acceptance, with the next SubIDSort and SubCode.</summary>
+        /// <summary>
+        /// A new sub-sample row of the acceptance, with the next SubIDSort and the SubCode after the highest one
+        /// (by its trailing number; the last row's when no code has one), so moved rows give no duplicate code.
+        /// </summary>
         internal DataRow NewSubSampleRow()
         {
             int sort = 0;
             string lastCode = "";
-            foreach (DataRow r in SampPub.Rows)
+            long highest = -1;
+            foreach (DataRow r in SampPub.Select("", "SubIDSort ASC"))
             {
-                if (r.RowState == DataRowState.Deleted) continue;
-                int s = r["SubIDSort"] == DBNull.Value ? 0 : Convert.ToInt32(r["SubIDSort"]);
-                if (s >= sort) { sort = s; lastCode = r["SubCode"].ToString(); }
+                sort = r["SubIDSort"] == DBNull.Value ? sort : Math.Max(sort, Convert.ToInt32(r["SubIDSort"]));
+                string code = r["SubCode"].ToString();
+                long number = TrailingNumber(code);
+                if (number >= highest) { highest = number; lastCode = code; }
             }
             DataRow row = SampPub.NewRow();
             row["SampGuID"] = Guid.NewGuid().ToString();
@@ -65,6 +70,14 @@ namespace ALSALIO.USampleInputsEx
             row["SubIDSort"] = sort + 1;
             row["SubCode"] = lastCode == "" ? (sort + 1).ToString() : USampleInputsEx.NextCode(lastCode);
             return row;
+        }
+
+        private static long TrailingNumber(string code)
+        {
+            int end = code.Length;
+            while (end > 0 && char.IsDigit(code[end - 1])) end--;
+            long number;
+            return end < code.Length && long.TryParse(code.Substring(end), out number) ? number : -1;
         }
     }
 }
