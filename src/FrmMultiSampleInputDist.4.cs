@@ -214,6 +214,7 @@ namespace ALSALIO.SampleInputsEx.App
             if (txtSampCate != null)
                 txtSampCate.SelectedValueChange -= new SmartFrame.UI.WinControls.SimpInput.TextChangeHandler(txtSampCate_SelectedValueChange);
             dtpAcceptDT.ValueChanged -= new EventHandler(dtpAcceptDT_ValueChanged);
+            cobTestCause.SelectedIndexChanged -= new EventHandler(cobTestCause_SelectedIndexChanged);
         }
         private void AddEvent()
         {
@@ -221,6 +222,7 @@ namespace ALSALIO.SampleInputsEx.App
             if (txtSampCate != null)
                 txtSampCate.SelectedValueChange += new SmartFrame.UI.WinControls.SimpInput.TextChangeHandler(txtSampCate_SelectedValueChange);
             dtpAcceptDT.ValueChanged += new EventHandler(dtpAcceptDT_ValueChanged);
+            cobTestCause.SelectedIndexChanged += new EventHandler(cobTestCause_SelectedIndexChanged);
         }
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -88,7 +88,7 @@ namespace ALSALIO.USampleInputsEx
         }
         #endregion
 
-        private static string ClientIDByName(string view, string clientName)
+        internal static string ClientIDByName(string view, string clientName)
         {
             object id = DbHelper.Scalar("select \"ClientID\"::text from \"" + view + "\" where \"ClientName\" = @p0 limit 1", clientName);
             return id == null ? "" : id.ToString();
