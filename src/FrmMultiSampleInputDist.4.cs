@@ -294,9 +294,7 @@ namespace ALSALIO.SampleInputsEx.App
             if (bdsSampPub != null)
             {
                 var drvCur = bdsSampPub.Current as DataRowView;
-                // The same guard is used when the test cause changes, so the dates are
-                // recalculated only while the category also differs from the stored one.
-                if (drvCur != null && !drvCur["CateID"].ToString().Equals(txtSampCate.SelectedValue.ToString()))
+                if (drvCur != null)
                 {
                     _uSampleInputsEx.GetDateTimeBySysPara(dtpAcceptDT.Value, cobTestCause.Text, SelectCateID);
                 }

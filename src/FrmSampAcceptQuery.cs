@@ -59,7 +59,6 @@ namespace ALSALIO.SampleInputsEx.App
             AddColumn("Delegation", "委托单位", 160);
             AddColumn("ColFrom", "受检单位", 160);
             AddColumn("TestCause", "检验类别", 80);
-            dgAccept.DataSource = _uSampAcceptQuery.AcceptDt;
             dgAccept.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) btnOK.PerformClick(); };
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 38, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
@@ -100,6 +99,7 @@ namespace ALSALIO.SampleInputsEx.App
             try
             {
                 _uSampAcceptQuery.Query(txtAcceptCode.Text, txtContractNo.Text, txtDelegation.Text, dtpBegin.Value, dtpEnd.Value);
+                if (dgAccept.DataSource == null) dgAccept.DataSource = _uSampAcceptQuery.AcceptDt;   // bound once the table has its columns
             }
             catch (Exception ex)
             {

@@ -51,7 +51,6 @@ namespace ALSALIO.Number.App
             dgCodes.Columns.Add(new DataGridViewTextBoxColumn { Name = "Code", DataPropertyName = "Code", HeaderText = "预约编号", Width = 200 });
             dgCodes.Columns.Add(new DataGridViewTextBoxColumn { Name = "ReserveDT", DataPropertyName = "ReserveDT", HeaderText = "预约时间", Width = 150,
                 DefaultCellStyle = { Format = "yyyy-MM-dd HH:mm" } });
-            dgCodes.DataSource = _codes;
             dgCodes.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) btnOK.PerformClick(); };
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 38, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
@@ -80,6 +79,7 @@ namespace ALSALIO.Number.App
             {
                 DbHelper.Fill(_codes, "select \"Code\", \"ReserveDT\" from \"LsReserveCode\" where \"NumberingID\" = @p0 and \"ValueMember\" = @p1 " +
                     "and \"UserID\" = @p2 and not \"IsUsed\" order by \"ReserveDT\" desc, \"Code\" desc", _numberingID, _rule, _userID);
+                if (dgCodes.DataSource == null) dgCodes.DataSource = _codes;   // bound once the table has its columns
             }
             catch (Exception ex)
             {

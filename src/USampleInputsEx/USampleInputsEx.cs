@@ -184,6 +184,7 @@ namespace ALSALIO.USampleInputsEx
             DataRow row = _acceptInfoBusiness.SampleAcceptInfo.Rows[0];
             row["TestDue"] = acceptDT.Date.AddDays(Convert.ToInt32(dt.Rows[0]["TestDays"]));
             row["RepDue"] = acceptDT.Date.AddDays(Convert.ToInt32(dt.Rows[0]["RepDays"]));
+            row.EndEdit();   // a row still in a binding's edit tells the form of the new dates only when the edit ends
         }
         #endregion
 
