@@ -285,12 +285,20 @@ namespace SampleInputsEx.Tests
             Ui.Pump();
         }
 
-        /// <summary>Moves the focus to the control as a click would (raising Leave of the one left, Enter of this one).</summary>
+        /// <summary>Moves the focus to the control as a click would (Leave of the one left, Enter of this one; under Mono they may come later).</summary>
         private static void Enter(Form form, Control control)
         {
-            form.Activate();
-            WhileItemsByStandardMissing(() => control.Focus());
-            Assert.True(control.Focused, control.Name + " did not get the focus");
+            bool entered = false;
+            EventHandler seen = (s, e) => entered = true;
+            control.Enter += seen;
+            try
+            {
+                form.Activate();
+                WhileItemsByStandardMissing(() => control.Focus());
+                for (int i = 0; i < 100 && !entered; i++) WhileItemsByStandardMissing(() => System.Threading.Thread.Sleep(50));
+            }
+            finally { control.Enter -= seen; }
+            Assert.True(entered, control.Name + " did not get the focus");
         }
 
         private static void Tab(Form form, int page)
@@ -300,13 +308,21 @@ namespace SampleInputsEx.Tests
 
         /// <summary>
         /// Runs a user action that may fetch the items of the category (leaving the category, choosing a
-        /// manufacturer's sample): GetSampItemByStandard belongs to issue 5 and throws until it lands.
+        /// manufacturer's sample) and lets the events it causes come: GetSampItemByStandard belongs to issue 5
+        /// and throws until it lands.
         /// </summary>
         private static void WhileItemsByStandardMissing(Action action)
         {
-            try { action(); }
-            catch (NotImplementedException ex) when (ex.StackTrace.Contains("txtSampCate_Leave") || ex.StackTrace.Contains("txtSampName_SelectedIndexChanged")) { }
-            Ui.Pump();
+            for (int i = 0; i < 5; i++)
+            {
+                try
+                {
+                    if (i == 0) action();
+                    else System.Threading.Thread.Sleep(20);
+                    Ui.Pump();
+                }
+                catch (NotImplementedException ex) when (ex.StackTrace.Contains("txtSampCate_Leave") || ex.StackTrace.Contains("txtSampName_SelectedIndexChanged")) { }
+            }
         }
 
         private static string[] Texts(Form form, params string[] names)
