@@ -32,7 +32,7 @@ namespace ALSALIO.SampleInputsEx.App
             MaximizeBox = false;
             ShowInTaskbar = false;
 
-            var filters = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36, Padding = new Padding(4, 6, 4, 0) };
+            var filters = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 66, Padding = new Padding(4, 4, 4, 0) };
             AddFilter(filters, "受理编号", txtAcceptCode, 100);
             AddFilter(filters, "合同编号", txtContractNo, 100);
             AddFilter(filters, "委托单位", txtDelegation, 120);

@@ -210,7 +210,8 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void ReservingANumberPutsItOnTheFormAsTheReservedCode()
         {
-            string code = null;
+            string code = null, ruleValue = "R" + Data.Id("") + "-{0000}";   // a rule of its own: shared rules keep their numbers
+            DbHelper.Execute("insert into \"LsNumbering\" (\"NumberingID\", \"DisplayMember\", \"ValueMember\") values ('SampCode', @p1, @p0)", ruleValue, "预约测试" + ruleValue);
             try
             {
                 using (var form = Ui.Open())
@@ -220,7 +221,7 @@ namespace SampleInputsEx.Tests
                     rule.SelectedIndex = -1;
                     Assert.Equal(new[] { "请选择样品编号规则" }, Ui.Answering(() => Ui.Click(form, "btnReserverNum"), Ui.Ok));
 
-                    rule.SelectedIndex = 0;
+                    rule.SelectedValue = ruleValue;
                     Assert.Equal(new[] { "预约编号" }, Ui.Answering(() => Ui.Click(form, "btnReserverNum"), f =>
                     {
                         Ui.Click(f, "btnReserve");
@@ -249,7 +250,8 @@ namespace SampleInputsEx.Tests
             }
             finally
             {
-                if (code != null) DbHelper.Execute("delete from \"LsReserveCode\" where \"Code\" = @p0", code);
+                DbHelper.Execute("delete from \"LsReserveCode\" where \"ValueMember\" = @p0", ruleValue);
+                DbHelper.Execute("delete from \"LsNumbering\" where \"ValueMember\" = @p0", ruleValue);
             }
         }
 
