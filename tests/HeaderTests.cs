@@ -287,7 +287,7 @@ namespace SampleInputsEx.Tests
             Ui.Pump();
         }
 
-        /// <summary>Moves the focus to the control as a click would (Leave of the one left, Enter of this one; under Mono they may come later).</summary>
+        /// <summary>Moves the focus as a click would; under Mono, Leave and Enter may come later.</summary>
         private static void Enter(Form form, Control control)
         {
             bool entered = false;
@@ -308,11 +308,7 @@ namespace SampleInputsEx.Tests
             WhileItemsByStandardMissing(() => Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = page);
         }
 
-        /// <summary>
-        /// Runs a user action that may fetch the items of the category (leaving the category, choosing a
-        /// manufacturer's sample) and lets the events it causes come: GetSampItemByStandard belongs to issue 5
-        /// and throws until it lands.
-        /// </summary>
+        /// <summary>A user action and the events it causes; GetSampItemByStandard (issue 5) throws until it lands.</summary>
         private static void WhileItemsByStandardMissing(Action action)
         {
             for (int i = 0; i < 5; i++)
@@ -347,10 +343,7 @@ namespace SampleInputsEx.Tests
             return rows.Cast<DataRowView>().Select(r => r["ClientName"].ToString()).ToList();
         }
 
-        /// <summary>
-        /// Sets a parameter of the shared database for the block and puts back what was there (these tables are
-        /// shared with other developers' tests, so the change is kept short).
-        /// </summary>
+        /// <summary>Sets a parameter of the shared database for the block only, then puts back what was there.</summary>
         private static IDisposable UserParam(string name, string value)
         {
             return Param("\"SysUserParam\"", "\"UserID\" = 'admin' and ", name, value);
