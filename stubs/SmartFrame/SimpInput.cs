@@ -21,7 +21,7 @@ namespace SmartFrame.UI.WinControls
         public enum emFollowMode { Normal, ByNode }
         /// <summary>Down / BelowTextBox: the list opens under the box; Bottom: the same, but it opens above when there is no room below.</summary>
         public enum emListShowPosition { Down, Bottom, BelowTextBox }
-        /// <summary>How the list height is chosen: Height/Page: PageLength rows; List: the rows of the page actually returned.</summary>
+        /// <summary>How tall the list is: Height / List: as many rows as the page has (at most ListCount or PageLength); Page: always a full page.</summary>
         public enum emPopupOption { Height, List, Page }
         /// <summary>
         /// What typing without choosing a row means when the box is left: ByText: the text becomes the
@@ -48,6 +48,7 @@ namespace SmartFrame.UI.WinControls
         private DataView _shownView;                        // ListRows (a copy in display order when a tree)
         private PopupList _list;
         private Control _listHost;
+        private bool _open;                                 // the list is open (shown when its host is)
 
         public SimpInput()
         {
@@ -125,11 +126,14 @@ namespace SmartFrame.UI.WinControls
         }
 
         #region what the user does (also the test surface)
-        /// <summary>True while the drop-down list is shown.</summary>
+        /// <summary>True while the drop-down list is open (it is drawn when its host, MemoContainer or the form, is shown).</summary>
         [Browsable(false)]
-        public bool ListVisible { get { return _list != null && _list.Visible; } }
+        public bool ListVisible { get { return _open; } }
 
-        /// <summary>The rows offered now, in the order the list shows them (null when nothing was asked).</summary>
+        /// <summary>
+        /// The rows of the page offered last, in the order the list shows them: null before a lookup and after the
+        /// user empties the box, kept after a choice, empty when the last lookup found nothing.
+        /// </summary>
         [Browsable(false)]
         public DataView ListRows { get { return _shownView; } }
 
@@ -188,7 +192,6 @@ namespace SmartFrame.UI.WinControls
             {
                 if (key == Keys.Down)
                 {
-                    _userEdited = true;
                     Query(true);
                     return ListVisible;
                 }
@@ -234,6 +237,7 @@ namespace SmartFrame.UI.WinControls
         /// <summary>Closes the list without choosing.</summary>
         public void HideList()
         {
+            _open = false;
             if (_list != null) _list.Visible = false;
         }
         #endregion
@@ -433,6 +437,7 @@ namespace SmartFrame.UI.WinControls
             for (int i = 0; i < _shown.Count; i++) _list.Items.Add(ItemText(i));
             _list.EndUpdate();
             if (_shown.Count > 0) _list.SelectedIndex = 0;
+            _open = true;
             if (host == null) return;   // not on a form yet: rows are offered, nothing to draw
             if (_listHost != host)
             {
@@ -441,14 +446,14 @@ namespace SmartFrame.UI.WinControls
                 _listHost = host;
             }
             PlaceList(host);
-            _list.Visible = true;
+            _list.Visible = Visible;   // drawn only while the box itself can be seen
             _list.BringToFront();
         }
 
         private void PlaceList(Control host)
         {
             int rows = ListCount > 0 ? ListCount : (PageLength > 0 ? PageLength : 10);
-            if (PopupOption == emPopupOption.List) rows = Math.Max(1, Math.Min(rows, _shown.Count));
+            if (PopupOption != emPopupOption.Page) rows = Math.Max(1, Math.Min(rows, _shown.Count));
             int itemH = Math.Max(_list.ItemHeight, Font.Height + 2);
             int height = itemH * rows + 4;
             int width = ListWidth > 0 ? ListWidth : Width;
@@ -495,7 +500,6 @@ namespace SmartFrame.UI.WinControls
             if (KeyPressChar != '\0' && e.KeyChar == KeyPressChar)
             {
                 e.Handled = true;
-                _userEdited = true;
                 Query(true);
                 return;
             }
