@@ -112,7 +112,7 @@ namespace ALSALIO.SampleInputsEx.App
         /// <returns></returns>
         protected bool ValidateData(ref string _validateMessage)
         {
-            _uSampleInputsEx.ValidateData(ref _validateMessage);
+            if (!_uSampleInputsEx.ValidateData(ref _validateMessage)) return false;
 
             // The three date checks enforce acceptance ≤ test ≤ report. For example, accepted on
             // the 10th, tested on the 12th and reported on the 11th fails the report-before-test
@@ -557,7 +557,7 @@ namespace ALSALIO.SampleInputsEx.App
         {
             if (openExcelFile.ShowDialog() == DialogResult.OK)
             {
-                string fileName = openExcelFile.FileName;
+                _uSampleInputsEx.uExcelInput.FileName = openExcelFile.FileName;
                 FrmExcelInput frmExcelInput = new FrmExcelInput(_uSampleInputsEx.uExcelInput.FileName);
                 if (frmExcelInput.ShowDialog() == DialogResult.OK)
                 {
@@ -783,6 +783,7 @@ namespace ALSALIO.SampleInputsEx.App
                 if (_uSampleInputsEx.IsSave()||_uSampleInputsEx.DistAssignDt.Rows.Count<=0)//保存样品
                 {
                     Save();
+                    if (_uSampleInputsEx.IsSave()) return;   // the save failed and said why
                     if(_uSampleInputsEx.DistAssignDt.Rows.Count<=0)
                     {
                         _uSampleInputsEx.AutoAssign();

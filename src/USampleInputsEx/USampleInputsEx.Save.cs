@@ -1,30 +1,344 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using Npgsql;
 
 namespace ALSALIO.USampleInputsEx
 {
     public partial class USampleInputsEx
     {
+        /// <summary>Tables put into SampleDs for one save only (AddCodeTable, AddParamTable; DropCodeTable takes them out).</summary>
+        public const string CodeTableName = "CodeTable";
+        public const string ParamTableName = "ParamTable";
+
         #region 保存 提交
-        public bool ValidateData(ref string message) { throw new NotImplementedException(); }
-        public void AddCodeTable(string sampCodeRule, string acceptCodeRule) { throw new NotImplementedException(); }
-        public void DropCodeTable() { throw new NotImplementedException(); }
-        public void AddParamTable() { throw new NotImplementedException(); }
-        public void SaveSampInfo(ref string info, ref decimal totalPrice) { throw new NotImplementedException(); }
+        /// <summary>The record must have its acceptance and at least one sub-sample.</summary>
+        public bool ValidateData(ref string message)
+        {
+            message = "";
+            if (_acceptInfoBusiness.SampleAcceptInfo.Rows.Count == 0)
+            {
+                message = "没有受理单信息！";
+                return false;
+            }
+            if (CurrentRows(_sampPubBusiness.SampPub).Count == 0)
+            {
+                message = "请至少录入一个样品！";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The numbering rules chosen for this save (SampCodeRule, AcceptCodeRule) with CodeRegulationsType and
+        /// ReserveCode, as the table CodeTable of SampleDs.
+        /// </summary>
+        public void AddCodeTable(string sampCodeRule, string acceptCodeRule)
+        {
+            if (SampleDs.Tables.Contains(CodeTableName)) SampleDs.Tables.Remove(CodeTableName);
+            CodeRegulationsBusiness rules = _sampPubBusiness._codeRegulationsBusiness;
+            DataTable dt = new DataTable(CodeTableName);
+            dt.Columns.Add("SampCodeRule", typeof(string));
+            dt.Columns.Add("AcceptCodeRule", typeof(string));
+            dt.Columns.Add("CodeRegulationsType", typeof(int));
+            dt.Columns.Add("ReserveCode", typeof(string));
+            dt.Rows.Add(sampCodeRule ?? "", acceptCodeRule ?? "", rules.CodeRegulationsType, rules.ReserveCode ?? "");
+            SampleDs.Tables.Add(dt);
+        }
+
+        /// <summary>Takes the tables added for the save (CodeTable, ParamTable) out of SampleDs again.</summary>
+        public void DropCodeTable()
+        {
+            foreach (string name in new[] { CodeTableName, ParamTableName })
+                if (SampleDs.Tables.Contains(name)) SampleDs.Tables.Remove(name);
+        }
+
+        /// <summary>The parameters the save needs (UserID, UserName, FormType, FormConfigName), as the table ParamTable.</summary>
+        public void AddParamTable()
+        {
+            if (SampleDs.Tables.Contains(ParamTableName)) SampleDs.Tables.Remove(ParamTableName);
+            DataTable dt = new DataTable(ParamTableName);
+            dt.Columns.Add("UserID", typeof(string));
+            dt.Columns.Add("UserName", typeof(string));
+            dt.Columns.Add("FormType", typeof(int));
+            dt.Columns.Add("FormConfigName", typeof(string));
+            dt.Rows.Add(UserID, UserName, _formType, _formConfigName ?? "");
+            SampleDs.Tables.Add(dt);
+        }
+
+        /// <summary>
+        /// Stores the record in one transaction: a new record first gets its SampCode (the reserved code, else the
+        /// next number of the sample code rule) and its AcceptCode (the next number of the acceptance code rule);
+        /// the acceptance is inserted or updated, its sub-samples, items, instruments and distribution are written
+        /// anew. totalPrice is the sum of the item prices under the acceptance's charge scheme; info names the items
+        /// that have no price there ("" when all have one).
+        /// </summary>
+        public void SaveSampInfo(ref string info, ref decimal totalPrice)
+        {
+            DataTable accept = _acceptInfoBusiness.SampleAcceptInfo;
+            if (accept.Rows.Count == 0) throw new ApplicationException("没有受理单信息！");
+            DataRow head = accept.Rows[0];
+            DataRow code = SampleDs.Tables.Contains(CodeTableName) ? SampleDs.Tables[CodeTableName].Rows[0] : null;
+            DataRow param = SampleDs.Tables.Contains(ParamTableName) ? SampleDs.Tables[ParamTableName].Rows[0] : null;
+
+            var headValues = new Dictionary<string, object>();
+            if (param != null)
+            {
+                if (Text(head, "RegManID") == "") headValues["RegManID"] = param["UserID"];
+                if (Text(head, "RegManName") == "") headValues["RegManName"] = param["UserName"];
+                if (Text(head, "FormConfigName") == "") headValues["FormConfigName"] = param["FormConfigName"];
+            }
+
+            List<DataRow> samples = CurrentRows(_sampPubBusiness.SampPub);
+            var guids = new HashSet<string>(samples.Select(r => r["SampGuID"].ToString()));
+            List<DataRow> items = CurrentRows(_sampPubBusiness._sampItemBusiness.SampItem).Where(r => guids.Contains(r["SampGuID"].ToString())).ToList();
+            Dictionary<string, decimal> prices = ItemPrices(head["ChargeID"], items);
+
+            using (NpgsqlConnection conn = DbHelper.Open())
+            using (NpgsqlTransaction tx = conn.BeginTransaction())
+            {
+                if (_isNew)
+                {
+                    string sampRule = code == null ? "" : code["SampCodeRule"].ToString();
+                    string acceptRule = code == null ? "" : code["AcceptCodeRule"].ToString();
+                    string reserve = code == null ? "" : code["ReserveCode"].ToString();
+                    if (code != null && Convert.ToInt32(code["CodeRegulationsType"]) == 0 && reserve != "")
+                    {
+                        headValues["SampCode"] = reserve;
+                        Execute(conn, tx, "update \"LsReserveCode\" set \"IsUsed\" = true where \"Code\" = @p0", reserve);
+                    }
+                    else if (sampRule != "")
+                        headValues["SampCode"] = NextCode(conn, tx, _acceptInfoBusiness.SampCodeNumberingID, sampRule);
+                    else
+                        throw new ApplicationException("样品编号规则不能为空！");
+                    if (acceptRule != "")
+                        headValues["AcceptCode"] = NextCode(conn, tx, _acceptInfoBusiness.AcceptNumberingID, acceptRule);
+                }
+                object sampCode = headValues.ContainsKey("SampCode") ? headValues["SampCode"] : head["SampCode"];
+                var sampValues = new Dictionary<string, object> { { "SampCode", sampCode } };
+
+                Insert(conn, tx, "LsSampleAcceptInfo", head, headValues, "AcceptID");
+                Execute(conn, tx, "delete from \"LsSampPub\" where \"AcceptID\" = @p0", head["AcceptID"]);
+                foreach (DataRow r in samples)
+                {
+                    sampValues["AcceptID"] = head["AcceptID"];
+                    Insert(conn, tx, "LsSampPub", r, sampValues, null);
+                }
+                foreach (DataRow r in items)
+                {
+                    decimal price;
+                    Insert(conn, tx, "LsSampItem", r, new Dictionary<string, object> { { "Price", prices.TryGetValue(r["ItemCode"].ToString(), out price) ? (object)price : DBNull.Value } }, null);
+                }
+                foreach (string table in new[] { "LsSampColInstr", "LsSampDist" })
+                    foreach (DataRow r in CurrentRows(SampleDs.Tables[table]))
+                        if (guids.Contains(r["SampGuID"].ToString())) Insert(conn, tx, table, r, null, null);
+                tx.Commit();
+
+                foreach (KeyValuePair<string, object> v in headValues) head[v.Key] = v.Value;
+                foreach (DataRow r in samples)
+                {
+                    r["SampCode"] = sampCode;
+                    r["AcceptID"] = head["AcceptID"];
+                }
+            }
+
+            totalPrice = 0;
+            var noPrice = new List<string>();
+            foreach (DataRow r in items)
+            {
+                decimal price;
+                if (prices.TryGetValue(r["ItemCode"].ToString(), out price))
+                {
+                    r["Price"] = price;
+                    totalPrice += price;
+                }
+                else if (!IsParentItem(r, items) && !noPrice.Contains(r["ItemName"].ToString()))
+                    noPrice.Add(r["ItemName"].ToString());
+            }
+            info = noPrice.Count == 0 ? "" : "以下项目没有价格：" + string.Join("、", noPrice);
+
+            SampleDs.AcceptChanges();
+            _isNew = false;
+            _acceptID = head["AcceptID"].ToString();
+        }
+
         /// <summary>True while the record has unsaved changes (a new record counts as unsaved).</summary>
         public bool IsSave()
         {
             return _isNew || SampleDs.HasChanges();
         }
-        public void CopySample() { throw new NotImplementedException(); }
-        public void ImportExcel() { throw new NotImplementedException(); }
-        public void CompleteWorkItem() { throw new NotImplementedException(); }
-        #endregion
-    }
 
-    public partial class USampleInputsAssignEx
-    {
-        public void AutoAssign() { throw new NotImplementedException(); }
-        public void EditAmount() { throw new NotImplementedException(); }
+        /// <summary>
+        /// Turns the loaded record into a new one: a new AcceptID, new SampGuIDs (items and instruments follow
+        /// their sub-sample), codes cleared, not submitted, accepted now by the current user, no distribution;
+        /// every row is Added.
+        /// </summary>
+        public void CopySample()
+        {
+            foreach (DataTable dt in SampleDs.Tables) dt.AcceptChanges();
+            DataTable accept = _acceptInfoBusiness.SampleAcceptInfo;
+            if (accept.Rows.Count == 0) return;
+            string acceptID = Guid.NewGuid().ToString();
+            DataRow head = accept.Rows[0];
+            head["AcceptID"] = acceptID;
+            head["SampCode"] = DBNull.Value;
+            head["AcceptCode"] = DBNull.Value;
+            head["State"] = 0;
+            head["SubmitDT"] = DBNull.Value;
+            head["AcceptDT"] = DateTime.Now;
+            head["RegManID"] = UserID;
+            head["RegManName"] = UserName;
+            head["FormConfigName"] = _formConfigName;
+
+            var guids = new Dictionary<string, string>();
+            foreach (DataRow r in _sampPubBusiness.SampPub.Rows)
+            {
+                string guid = Guid.NewGuid().ToString();
+                guids[r["SampGuID"].ToString()] = guid;
+                r["SampGuID"] = guid;
+                r["AcceptID"] = acceptID;
+                r["SampCode"] = DBNull.Value;
+            }
+            foreach (string table in new[] { "LsSampItem", "LsSampColInstr" })
+                foreach (DataRow r in SampleDs.Tables[table].Rows)
+                    r["SampGuID"] = guids[r["SampGuID"].ToString()];
+            SampleDs.Tables["LsSampDist"].Clear();
+
+            foreach (DataTable dt in SampleDs.Tables)
+            {
+                dt.AcceptChanges();
+                foreach (DataRow r in dt.Rows) r.SetAdded();
+            }
+            SampItemBusiness items = _sampPubBusiness._sampItemBusiness;
+            string current;
+            if (guids.TryGetValue(items.CurrentSampGuID, out current)) items.RowFilterBySampGuID(current);
+            _acceptID = "";
+            _isNew = true;
+        }
+
+        /// <summary>The rows of the sheet uExcelInput.FileName as new sub-samples (see UExcelInput.ColumnOf).</summary>
+        public void ImportExcel()
+        {
+            DataTable sheet = UExcelInput.ReadSheet(uExcelInput.FileName);
+            DataTable pub = _sampPubBusiness.SampPub;
+            foreach (DataRow line in sheet.Rows)
+            {
+                DataRow row = _sampPubBusiness.NewSubSampleRow();
+                foreach (DataColumn c in sheet.Columns)
+                {
+                    string column = UExcelInput.ColumnOf(c.ColumnName);
+                    if (column == null || !pub.Columns.Contains(column) || line[c] == DBNull.Value) continue;
+                    row[column] = pub.Columns[column].DataType == typeof(string) ? line[c].ToString() : line[c];
+                }
+                pub.Rows.Add(row);
+            }
+        }
+
+        /// <summary>Marks the stored acceptance submitted (State 1, SubmitDT now).</summary>
+        public void CompleteWorkItem()
+        {
+            DataTable accept = _acceptInfoBusiness.SampleAcceptInfo;
+            if (accept.Rows.Count == 0) throw new ApplicationException("没有受理单信息！");
+            DateTime now = DateTime.Now;
+            DataRow head = accept.Rows[0];
+            if (DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"State\" = 1, \"SubmitDT\" = @p1 where \"AcceptID\" = @p0", head["AcceptID"], now) == 0)
+                throw new ApplicationException("受理单尚未保存！");
+            head["State"] = 1;
+            head["SubmitDT"] = now;
+            head.AcceptChanges();
+        }
+        #endregion
+
+        #region 保存用
+        internal static List<DataRow> CurrentRows(DataTable dt)
+        {
+            return dt.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached).ToList();
+        }
+
+        private static string Text(DataRow row, string column)
+        {
+            return row.Table.Columns.Contains(column) ? row[column].ToString() : "";
+        }
+
+        /// <summary>An item whose code is the ParentItemCode of another item of its sub-sample (a group, not priced itself).</summary>
+        private static bool IsParentItem(DataRow item, List<DataRow> items)
+        {
+            return items.Any(r => r["SampGuID"].ToString() == item["SampGuID"].ToString() && r["ParentItemCode"].ToString() == item["ItemCode"].ToString());
+        }
+
+        /// <summary>ItemCode → Price of LsItemPrice under that charge scheme, for those items.</summary>
+        private static Dictionary<string, decimal> ItemPrices(object chargeID, List<DataRow> items)
+        {
+            var prices = new Dictionary<string, decimal>();
+            if (chargeID == null || chargeID == DBNull.Value || items.Count == 0) return prices;
+            string[] codes = items.Select(r => r["ItemCode"].ToString()).Distinct().ToArray();
+            foreach (DataRow r in DbHelper.Query("select \"ItemCode\", \"Price\" from \"LsItemPrice\" where \"ChargeID\" = @p0 and \"ItemCode\" = any(@p1)",
+                Convert.ToInt32(chargeID), codes).Rows)
+                prices[r["ItemCode"].ToString()] = Convert.ToDecimal(r["Price"]);
+            return prices;
+        }
+
+        /// <summary>The rule's next number (LsNumbering.CurrentNo + 1), taken inside the save's transaction, as a code.</summary>
+        private static string NextCode(NpgsqlConnection conn, NpgsqlTransaction tx, string numberingID, string rule)
+        {
+            object no;
+            using (NpgsqlCommand cmd = DbHelper.Command(conn, "update \"LsNumbering\" set \"CurrentNo\" = \"CurrentNo\" + 1 where \"NumberingID\" = @p0 and \"ValueMember\" = @p1 returning \"CurrentNo\"",
+                new object[] { numberingID, rule }))
+            {
+                cmd.Transaction = tx;
+                no = cmd.ExecuteScalar();
+            }
+            if (no == null) throw new ApplicationException("编号规则不存在：" + rule);
+            return CodeRegulationsBusiness.MakeCode(rule, Convert.ToInt32(no), DateTime.Now);
+        }
+
+        internal static int Execute(NpgsqlConnection conn, NpgsqlTransaction tx, string sql, params object[] args)
+        {
+            using (NpgsqlCommand cmd = DbHelper.Command(conn, sql, args))
+            {
+                cmd.Transaction = tx;
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        private static readonly Dictionary<string, string[]> _dbColumns = new Dictionary<string, string[]>();
+
+        /// <summary>The columns the database table has.</summary>
+        private static string[] DbColumns(NpgsqlConnection conn, NpgsqlTransaction tx, string table)
+        {
+            lock (_dbColumns)
+            {
+                string[] names;
+                if (_dbColumns.TryGetValue(table, out names)) return names;
+                using (NpgsqlCommand cmd = DbHelper.Command(conn, "select * from \"" + table + "\" limit 0", new object[0]))
+                {
+                    cmd.Transaction = tx;
+                    using (NpgsqlDataReader reader = cmd.ExecuteReader())
+                        names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray();
+                }
+                _dbColumns[table] = names;
+                return names;
+            }
+        }
+
+        /// <summary>
+        /// Inserts the row's values (values overrides some) into the table's columns that the row has; with
+        /// conflictKey, an existing row of that key is updated instead.
+        /// </summary>
+        internal static void Insert(NpgsqlConnection conn, NpgsqlTransaction tx, string table, DataRow row, Dictionary<string, object> values, string conflictKey)
+        {
+            List<string> columns = DbColumns(conn, tx, table).Where(c => row.Table.Columns.Contains(c) || (values != null && values.ContainsKey(c))).ToList();
+            var args = new object[columns.Count];
+            for (int i = 0; i < columns.Count; i++)
+                args[i] = values != null && values.ContainsKey(columns[i]) ? values[columns[i]] : row[columns[i]];
+            string sql = "insert into \"" + table + "\" (" + string.Join(", ", columns.Select(c => "\"" + c + "\"")) + ") values (" +
+                string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
+            if (conflictKey != null)
+                sql += " on conflict (\"" + conflictKey + "\") do update set " +
+                    string.Join(", ", columns.Where(c => c != conflictKey).Select(c => "\"" + c + "\" = excluded.\"" + c + "\""));
+            Execute(conn, tx, sql, args);
+        }
+        #endregion
     }
 }
