@@ -779,7 +779,9 @@ namespace ALSALIO.SampleInputsEx.App
         private void FrmMultiSampleInputDist_FormClosing(object sender, FormClosingEventArgs e)
         {          
             // GetChanges returns null when nothing is pending. Otherwise the user must confirm,
-            // and the default button is No.
+            // and the default button is No. Edits still open in the binding sources count too.
+            this.bdsSampAccept.EndEdit();
+            this.bdsSampPub.EndEdit();
             if (this._uSampleInputsEx.SampleDs.GetChanges() != null)
             {
                 if (MessageBox.Show(this, "有信息未保存，确认关闭吗？", "提示",

@@ -95,6 +95,7 @@ namespace ALSALIO.USampleInputsEx
             List<DataRow> items = CurrentRows(_sampPubBusiness._sampItemBusiness.SampItem).Where(r => guids.Contains(r["SampGuID"].ToString())).ToList();
             Dictionary<string, decimal> prices = ItemPrices(head["ChargeID"], items);
 
+            string reserveUsed = null;
             using (NpgsqlConnection conn = DbHelper.Open())
             using (NpgsqlTransaction tx = conn.BeginTransaction())
             {
@@ -105,7 +106,7 @@ namespace ALSALIO.USampleInputsEx
                     string reserve = code == null ? "" : code["ReserveCode"].ToString();
                     if (code != null && Convert.ToInt32(code["CodeRegulationsType"]) == 0 && reserve != "")
                     {
-                        headValues["SampCode"] = reserve;
+                        headValues["SampCode"] = reserveUsed = reserve;
                         Execute(conn, tx, "update \"LsReserveCode\" set \"IsUsed\" = true where \"Code\" = @p0", reserve);
                     }
                     else if (sampRule != "")
@@ -135,6 +136,11 @@ namespace ALSALIO.USampleInputsEx
                         if (guids.Contains(r["SampGuID"].ToString())) Insert(conn, tx, table, r, null, null);
                 tx.Commit();
 
+                if (headValues.ContainsKey("SampCode") && headValues["SampCode"].ToString() == reserveUsed)
+                {
+                    _sampPubBusiness._codeRegulationsBusiness.ReserveCode = "";
+                    _sampPubBusiness._codeRegulationsBusiness.CodeRegulationsType = 1;
+                }
                 foreach (KeyValuePair<string, object> v in headValues) head[v.Key] = v.Value;
                 foreach (DataRow r in samples)
                 {
@@ -159,14 +165,18 @@ namespace ALSALIO.USampleInputsEx
             info = noPrice.Count == 0 ? "" : "以下项目没有价格：" + string.Join("、", noPrice);
 
             SampleDs.AcceptChanges();
+            // Bound controls that take the new codes on AcceptChanges write them straight back to the row (Mono's
+            // Binding does so): the values are the stored ones, accept them too.
+            SampleDs.AcceptChanges();
             _isNew = false;
             _acceptID = head["AcceptID"].ToString();
         }
 
-        /// <summary>True while the record has unsaved changes (a new record counts as unsaved).</summary>
+        /// <summary>True while the record has unsaved changes (a new record counts as unsaved, so do edits still open on a row).</summary>
         public bool IsSave()
         {
-            return _isNew || SampleDs.HasChanges();
+            return _isNew || SampleDs.HasChanges() ||
+                SampleDs.Tables.Cast<DataTable>().Any(t => t.Rows.Cast<DataRow>().Any(r => r.HasVersion(DataRowVersion.Proposed)));
         }
 
         /// <summary>
@@ -323,21 +333,27 @@ namespace ALSALIO.USampleInputsEx
         }
 
         /// <summary>
-        /// Inserts the row's values (values overrides some) into the table's columns that the row has; with
-        /// conflictKey, an existing row of that key is updated instead.
+        /// Inserts the row's values (values overrides some) into the table's columns that the row has, leaving empty
+        /// ones to the column's default; with conflictKey, an existing row of that key is updated instead (empty
+        /// values included).
         /// </summary>
         internal static void Insert(NpgsqlConnection conn, NpgsqlTransaction tx, string table, DataRow row, Dictionary<string, object> values, string conflictKey)
         {
-            List<string> columns = DbColumns(conn, tx, table).Where(c => row.Table.Columns.Contains(c) || (values != null && values.ContainsKey(c))).ToList();
-            var args = new object[columns.Count];
-            for (int i = 0; i < columns.Count; i++)
-                args[i] = values != null && values.ContainsKey(columns[i]) ? values[columns[i]] : row[columns[i]];
+            var columns = new List<string>();
+            var args = new List<object>();
+            foreach (string c in DbColumns(conn, tx, table))
+            {
+                object v = values != null && values.ContainsKey(c) ? values[c] : row.Table.Columns.Contains(c) ? row[c] : null;
+                if (v == null || (v == DBNull.Value && conflictKey == null)) continue;   // a new row takes the column's default
+                columns.Add(c);
+                args.Add(v);
+            }
             string sql = "insert into \"" + table + "\" (" + string.Join(", ", columns.Select(c => "\"" + c + "\"")) + ") values (" +
                 string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
             if (conflictKey != null)
                 sql += " on conflict (\"" + conflictKey + "\") do update set " +
                     string.Join(", ", columns.Where(c => c != conflictKey).Select(c => "\"" + c + "\" = excluded.\"" + c + "\""));
-            Execute(conn, tx, sql, args);
+            Execute(conn, tx, sql, args.ToArray());
         }
         #endregion
     }
