@@ -416,14 +416,16 @@ namespace ALSALIO.SampleInputsEx.App
         /// <summary>
         /// Tells the helper the mode first, then sets the controls to match it. Each case sets
         /// every toolbar button it touches, so the result does not depend on the mode set before.
-        /// New is the only mode that passes true to IsCodeBtnView, so numbering and code selection
-        /// are open only while a record is being created.
+        /// New (and a record just made new or copied, IsNewOrCopy) is the only mode that passes true
+        /// to IsCodeBtnView, so numbering and code selection are open only while a record is being
+        /// created. A record just saved (IsSave) is viewed.
         /// </summary>
         private void BtnIsView(USampleInputsEx.USampleInputsEx.IsViewType isViewType)
         {
             _uSampleInputsEx.SetFormType(isViewType);
             switch (isViewType)
             {
+                case USampleInputsEx.USampleInputsEx.IsViewType.IsNewOrCopy:
                 case USampleInputsEx.USampleInputsEx.IsViewType.New:         //新建
                     this.tsbExcelInput.Enabled = true;
                     this.tsbImport.Enabled = true;
@@ -439,6 +441,7 @@ namespace ALSALIO.SampleInputsEx.App
                     break;
                 // View of a saved record keeps save and submit available and opens printing,
                 // unlike New, which has nothing to print yet.
+                case USampleInputsEx.USampleInputsEx.IsViewType.IsSave:
                 case USampleInputsEx.USampleInputsEx.IsViewType.View:         //查看
                     this.tsbExcelInput.Enabled = true;
                     this.tsbImport.Enabled = true;

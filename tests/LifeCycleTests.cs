@@ -140,12 +140,14 @@ namespace SampleInputsEx.Tests
                     Assert.Equal(sample["SampGuID"], item["SampGuID"]);
                     Assert.True(biz.SampleDs.Tables.Cast<DataTable>().All(t => t.Rows.Cast<DataRow>().All(r => r.RowState == DataRowState.Added)));
                     Assert.True(biz.IsSave());
+                    Assert.True(Ui.Get<SF.ComboBox>(form, "cobSampCode").Enabled);
 
                     Ui.Get<SF.ComboBox>(form, "cobSampCode").SelectedValue = rule;
                     Ui.Answering(() => Ui.Click(form, "tsbSave"));
                     Assert.Equal(1L, DbHelper.Scalar("select count(*) from \"LsSampItem\" where \"SampGuID\" = @p0", sample["SampGuID"]));
                     Assert.Equal(1L, DbHelper.Scalar("select count(*) from \"LsSampItem\" where \"SampGuID\" = @p0", sourceGuid));
                     Assert.Equal(name, DbHelper.Scalar("select \"SampName\" from \"LsSampPub\" where \"SampGuID\" = @p0", sourceGuid));
+                    Assert.True(Ui.Get<ToolStripButton>(form, "tsbtnConsign").Enabled);   // saved: it can be printed
 
                     Ui.Click(form, "tsbNew");
                     Assert.Equal(DBNull.Value, biz._sampPubBusiness.SampPub.Rows.Cast<DataRow>().Single()["SampName"]);
