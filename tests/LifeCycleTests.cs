@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using ALSALIO.SampleInputsEx.App;
 using ALSALIO.USampleInputsEx;
@@ -202,28 +199,24 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void ExcelImportAddsTheSheetsRowsAsSubSamples()
         {
-            string file = Path.Combine(Path.GetTempPath(), Data.Id("samples") + ".xlsx");
-            WriteXlsx(file, new[] { "样品名称", "规格数量", "SampColor" }, new[] { "大米", "5kg", "白色" }, new[] { "小麦", "2kg", "" });
-            try
+            // LifeCycleSamples.xls: 样品名称, 规格数量, SampColor, 备注 / 大米, 5kg, 白色, x / 小麦, 2kg
+            string file = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../LifeCycleSamples.xls"));
+            using (var form = Ui.Open())
             {
-                using (var form = Ui.Open())
+                Ui.Get<OpenFileDialog>(form, "openExcelFile").FileName = file;
+                int shown = -1;
+                Ui.Answering(() => Ui.Click(form, "tsbExcelInput"), OpenFile, dialog =>
                 {
-                    Ui.Get<OpenFileDialog>(form, "openExcelFile").FileName = file;
-                    int shown = -1;
-                    Ui.Answering(() => Ui.Click(form, "tsbExcelInput"), OpenFile, dialog =>
-                    {
-                        shown = Ui.Get<DataGridView>(dialog, "dgSheet").Rows.Count;
-                        Ui.Click(dialog, "btnOK");
-                    });
-                    Assert.Equal(2, shown);
-                    var rows = Biz(form)._sampPubBusiness.SampPub.Rows.Cast<DataRow>().Skip(1).ToList();
-                    Assert.Equal(new[] { "大米", "小麦" }, rows.Select(r => r["SampName"]));
-                    Assert.Equal(new[] { "5kg", "2kg" }, rows.Select(r => r["Spec"]));
-                    Assert.Equal(new object[] { "白色", DBNull.Value }, rows.Select(r => r["SampColor"]));
-                    Assert.Equal(new[] { "2", "3" }, rows.Select(r => r["SubCode"]));
-                }
+                    shown = Ui.Get<DataGridView>(dialog, "dgSheet").Rows.Count;
+                    Ui.Click(dialog, "btnOK");
+                });
+                Assert.Equal(2, shown);
+                var rows = Biz(form)._sampPubBusiness.SampPub.Rows.Cast<DataRow>().Skip(1).ToList();
+                Assert.Equal(new[] { "大米", "小麦" }, rows.Select(r => r["SampName"]));
+                Assert.Equal(new[] { "5kg", "2kg" }, rows.Select(r => r["Spec"]));
+                Assert.Equal(new object[] { "白色", DBNull.Value }, rows.Select(r => r["SampColor"]));
+                Assert.Equal(new[] { "2", "3" }, rows.Select(r => r["SubCode"]));
             }
-            finally { File.Delete(file); }
         }
 
         [Fact]
@@ -380,40 +373,6 @@ namespace SampleInputsEx.Tests
             items.Rows.Add(r);
         }
 
-        /// <summary>A one-sheet .xlsx of inline strings: the heading, then the rows.</summary>
-        private static void WriteXlsx(string file, params string[][] rows)
-        {
-            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-            var sheet = new StringBuilder("<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
-            for (int r = 0; r < rows.Length; r++)
-            {
-                sheet.Append("<row r=\"" + (r + 1) + "\">");
-                for (int c = 0; c < rows[r].Length; c++)
-                    if (rows[r][c] != "")
-                        sheet.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + rows[r][c] + "</t></is></c>");
-                sheet.Append("</row>");
-            }
-            sheet.Append("</sheetData></worksheet>");
-            var parts = new Dictionary<string, string>
-            {
-                { "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">" +
-                    "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
-                    "<Default Extension=\"xml\" ContentType=\"application/xml\"/>" +
-                    "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>" +
-                    "<Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>" },
-                { "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">" +
-                    "<Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
-                { "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\">" +
-                    "<sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
-                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">" +
-                    "<Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
-                { "xl/worksheets/sheet1.xml", sheet.ToString() }
-            };
-            using (var zip = new ZipArchive(File.Create(file), ZipArchiveMode.Create))
-                foreach (var part in parts)
-                    using (var w = new StreamWriter(zip.CreateEntry(part.Key).Open(), new UTF8Encoding(false)))
-                        w.Write(part.Value);
-        }
         #endregion
     }
 }
