@@ -136,7 +136,7 @@ namespace ALSALIO.USampleInputsEx
                         if (guids.Contains(r["SampGuID"].ToString())) Insert(conn, tx, table, r, null, null);
                 tx.Commit();
 
-                if (headValues.ContainsKey("SampCode") && headValues["SampCode"].ToString() == reserveUsed)
+                if (reserveUsed != null)   // a reserved code serves once
                 {
                     _sampPubBusiness._codeRegulationsBusiness.ReserveCode = "";
                     _sampPubBusiness._codeRegulationsBusiness.CodeRegulationsType = 1;
@@ -154,11 +154,9 @@ namespace ALSALIO.USampleInputsEx
             foreach (DataRow r in items)
             {
                 decimal price;
-                if (prices.TryGetValue(r["ItemCode"].ToString(), out price))
-                {
-                    r["Price"] = price;
-                    totalPrice += price;
-                }
+                bool priced = prices.TryGetValue(r["ItemCode"].ToString(), out price);
+                r["Price"] = priced ? (object)price : DBNull.Value;
+                if (priced) totalPrice += price;
                 else if (!IsParentItem(r, items) && !noPrice.Contains(r["ItemName"].ToString()))
                     noPrice.Add(r["ItemName"].ToString());
             }
