@@ -64,6 +64,32 @@ namespace SmartFrame.UI.WinControls
     {
         [DefaultValue("")]
         public string MyValue { get; set; } = "";
+
+        /// <summary>Emptying the text of a list-bound combo also clears its selection (Mono keeps the old index).</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (string.IsNullOrEmpty(value) && DataSource != null && SelectedIndex >= 0) SelectedIndex = -1;
+            }
+        }
+
+        private string _lastText = "";
+
+        /// <summary>A selection that changes the shown text raises TextChanged, so a Text binding writes it.</summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (Text != _lastText) OnTextChanged(EventArgs.Empty);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            _lastText = Text;
+            base.OnTextChanged(e);
+        }
     }
 
     public class CheckBox : System.Windows.Forms.CheckBox
