@@ -22,11 +22,6 @@ namespace SmartFrame.UI.Core
         private string _formConfigName;
         private string _formEditConfigName = "";
 
-        /// <summary>
-        /// Test support: when set, Show(string) hands the message here instead of opening a MessageBox.
-        /// </summary>
-        public static Action<string> MessageSink;
-
         /// <summary>Configuration of the form; defaults to the form's type name (e.g. "FrmMultiSampleInputDist").</summary>
         [DefaultValue("")]
         public string FormConfigName
@@ -43,20 +38,9 @@ namespace SmartFrame.UI.Core
             set { _formEditConfigName = value ?? ""; }
         }
 
-        /// <summary>The last message given to Show(string).</summary>
-        [Browsable(false)]
-        public string LastMessage { get; private set; }
-
         /// <summary>Shows a message to the user, titled "提示".</summary>
         public void Show(string message)
         {
-            LastMessage = message;
-            var sink = MessageSink;
-            if (sink != null)
-            {
-                sink(message);
-                return;
-            }
             if (IsHandleCreated && Visible)
                 MessageBox.Show(this, message, "提示");
             else
