@@ -5,12 +5,10 @@
 //     <Control Name="txtSampName"          control Name on the form (searched through all Controls)
 //              Visible="true"              shown (true) or hidden (false) when the form loads
 //              Text="样品名称"              caption set when the form loads (labels, buttons)
-//              Enabled="false"             enabled state set when the form loads
-//              Default="1"                 value SetXmlDefaultValue puts in (Text; DateTimePicker: Today, Now
-//                                          or a date; CheckBox: true/false/1/0; ComboBox: the item shown so)
-//              Required="Save,Submit"      modes (ConfigControlEnableMode names or numbers) in which
+//              Default="1"                 value SetXmlDefaultValue puts in (Text; DateTimePicker: Today)
+//              Required="Save,Submit"      modes (ConfigControlEnableMode names) in which
 //                                          ValidateConfigControls requires a value
-//              Table="LsSampPub" Column="SampName"   DataSet table/column checked (else the control's text)
+//              Table="LsSampPub" Column="SampName"   DataSet table/column checked
 //              Caption="样品名称"           name used in the message "<Caption>不能为空！"
 //              Label="lblSampName" />      label that gets the red StarMark for a required entry
 //   </FormConfig>
@@ -22,11 +20,10 @@ using System.Xml;
 namespace SmartFrame.UI.Core
 {
     /// <summary>One &lt;Control&gt; entry of a form configuration file.</summary>
-    public sealed class FormConfigEntry
+    internal sealed class FormConfigEntry
     {
         public string Name;
         public bool? Visible;
-        public bool? Enabled;
         public string Text;
         public string Default;
         public string Required;
@@ -39,33 +36,21 @@ namespace SmartFrame.UI.Core
         public bool IsRequiredIn(int mode)
         {
             if (string.IsNullOrEmpty(Required)) return false;
-            foreach (string part in Required.Split(new[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string part in Required.Split(','))
             {
-                int n;
                 ConfigControlEnableMode m;
-                if (int.TryParse(part, out n) && n == mode) return true;
                 if (Enum.TryParse(part, true, out m) && (int)m == mode) return true;
-                if (part.Equals("true", StringComparison.OrdinalIgnoreCase)) return true;   // required always
             }
             return false;
         }
     }
 
     /// <summary>Reads form configuration files.</summary>
-    public static class FormConfigFile
+    internal static class FormConfigFile
     {
-        private static string _folder;
-
-        /// <summary>Folder of the configuration files: &lt;exe folder&gt;/FormConfig unless set (tests may set it).</summary>
-        public static string Folder
+        private static string PathOf(string configName)
         {
-            get { return _folder ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormConfig"); }
-            set { _folder = value; }
-        }
-
-        public static string PathOf(string configName)
-        {
-            return Path.Combine(Folder, configName + ".xml");
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormConfig", configName + ".xml");
         }
 
         public static bool Exists(string configName)
@@ -73,30 +58,20 @@ namespace SmartFrame.UI.Core
             return !string.IsNullOrEmpty(configName) && File.Exists(PathOf(configName));
         }
 
-        /// <summary>The entries of <paramref name="configName"/>; empty when there is no such file.</summary>
+        /// <summary>The entries of <paramref name="configName"/>, which must exist.</summary>
         public static List<FormConfigEntry> Load(string configName)
         {
             var list = new List<FormConfigEntry>();
-            if (!Exists(configName)) return list;
             var doc = new XmlDocument();
-            try
-            {
-                doc.Load(PathOf(configName));
-            }
-            catch (XmlException ex)
-            {
-                throw new ApplicationException("窗体配置文件格式错误：" + PathOf(configName) + "，" + ex.Message, ex);
-            }
+            doc.Load(PathOf(configName));
             foreach (XmlNode n in doc.SelectNodes("/FormConfig/Control"))
             {
                 var el = (XmlElement)n;
-                string name = el.GetAttribute("Name");
-                if (string.IsNullOrEmpty(name)) continue;
+                string visible = Attr(el, "Visible");
                 list.Add(new FormConfigEntry
                 {
-                    Name = name,
-                    Visible = Bool(el, "Visible"),
-                    Enabled = Bool(el, "Enabled"),
+                    Name = el.GetAttribute("Name"),
+                    Visible = visible == null ? (bool?)null : visible.Trim().Equals("true", StringComparison.OrdinalIgnoreCase),
                     Text = Attr(el, "Text"),
                     Default = Attr(el, "Default"),
                     Required = Attr(el, "Required"),
@@ -112,19 +87,6 @@ namespace SmartFrame.UI.Core
         private static string Attr(XmlElement el, string name)
         {
             return el.HasAttribute(name) ? el.GetAttribute(name) : null;
-        }
-
-        private static bool? Bool(XmlElement el, string name)
-        {
-            string s = Attr(el, name);
-            if (s == null) return null;
-            return ParseBool(s);
-        }
-
-        internal static bool ParseBool(string s)
-        {
-            s = (s ?? "").Trim();
-            return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase) || s == "是";
         }
     }
 }

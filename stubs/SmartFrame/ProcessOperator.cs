@@ -24,7 +24,6 @@ namespace SmartFrame.UI.Core
         public Form _processForm;
         private readonly System.Windows.Forms.Label _lblMessage;
         private readonly ProgressBar _bar;
-        private BackgroundWorker _worker;
 
         /// <summary>The work to run off the UI thread.</summary>
         public EventHandler BackgroundWork;
@@ -56,29 +55,24 @@ namespace SmartFrame.UI.Core
         /// <summary>The message the progress form shows.</summary>
         public string MessageInfo
         {
-            get { return _lblMessage.Text; }
             set { _lblMessage.Text = value; }
         }
-
-        /// <summary>True while the work runs.</summary>
-        public bool IsBusy { get { return _worker != null && _worker.IsBusy; } }
 
         /// <summary>Runs BackgroundWork on a BackgroundWorker; BackgroundWorkerCompleted follows.</summary>
         public void Start()
         {
-            if (IsBusy) throw new InvalidOperationException("后台任务正在运行。");
-            _worker = new BackgroundWorker();
-            _worker.DoWork += (s, e) =>
+            var worker = new BackgroundWorker();
+            worker.DoWork += (s, e) =>
             {
                 var work = BackgroundWork;
                 if (work != null) work(this, EventArgs.Empty);
             };
-            _worker.RunWorkerCompleted += (s, e) =>
+            worker.RunWorkerCompleted += (s, e) =>
             {
                 var done = BackgroundWorkerCompleted;
                 if (done != null) done(this, new BackGroundExceptionEventArgs(e.Error));
             };
-            _worker.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
     }
 }

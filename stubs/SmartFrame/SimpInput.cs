@@ -3,7 +3,6 @@
 // SelectedValue (ValueMember) and Text (DisplayMember) and raises SelectedValueChange.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,7 +20,7 @@ namespace SmartFrame.UI.WinControls
         public enum emFollowMode { Normal, ByNode }
         /// <summary>Down / BelowTextBox: the list opens under the box; Bottom: the same, but it opens above when there is no room below.</summary>
         public enum emListShowPosition { Down, Bottom, BelowTextBox }
-        /// <summary>How tall the list is: Height / List: as many rows as the page has (at most ListCount or PageLength); Page: always a full page.</summary>
+        /// <summary>How tall the list is: Height / List: as many rows as the page has (at most PageLength); Page: always a full page.</summary>
         public enum emPopupOption { Height, List, Page }
         /// <summary>
         /// What typing without choosing a row means when the box is left: ByText: the text becomes the
@@ -43,7 +42,6 @@ namespace SmartFrame.UI.WinControls
         private bool _userEdited;          // the user typed since the last choice
         private string _queryText = "";
         private int _pageIndex;
-        private DataView _view;                             // page as returned by the handler
         private readonly List<DataRowView> _shown = new List<DataRowView>(); // rows in display order
         private DataView _shownView;                        // ListRows (a copy in display order when a tree)
         private PopupList _list;
@@ -56,47 +54,43 @@ namespace SmartFrame.UI.WinControls
         }
 
         #region designer properties
-        [DefaultValue("")] public string TableName { get; set; } = "";
-        [DefaultValue("")] public string Condition { get; set; } = "";
-        [DefaultValue("")] public string DisplayMember { get; set; } = "";
-        [DefaultValue("")] public string ValueMember { get; set; } = "";
+        public string TableName { get; set; } = "";
+        public string Condition { get; set; } = "";
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
         /// <summary>Pinyin-initials column; the data handler searches it too.</summary>
-        [DefaultValue("")] public string PyField { get; set; } = "";
-        [DefaultValue("")] public string NodeFieldName { get; set; } = "";
-        [DefaultValue("")] public string ParentNodeFieldName { get; set; } = "";
-        [DefaultValue("")] public string GradeFieldName { get; set; } = "";
-        /// <summary>An extra column the data handler may search by.</summary>
-        [DefaultValue("")] public string SearchByFieldName { get; set; } = "";
+        public string PyField { get; set; } = "";
+        public string NodeFieldName { get; set; } = "";
+        public string ParentNodeFieldName { get; set; } = "";
+        public string GradeFieldName { get; set; } = "";
         /// <summary>Rows per page (the handler pages by it; 0 or less: all rows).</summary>
-        [DefaultValue(9)] public int PageLength { get; set; }
+        public int PageLength { get; set; }
         /// <summary>Characters the user must type before the list is asked for.</summary>
-        [DefaultValue(0)] public int PrefixLength { get; set; }
-        /// <summary>Visible rows of the list (0: PageLength).</summary>
-        [DefaultValue(0)] public int ListCount { get; set; }
-        /// <summary>Width of the list (0: the width of the box).</summary>
-        [DefaultValue(0)] public int ListWidth { get; set; }
+        public int PrefixLength { get; set; }
         /// <summary>The control the list is shown in (null: the form).</summary>
-        [DefaultValue(null)] public Control MemoContainer { get; set; }
-        /// <summary>A character that, typed, opens the list for the current text instead of being inserted ('\0': none).</summary>
-        [DefaultValue('\0')] public char KeyPressChar { get; set; }
-        /// <summary>True: text typed but not chosen from the list is cleared when the box is left.</summary>
-        [DefaultValue(false)] public bool InputTextValidate { get; set; }
-        /// <summary>True: entering the box selects its whole text, so typing replaces it.</summary>
-        [DefaultValue(false)] public bool SelNewAddText { get; set; }
+        public Control MemoContainer { get; set; }
+        /// <summary>
+        /// Kept as the designer gives them: SearchByFieldName "", ListCount 0 (the list is as tall as a page),
+        /// ListWidth 0 (as wide as the box), KeyPressChar '\0' (none), InputTextValidate and SelNewAddText false.
+        /// </summary>
+        public string SearchByFieldName { get; set; }
+        public int ListCount { get; set; }
+        public int ListWidth { get; set; }
+        public char KeyPressChar { get; set; }
+        public bool InputTextValidate { get; set; }
+        public bool SelNewAddText { get; set; }
         public emDataProvider DataProvider { get; set; }
         public emFollowMode FollowMode { get; set; }
         public emListShowPosition ListShowPosition { get; set; }
         public emPopupOption PopupOption { get; set; }
         public emWritMode WriteMode { get; set; }
         /// <summary>Names of an external provider (assembly, class, method). Kept as given; the stand-in asks OnGetDataSource.</summary>
-        [DefaultValue("")] public string DLLPath { get; set; } = "";
-        [DefaultValue("")] public string TargetClass { get; set; } = "";
-        [DefaultValue("")] public string FunctionName { get; set; } = "";
+        public string DLLPath { get; set; }
+        public string TargetClass { get; set; }
+        public string FunctionName { get; set; }
         #endregion
 
         /// <summary>Value of ValueMember of the chosen row ("" when none).</summary>
-        [DefaultValue("")]
-        [Bindable(true)]
         public string SelectedValue
         {
             get { return _selectedValue; }
@@ -126,19 +120,13 @@ namespace SmartFrame.UI.WinControls
         }
 
         #region what the user does (also the test surface)
-        /// <summary>True while the drop-down list is open (it is drawn when its host, MemoContainer or the form, is shown).</summary>
-        [Browsable(false)]
-        public bool ListVisible { get { return _open; } }
-
         /// <summary>
         /// The rows of the page offered last, in the order the list shows them: null before a lookup and after the
         /// user empties the box, kept after a choice, empty when the last lookup found nothing.
         /// </summary>
-        [Browsable(false)]
         public DataView ListRows { get { return _shownView; } }
 
         /// <summary>The texts the list shows now (tree rows are indented by grade).</summary>
-        [Browsable(false)]
         public string[] ListItems
         {
             get
@@ -148,14 +136,6 @@ namespace SmartFrame.UI.WinControls
                 return r;
             }
         }
-
-        /// <summary>Highlighted row of the list (-1: none).</summary>
-        [Browsable(false)]
-        public int ListIndex { get { return _list == null ? -1 : _list.SelectedIndex; } }
-
-        /// <summary>Page the list shows (0-based).</summary>
-        [Browsable(false)]
-        public int PageIndex { get { return _pageIndex; } }
 
         /// <summary>Types text as the user would: the lookup runs as for keyboard input.</summary>
         public void TypeText(string text)
@@ -188,12 +168,12 @@ namespace SmartFrame.UI.WinControls
         /// <summary>Handles a navigation key as the box does when it has the focus. Returns true when used.</summary>
         public bool PressKey(Keys key)
         {
-            if (!ListVisible)
+            if (!_open)
             {
                 if (key == Keys.Down)
                 {
                     Query(true);
-                    return ListVisible;
+                    return _open;
                 }
                 return false;
             }
@@ -229,7 +209,7 @@ namespace SmartFrame.UI.WinControls
         }
 
         /// <summary>Asks the handler for the previous page.</summary>
-        public bool PreviousPage()
+        private bool PreviousPage()
         {
             return _pageIndex > 0 && LoadPage(_pageIndex - 1, false);
         }
@@ -289,7 +269,6 @@ namespace SmartFrame.UI.WinControls
                 if (first)
                 {
                     _pageIndex = 0;
-                    _view = dv;
                     ClearRows();
                     _shownView = dv;
                     HideList();
@@ -297,7 +276,6 @@ namespace SmartFrame.UI.WinControls
                 return false;
             }
             _pageIndex = page;
-            _view = dv;
             BuildRows(dv);
             ShowList();
             return true;
@@ -452,11 +430,10 @@ namespace SmartFrame.UI.WinControls
 
         private void PlaceList(Control host)
         {
-            int rows = ListCount > 0 ? ListCount : (PageLength > 0 ? PageLength : 10);
+            int rows = PageLength > 0 ? PageLength : 10;
             if (PopupOption != emPopupOption.Page) rows = Math.Max(1, Math.Min(rows, _shown.Count));
             int itemH = Math.Max(_list.ItemHeight, Font.Height + 2);
             int height = itemH * rows + 4;
-            int width = ListWidth > 0 ? ListWidth : Width;
             Point p;
             try
             {
@@ -471,7 +448,7 @@ namespace SmartFrame.UI.WinControls
                 y = p.Y - height;
             else if (y + height > area.Height && area.Height > 0)
                 height = Math.Max(itemH * 3 + 4, area.Height - y);
-            _list.Bounds = new Rectangle(p.X, y, width, height);
+            _list.Bounds = new Rectangle(p.X, y, Width, height);
         }
 
         /// <summary>Position of the box in host coordinates, summing the locations of its parents (no handles yet).</summary>
@@ -495,23 +472,6 @@ namespace SmartFrame.UI.WinControls
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            if (KeyPressChar != '\0' && e.KeyChar == KeyPressChar)
-            {
-                e.Handled = true;
-                Query(true);
-                return;
-            }
-            base.OnKeyPress(e);
-        }
-
-        protected override void OnEnter(EventArgs e)
-        {
-            base.OnEnter(e);
-            if (SelNewAddText) SelectAll();
-        }
-
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
@@ -528,7 +488,6 @@ namespace SmartFrame.UI.WinControls
             HideList();
             if (!_userEdited) return;
             _userEdited = false;
-            if (InputTextValidate) Text = "";
             if (WriteMode == emWritMode.ByText)
                 SelectedValue = (Text ?? "").Trim();
             else

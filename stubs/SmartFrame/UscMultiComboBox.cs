@@ -1,9 +1,7 @@
 // Stand-in for SmartFrame.UI.WinControls.UscMultiComboBox: a multi-choice combo. It offers the rows of its
 // DataSource in a drop-down check list; the ticked items are written, joined by ",", into txtText.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -14,11 +12,10 @@ namespace SmartFrame.UI.WinControls
     public class UscMultiComboBox : UserControl
     {
         /// <summary>Separator between the ticked items in txtText.</summary>
-        public const string Separator = ",";
+        private const string Separator = ",";
 
         /// <summary>The text box that shows (and is bound to) the ticked items.</summary>
         public TextBox txtText;
-        private readonly System.Windows.Forms.Button _btnDrop;
         private CheckedListBox _list;
         private Control _listHost;
         private object _dataSource;
@@ -30,23 +27,23 @@ namespace SmartFrame.UI.WinControls
             txtText.Name = "txtText";
             txtText.BorderStyle = BorderStyle.FixedSingle;
             txtText.Dock = DockStyle.Fill;
-            _btnDrop = new System.Windows.Forms.Button();
-            _btnDrop.Text = "▼";
-            _btnDrop.Dock = DockStyle.Right;
-            _btnDrop.Width = 20;
-            _btnDrop.FlatStyle = FlatStyle.Flat;
-            _btnDrop.TabStop = false;
-            _btnDrop.Click += (s, e) => { if (DroppedDown) HideDropDown(); else ShowDropDown(); };
+            var btnDrop = new System.Windows.Forms.Button();
+            btnDrop.Text = "▼";
+            btnDrop.Dock = DockStyle.Right;
+            btnDrop.Width = 20;
+            btnDrop.FlatStyle = FlatStyle.Flat;
+            btnDrop.TabStop = false;
+            btnDrop.Click += (s, e) => { if (DroppedDown) HideDropDown(); else ShowDropDown(); };
             Controls.Add(txtText);
-            Controls.Add(_btnDrop);
-            Size = new Size(150, 21);
+            Controls.Add(btnDrop);
         }
 
-        [DefaultValue("")] public string DisplayMember { get; set; } = "";
-        [DefaultValue("")] public string ValueMember { get; set; } = "";
+        /// <summary>Column whose text an item shows (else the dictionary's DictName, else the first column).</summary>
+        public string DisplayMember { get; set; } = "";
+        /// <summary>Kept for the designer: items show DisplayMember.</summary>
+        public string ValueMember { get; set; } = "";
 
-        /// <summary>The rows to offer: a DataTable, a DataView or any list of objects.</summary>
-        [DefaultValue(null)]
+        /// <summary>The rows to offer: a DataTable or a DataView.</summary>
         public object DataSource
         {
             get { return _dataSource; }
@@ -58,19 +55,20 @@ namespace SmartFrame.UI.WinControls
         }
 
         /// <summary>True while the check list is shown.</summary>
-        [Browsable(false)]
-        public bool DroppedDown { get { return _list != null && _list.Visible; } }
+        private bool DroppedDown { get { return _list != null && _list.Visible; } }
 
         /// <summary>The texts of the items the DataSource offers.</summary>
-        [Browsable(false)]
-        public string[] ItemTexts
+        private string[] ItemTexts
         {
-            get { return Rows().Select(ItemText).ToArray(); }
+            get
+            {
+                DataView view = _dataSource as DataView ?? (_dataSource is DataTable ? ((DataTable)_dataSource).DefaultView : null);
+                return view == null ? new string[0] : view.Cast<DataRowView>().Select(ItemText).ToArray();
+            }
         }
 
         /// <summary>The ticked items, read from txtText.</summary>
-        [Browsable(false)]
-        public string[] CheckedTexts
+        private string[] CheckedTexts
         {
             get
             {
@@ -79,7 +77,7 @@ namespace SmartFrame.UI.WinControls
             }
         }
 
-        /// <summary>Ticks or unticks item <paramref name="index"/> of ItemTexts, as the user does in the list.</summary>
+        /// <summary>Ticks or unticks item <paramref name="index"/> of the list, as the user does in it.</summary>
         public void SetItemChecked(int index, bool isChecked)
         {
             string[] items = ItemTexts;
@@ -98,7 +96,7 @@ namespace SmartFrame.UI.WinControls
             }
         }
 
-        public void ShowDropDown()
+        private void ShowDropDown()
         {
             if (_list == null)
             {
@@ -129,7 +127,7 @@ namespace SmartFrame.UI.WinControls
             _list.Focus();
         }
 
-        public void HideDropDown()
+        private void HideDropDown()
         {
             if (_list != null) _list.Visible = false;
         }
@@ -143,11 +141,7 @@ namespace SmartFrame.UI.WinControls
                 var chosen = new HashSet<string>(CheckedTexts);
                 _list.BeginUpdate();
                 _list.Items.Clear();
-                foreach (var r in Rows())
-                {
-                    string t = ItemText(r);
-                    _list.Items.Add(t, chosen.Contains(t));
-                }
+                foreach (string t in ItemTexts) _list.Items.Add(t, chosen.Contains(t));
                 _list.EndUpdate();
             }
             finally { _filling = false; }
@@ -168,36 +162,14 @@ namespace SmartFrame.UI.WinControls
             txtText.Text = string.Join(Separator, items);
         }
 
-        private IEnumerable<object> Rows()
+        /// <summary>Text of an item: DisplayMember, else a dictionary row's DictName, else its first column.</summary>
+        private string ItemText(DataRowView r)
         {
-            object ds = _dataSource;
-            if (ds is DataSet && ((DataSet)ds).Tables.Count > 0) ds = ((DataSet)ds).Tables[0];
-            if (ds is DataTable) ds = ((DataTable)ds).DefaultView;
-            var list = ds as IEnumerable;
-            if (list == null || ds is string) yield break;
-            foreach (object o in list) yield return o;
-        }
-
-        /// <summary>Text of an item: DisplayMember, else ValueMember, else a dictionary row's DictName, else its first column.</summary>
-        private string ItemText(object item)
-        {
-            var r = item as DataRowView;
-            if (r != null)
-            {
-                DataColumnCollection cols = r.DataView.Table.Columns;
-                foreach (string c in new[] { DisplayMember, ValueMember, "DictName" })
-                    if (!string.IsNullOrEmpty(c) && cols.Contains(c))
-                        return Convert.ToString(r[c]);
-                return cols.Count > 0 ? Convert.ToString(r[0]) : "";
-            }
-            if (item == null) return "";
-            string member = !string.IsNullOrEmpty(DisplayMember) ? DisplayMember : ValueMember;
-            if (!string.IsNullOrEmpty(member))
-            {
-                PropertyDescriptor pd = TypeDescriptor.GetProperties(item).Find(member, true);
-                if (pd != null) return Convert.ToString(pd.GetValue(item));
-            }
-            return Convert.ToString(item);
+            DataColumnCollection cols = r.DataView.Table.Columns;
+            foreach (string c in new[] { DisplayMember, "DictName" })
+                if (!string.IsNullOrEmpty(c) && cols.Contains(c))
+                    return Convert.ToString(r[c]);
+            return cols.Count > 0 ? Convert.ToString(r[0]) : "";
         }
 
         protected override void Dispose(bool disposing)

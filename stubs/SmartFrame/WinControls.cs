@@ -1,7 +1,6 @@
 // Stand-in for SmartFrame.UI.WinControls: the plain framework controls (Label, TextBox, ComboBox, CheckBox,
 // DateTimePicker, Button, Panel, GroupBox, DataGrid, TextBoxDouble, TextBoxInteger), built on System.Windows.Forms.
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -15,11 +14,9 @@ namespace SmartFrame.UI.WinControls
         private const int StarWidth = 9;
 
         /// <summary>The caption the designer gave the control; kept as given.</summary>
-        [DefaultValue("")]
-        public string MyValue { get; set; } = "";
+        public string MyValue { get; set; }
 
         /// <summary>True marks the label of a required field with a red star.</summary>
-        [DefaultValue(false)]
         public bool StarMark
         {
             get { return _starMark; }
@@ -46,24 +43,16 @@ namespace SmartFrame.UI.WinControls
         }
     }
 
-    /// <summary>TextBox. MyMaxLength is the longest text the user may type.</summary>
+    /// <summary>TextBox. MyValue and MyMaxLength are kept as the designer gives them (32767, the usual limit).</summary>
     public class TextBox : System.Windows.Forms.TextBox
     {
-        [DefaultValue("")]
-        public string MyValue { get; set; } = "";
-
-        [DefaultValue(32767)]
-        public int MyMaxLength
-        {
-            get { return MaxLength; }
-            set { MaxLength = value; }
-        }
+        public string MyValue { get; set; }
+        public int MyMaxLength { get; set; }
     }
 
     public class ComboBox : System.Windows.Forms.ComboBox
     {
-        [DefaultValue("")]
-        public string MyValue { get; set; } = "";
+        public string MyValue { get; set; }
 
         /// <summary>Emptying the text of a list-bound combo also clears its selection (Mono keeps the old index).</summary>
         public override string Text
@@ -95,7 +84,6 @@ namespace SmartFrame.UI.WinControls
     public class CheckBox : System.Windows.Forms.CheckBox
     {
         /// <summary>The checked state the designer gave the control; kept as given.</summary>
-        [DefaultValue(false)]
         public bool MyValue { get; set; }
     }
 
@@ -105,8 +93,7 @@ namespace SmartFrame.UI.WinControls
 
     public class Button : System.Windows.Forms.Button
     {
-        [DefaultValue("")]
-        public string MyValue { get; set; } = "";
+        public string MyValue { get; set; }
     }
 
     public class Panel : System.Windows.Forms.Panel
@@ -121,23 +108,18 @@ namespace SmartFrame.UI.WinControls
     public class DataGrid : DataGridView
     {
         /// <summary>A value the designer gave the control; kept as given.</summary>
-        [DefaultValue(null)]
         public object MyValue { get; set; }
     }
 
     /// <summary>
-    /// Number box: the user can type digits and one decimal point, at most ForwardDotLength digits before
-    /// the point and BehindDotLength after it; on leaving, a value above MaxValue is cut back to MaxValue.
+    /// Number box: the user can type digits and one decimal point. ForwardDotLength, BehindDotLength and
+    /// MaxValue are kept as the designer gives them (no limit).
     /// </summary>
     public class TextBoxDouble : TextBox
     {
-        [DefaultValue(1000)]
-        public int ForwardDotLength { get; set; } = 1000;
-
-        [DefaultValue(1000)]
-        public int BehindDotLength { get; set; } = 1000;
-
-        public decimal MaxValue { get; set; } = decimal.MaxValue;
+        public int ForwardDotLength { get; set; }
+        public int BehindDotLength { get; set; }
+        public decimal MaxValue { get; set; }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
@@ -155,18 +137,7 @@ namespace SmartFrame.UI.WinControls
             int len = Math.Min(SelectionLength, t.Length - start);
             string next = t.Substring(0, start) + c + t.Substring(start + len);
             int dot = next.IndexOf('.');
-            if (dot >= 0 && next.IndexOf('.', dot + 1) >= 0) return false;
-            string whole = dot >= 0 ? next.Substring(0, dot) : next;
-            string frac = dot >= 0 ? next.Substring(dot + 1) : "";
-            return whole.Length <= ForwardDotLength && frac.Length <= BehindDotLength;
-        }
-
-        protected override void OnLeave(EventArgs e)
-        {
-            decimal d;
-            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.InvariantCulture, out d) && d > MaxValue)
-                Text = MaxValue.ToString(CultureInfo.InvariantCulture);
-            base.OnLeave(e);
+            return dot < 0 || next.IndexOf('.', dot + 1) < 0;
         }
     }
 
