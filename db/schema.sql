@@ -182,7 +182,8 @@ insert into "SysDict" ("ParentDictID", "DictName", "Value", "IsHaveDefault", "So
  ('31','否','0',1,1), ('31','是','1',0,2);
 
 insert into "SysParam" ("ParamName", "ParamValue") values
- ('AutoSampInfoBymanufactureSampName', '0');
+ ('AutoSampInfoBymanufactureSampName', '0'),
+ ('IsErrorPrint', '1');  -- 留样标签: 1 允许打印
 
 -- 默认周期: any test cause, any category
 insert into "LsDuePeriod" ("TestCause", "CateID", "TestDays", "RepDays") values ('', '0', 5, 7);
