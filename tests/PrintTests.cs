@@ -26,9 +26,10 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"ChargeID\" = 1, \"ChargeName\" = '标准收费' where \"AcceptID\" = @p0", acceptID);
             DbHelper.Execute("update \"LsSampPub\" set \"ReserveNums\" = @p1 where \"SampGuID\" = @p0", sampGuID, reserveNums ?? DBNull.Value);
             var prices = new object[] { 12.5m, 30m, null };
+            string itemCodes = Data.Id("I");
             for (int i = 0; i < prices.Length; i++)
             {
-                string itemCode = Data.Id("I");
+                string itemCode = itemCodes + i;
                 DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, @p2, '理化室')",
                     sampGuID, itemCode, "项目" + (i + 1));
                 if (prices[i] != null)
@@ -221,7 +222,7 @@ namespace SampleInputsEx.Tests
                     var grid = Ui.Get<DataGridView>(f, "dgvTemplate");
                     foreach (DataGridViewRow row in grid.Rows) listed.Add(row.Cells["TemplateName"].Value.ToString());
                     grid.CurrentCell = grid.Rows[listed.IndexOf(mine)].Cells[0];
-                    f.DialogResult = DialogResult.OK;
+                    f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
                 });
                 Assert.Contains(mine, listed);
                 Assert.Contains(any, listed);

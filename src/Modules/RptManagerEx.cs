@@ -47,10 +47,10 @@ namespace ALSALIO.RptManagerEx.App
             dgvTemplate.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "TemplateName", HeaderText = "模板名称", Name = "TemplateName" });
             dgvTemplate.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "CateID", HeaderText = "样品类别", Name = "CateID" });
             dgvTemplate.DataSource = templates;
-            dgvTemplate.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DialogResult = DialogResult.OK; };
+            dgvTemplate.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) btnPrint.PerformClick(); };
 
             btnPrint.Text = "打印";
-            btnPrint.DialogResult = DialogResult.OK;
+            btnPrint.Click += btnPrint_Click;
             btnPrint.SetBounds(256, 264, 75, 26);
             btnCancel.Text = "取消";
             btnCancel.DialogResult = DialogResult.Cancel;
@@ -61,14 +61,18 @@ namespace ALSALIO.RptManagerEx.App
             Controls.AddRange(new Control[] { dgvTemplate, btnPrint, btnCancel });
         }
 
-        /// <summary>Closed with 打印: prints the report with the chosen template.</summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        /// <summary>打印: prints the acceptance's report data with the chosen template.</summary>
+        private void btnPrint_Click(object sender, EventArgs e)
         {
-            base.OnFormClosed(e);
-            if (DialogResult != DialogResult.OK || dgvTemplate.CurrentRow == null) return;
+            if (dgvTemplate.CurrentRow == null)
+            {
+                MessageBox.Show(this, "请选择报表模板！", "提示");
+                return;
+            }
             DataRowView template = (DataRowView)dgvTemplate.CurrentRow.DataBoundItem;
             ReportPrinter.Print(USampleInputsEx.USampleInputsEx.GetReportData(_rptType, _acceptID, null),
-                template["TemplateName"].ToString(), Owner);
+                template["TemplateName"].ToString(), this);
+            DialogResult = DialogResult.OK;
         }
     }
 }
