@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using Npgsql;
 
 namespace ALSALIO.USampleInputsEx
 {
@@ -19,11 +20,20 @@ namespace ALSALIO.USampleInputsEx
                 Regex.IsMatch(m.Groups[1].Value, "^0+$") ? number.ToString(m.Groups[1].Value) : date.ToString(m.Groups[1].Value));
         }
 
-        /// <summary>Takes the rule's next number (LsNumbering.CurrentNo + 1) and returns its code.</summary>
-        public static string TakeNextCode(string numberingID, string rule)
+        /// <summary>
+        /// Takes the rule's next number (LsNumbering.CurrentNo + 1) and returns its code; inside the transaction when
+        /// one is given, so a failed save uses up no number.
+        /// </summary>
+        public static string TakeNextCode(string numberingID, string rule, NpgsqlConnection conn = null, NpgsqlTransaction tx = null)
         {
-            object no = DbHelper.Scalar("update \"LsNumbering\" set \"CurrentNo\" = \"CurrentNo\" + 1 where \"NumberingID\" = @p0 and \"ValueMember\" = @p1 returning \"CurrentNo\"",
-                numberingID, rule);
+            object no;
+            using (NpgsqlConnection own = conn == null ? DbHelper.Open() : null)
+            using (NpgsqlCommand cmd = DbHelper.Command(conn ?? own, "update \"LsNumbering\" set \"CurrentNo\" = \"CurrentNo\" + 1 where \"NumberingID\" = @p0 and \"ValueMember\" = @p1 returning \"CurrentNo\"",
+                new object[] { numberingID, rule }))
+            {
+                cmd.Transaction = tx;
+                no = cmd.ExecuteScalar();
+            }
             if (no == null) throw new ApplicationException("编号规则不存在：" + rule);
             return MakeCode(rule, Convert.ToInt32(no), DateTime.Now);
         }

@@ -110,11 +110,11 @@ namespace ALSALIO.USampleInputsEx
                         Execute(conn, tx, "update \"LsReserveCode\" set \"IsUsed\" = true where \"Code\" = @p0", reserve);
                     }
                     else if (sampRule != "")
-                        headValues["SampCode"] = NextCode(conn, tx, _acceptInfoBusiness.SampCodeNumberingID, sampRule);
+                        headValues["SampCode"] = CodeRegulationsBusiness.TakeNextCode(_acceptInfoBusiness.SampCodeNumberingID, sampRule, conn, tx);
                     else
                         throw new ApplicationException("样品编号规则不能为空！");
                     if (acceptRule != "")
-                        headValues["AcceptCode"] = NextCode(conn, tx, _acceptInfoBusiness.AcceptNumberingID, acceptRule);
+                        headValues["AcceptCode"] = CodeRegulationsBusiness.TakeNextCode(_acceptInfoBusiness.AcceptNumberingID, acceptRule, conn, tx);
                 }
                 object sampCode = headValues.ContainsKey("SampCode") ? headValues["SampCode"] : head["SampCode"];
                 var sampValues = new Dictionary<string, object> { { "SampCode", sampCode } };
@@ -285,20 +285,6 @@ namespace ALSALIO.USampleInputsEx
                 Convert.ToInt32(chargeID), codes).Rows)
                 prices[r["ItemCode"].ToString()] = Convert.ToDecimal(r["Price"]);
             return prices;
-        }
-
-        /// <summary>The rule's next number (LsNumbering.CurrentNo + 1), taken inside the save's transaction, as a code.</summary>
-        private static string NextCode(NpgsqlConnection conn, NpgsqlTransaction tx, string numberingID, string rule)
-        {
-            object no;
-            using (NpgsqlCommand cmd = DbHelper.Command(conn, "update \"LsNumbering\" set \"CurrentNo\" = \"CurrentNo\" + 1 where \"NumberingID\" = @p0 and \"ValueMember\" = @p1 returning \"CurrentNo\"",
-                new object[] { numberingID, rule }))
-            {
-                cmd.Transaction = tx;
-                no = cmd.ExecuteScalar();
-            }
-            if (no == null) throw new ApplicationException("编号规则不存在：" + rule);
-            return CodeRegulationsBusiness.MakeCode(rule, Convert.ToInt32(no), DateTime.Now);
         }
 
         internal static int Execute(NpgsqlConnection conn, NpgsqlTransaction tx, string sql, params object[] args)
