@@ -170,11 +170,15 @@ namespace ALSALIO.USampleInputsEx
             _acceptID = head["AcceptID"].ToString();
         }
 
-        /// <summary>True while the record has unsaved changes (a new record counts as unsaved, so do edits still open on a row).</summary>
+        /// <summary>
+        /// True while the record has unsaved changes (a new record counts as unsaved, so do edits still open on a row
+        /// that change a value; Mono's bindings write back what they show, "" for an empty value, on opening a record).
+        /// </summary>
         public bool IsSave()
         {
             return _isNew || SampleDs.HasChanges() ||
-                SampleDs.Tables.Cast<DataTable>().Any(t => t.Rows.Cast<DataRow>().Any(r => r.HasVersion(DataRowVersion.Proposed)));
+                SampleDs.Tables.Cast<DataTable>().Any(t => t.Rows.Cast<DataRow>().Any(r => r.HasVersion(DataRowVersion.Proposed) &&
+                    t.Columns.Cast<DataColumn>().Any(c => r[c, DataRowVersion.Proposed].ToString() != r[c, DataRowVersion.Current].ToString())));
         }
 
         /// <summary>
