@@ -231,7 +231,11 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(42.5m, ds.Tables["LsSampleAcceptInfo"].Rows[0]["TotalPrice"]);
                 Assert.Equal(3, ds.Tables["LsSampItem"].Rows.Count);
             }
-            finally { form.Dispose(); }
+            finally
+            {
+                form.Dispose();
+                DbHelper.Execute("delete from \"LsRptTemplate\" where \"TemplateName\" in (@p0, @p1, @p2)", mine, any, other);   // others would list the unlimited one
+            }
         }
 
         [Fact]
