@@ -295,6 +295,10 @@ namespace SampleInputsEx.Tests
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
             using (var form = Ui.Open(acceptID))
             {
+                Assert.Empty(Ui.Answering(form.Close));   // opened and left as it was
+            }
+            using (var form = Ui.Open(acceptID))
+            {
                 Type(form, "txtContractNo", Data.Id("HT"));
                 Assert.Equal(new[] { "有信息未保存，确认关闭吗？" }, Ui.Answering(form.Close, Ui.No));
                 Assert.True(form.Visible);

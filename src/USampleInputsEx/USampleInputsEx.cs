@@ -35,9 +35,22 @@ namespace ALSALIO.USampleInputsEx
         {
             _formConfigName = formConfigName;
             foreach (string name in new[] { "LsSampleAcceptInfo", "LsSampPub", "LsSampItem", "LsSampColInstr", "LsSampDist" })
-                SampleDs.Tables.Add(name);
+                SampleDs.Tables.Add(name).RowChanged += DropUnchangedEdit;
             _acceptInfoBusiness = new AcceptInfoBusiness(this);
             _sampPubBusiness = new SampPubBusiness(this);
+        }
+
+        /// <summary>
+        /// An edit that leaves every value as it was ("" and an empty value alike; Mono's bindings write back what
+        /// they show when a record opens) leaves the row unchanged, so only real edits count as unsaved.
+        /// </summary>
+        private static void DropUnchangedEdit(object sender, DataRowChangeEventArgs e)
+        {
+            DataRow row = e.Row;
+            if (e.Action != DataRowAction.Change || row.RowState != DataRowState.Modified) return;
+            foreach (DataColumn c in row.Table.Columns)
+                if (row[c, DataRowVersion.Original].ToString() != row[c].ToString()) return;
+            row.AcceptChanges();
         }
 
         #region 用户
