@@ -895,10 +895,10 @@ namespace ALSALIO.SampleInputsEx.App
                     AddItemCodeList(trlSampItem.Nodes, itemCodeList);
                     if (itemCodeList.Count > 0)
                     {
-                        // The method preselected in the dialog comes from the first selected node,
-                        // while the re-selection is applied to every checked item code.
+                        // The method preselected in the dialog comes from the first selected node (-1
+                        // when none is selected), while the re-selection is applied to every checked item code.
                         TreeListNode curItemNode = trlSampItem.Selection[0];
-                        int methodId = curItemNode["MethodID"] == DBNull.Value ? -1 : Convert.ToInt32(curItemNode["MethodID"]);
+                        int methodId = curItemNode == null || curItemNode["MethodID"] == DBNull.Value ? -1 : Convert.ToInt32(curItemNode["MethodID"]);
                         string strGuIDList = string.Empty;
                         _uSampleInputsEx.SaveTemParaInfo(ref strGuIDList, itemCodeList);
                         FrmReSelectMethod frmReMethod = new FrmReSelectMethod(SelectCateID, strGuIDList, methodId);

@@ -206,10 +206,9 @@ namespace ALSALIO.SampleInputsEx.App
 
         /// <summary>
         /// A parent becomes Indeterminate when any child's Tag differs from check, otherwise it
-        /// takes check. A child whose Tag was never set holds null, which never equals check, so it
-        /// also makes the parent Indeterminate. The recursion passes the original check upward, not
-        /// the parent's computed state, so one Indeterminate parent makes every ancestor above it
-        /// Indeterminate.
+        /// takes check. A child whose Tag was never set counts as Unchecked. The recursion passes
+        /// the original check upward, not the parent's computed state, so one Indeterminate parent
+        /// makes every ancestor above it Indeterminate.
         /// </summary>
         private void SetCheckedParentNodes(TreeListNode node, CheckState check)
         {
@@ -218,7 +217,7 @@ namespace ALSALIO.SampleInputsEx.App
                 bool b = false;
                 for (int i = 0; i < node.ParentNode.Nodes.Count; i++)
                 {
-                    if (!check.Equals(node.ParentNode.Nodes[i].Tag))
+                    if (!check.Equals(GetCheckState(node.ParentNode.Nodes[i].Tag)))
                     {
                         b = !b;
                         break;

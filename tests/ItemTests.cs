@@ -1,0 +1,265 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ALSALIO.SampleInputsEx.App;
+using ALSALIO.USampleInputsEx;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace SampleInputsEx.Tests
+{
+    /// <summary>Jobs 14–19: the test items of a sub-sample in the tree trlSampItem.</summary>
+    public class ItemTests
+    {
+        /// <summary>
+        /// A category whose standard prescribes 铅 and 镉 (both under 重金属), and 菌落总数 outside it. 铅 has the
+        /// default method 原子吸收法 (M1) and may use ICP-MS (M2); 镉 may use only M2 and has no default method.
+        /// </summary>
+        private class Cat
+        {
+            public readonly string ID = Data.Id("C"), Heavy = Data.Id("P"), Lead = Data.Id("A"), Cadmium = Data.Id("B"), Germs = Data.Id("D");
+            public readonly int M1 = new Random().Next(1000000, 2000000000), M2;
+
+            public Cat()
+            {
+                M2 = M1 + 1;
+                DbHelper.Execute("insert into \"LsItem\" values (@p0, '0', '重金属', null), (@p1, @p0, '铅', '理化室'), " +
+                    "(@p2, @p0, '镉', '理化室'), (@p3, '0', '菌落总数', '微生物室')", Heavy, Lead, Cadmium, Germs);
+                DbHelper.Execute("insert into \"LsMethod\" values (@p0, '原子吸收法', 'GB 5009.12', '食品中铅的测定', true, true), " +
+                    "(@p1, 'ICP-MS', 'GB 5009.268', '多元素测定', false, true)", M1, M2);
+                DbHelper.Execute("insert into \"LsMethodLink\" values (@p0, @p1, @p3, true, 'GB 2762', '0.2', 'mg/kg', 'K01', '理化一室'), " +
+                    "(@p0, @p1, @p4, false, 'GB 2762', '0.3', 'mg/kg', 'K02', null), (@p0, @p2, @p4, false, 'GB 2762', '0.1', 'mg/kg', null, null)",
+                    ID, Lead, Cadmium, M1, M2);
+                DbHelper.Execute("insert into \"LsCateStdItem\" values (@p0, @p1), (@p0, @p2)", ID, Lead, Cadmium);
+            }
+        }
+
+        /// <summary>A stored acceptance of that category, opened on the sub-samples' page.</summary>
+        private static FrmMultiSampleInputDist Open(string cateID)
+        {
+            FrmMultiSampleInputDist form = Ui.Open(Data.Acceptance(Data.Id("委托"), "大米", cateID));
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Ui.Pump();
+            return form;
+        }
+
+        private static TreeList Tree(Form form) { return Ui.Get<TreeList>(form, "trlSampItem"); }
+        private static TreeListNode Node(Form form, string code) { return Tree(form).FindNodeByFieldValue("ItemCode", code); }
+        private static string Count(Form form) { return Ui.Get<Label>(form, "lblItemCount").Text; }
+
+        private static void Press(Form dialog, string button) { ((Button)dialog.Controls.Find(button, true)[0]).PerformClick(); }
+
+        private static void ClickStateImage(Form form, TreeListNode node)
+        {
+            Rectangle r = Tree(form).GetStateImageBounds(node);
+            Tree(form).PerformMouseDown(MouseButtons.Left, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            Ui.Pump();
+        }
+
+        private static CheckState State(TreeListNode node) { return node.Tag == null ? CheckState.Unchecked : (CheckState)node.Tag; }
+
+        /// <summary>Chooses the row of that method in the method dialog and presses OK.</summary>
+        private static Action<Form> ChooseMethod(int methodID, Action<DataGridView> see = null)
+        {
+            return f =>
+            {
+                DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
+                if (see != null) see(grid);
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["MethodID"]) == methodID).Cells[0];
+                Press(f, "btnOK");
+            };
+        }
+
+        [Fact]
+        public void ByStandardPutsTheItemsUnderTheirParentWithTheirDefaultMethod()
+        {
+            var cat = new Cat();
+            using (var form = Open(cat.ID))
+            {
+                Assert.Equal(0, Tree(form).AllNodesCount);
+                Ui.Get<Control>(form, "txtSampCate").Focus();      // leaving the category fetches them (SampCateToStdProd)
+                Ui.Pump();
+                Tree(form).Focus();
+                Ui.Pump();
+                Assert.Equal(3, Tree(form).AllNodesCount);
+                Ui.Click(form, "btnFetchItemByStd");                // again: no item comes twice
+                Assert.Equal(1, Tree(form).Nodes.Count);
+                Assert.Equal(new[] { cat.Lead, cat.Cadmium }, Node(form, cat.Heavy).Nodes.Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
+                TreeListNode lead = Node(form, cat.Lead);
+                Assert.Equal("原子吸收法", lead["MethodName"]);
+                Assert.Equal("0.2", lead["GBValue"]);
+                Assert.Equal("理化一室", lead["DeptName"]);
+                Assert.Equal(true, lead["IsCANL"]);
+                TreeListNode cadmium = Node(form, cat.Cadmium);   // no default method: none, and its own department
+                Assert.Equal(DBNull.Value, cadmium["MethodID"]);
+                Assert.Equal("理化室", cadmium["DeptName"]);
+                Assert.Equal("项目的数量为：3", Count(form));
+            }
+        }
+
+        [Fact]
+        public void ACategoryWithoutStandardItemsAddsNone()
+        {
+            string cateID = Data.Id("C");
+            using (var form = Open(cateID))
+            {
+                var said = Ui.Answering(() => Ui.Click(form, "btnFetchItemByStd"));
+                Assert.Empty(said);
+                Assert.Equal(0, Tree(form).AllNodesCount);
+            }
+        }
+
+        [Fact]
+        public void EditItemsAddsTheTickedWithTheirMethodsAndDropsTheUntickedButKeepsNeededParents()
+        {
+            var cat = new Cat();
+            using (var form = Open(cat.ID))
+            {
+                Ui.Click(form, "btnFetchItemByStd");
+                var said = Ui.Answering(() => Ui.Click(form, "btnEditItem"), Ui.Cancel);
+                Assert.Equal(new[] { "选择检测项目" }, said);
+                Assert.Equal(3, Tree(form).AllNodesCount);
+
+                Ui.Answering(() => Ui.Click(form, "btnEditItem"), f =>
+                {
+                    TreeView tv = (TreeView)f.Controls.Find("tvItem", true)[0];
+                    Assert.True(tv.Nodes.Find(cat.Lead, true)[0].Checked);
+                    Assert.False(tv.Nodes.Find(cat.Germs, true)[0].Checked);
+                    tv.Nodes.Find(cat.Heavy, true)[0].Checked = false;     // the parent of 铅, which stays ticked
+                    tv.Nodes.Find(cat.Cadmium, true)[0].Checked = false;
+                    tv.Nodes.Find(cat.Germs, true)[0].Checked = true;
+                    Press(f, "btnOK");
+                });
+                Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, Tree(form).GetAllNodes().Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
+                Assert.Equal("微生物室", Node(form, cat.Germs)["DeptName"]);
+                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                Assert.Equal("项目的数量为：3", Count(form));
+            }
+        }
+
+        [Fact]
+        public void ATemplateSavedFromOneSampleFillsAnother()
+        {
+            var cat = new Cat();
+            string name = Data.Id("模板");
+            using (var form = Open(cat.ID))
+            {
+                Ui.Click(form, "btnFetchItemByStd");
+                Form dialog = null;                                    // OK without a name first: asked for one
+                var said = Ui.Answering(() => Ui.Click(form, "btnSaveModel"),
+                    f => { dialog = f; f.BeginInvoke((Action)(() => Press(f, "btnOK"))); },
+                    m =>
+                    {
+                        m.DialogResult = DialogResult.OK;
+                        dialog.BeginInvoke((Action)(() => { dialog.Controls.Find("txtModelName", true)[0].Text = name; Press(dialog, "btnOK"); }));
+                    });
+                Assert.Equal(new[] { "保存项目模板", "请输入模板名称！" }, said);
+            }
+            DataTable model = DbHelper.Query("select m.\"CateID\", d.\"ItemCode\" from \"LsItemModel\" m join \"LsItemModelDetail\" d using (\"MId\") " +
+                "where m.\"ModelName\" = @p0 order by 2", name);
+            Assert.Equal(new[] { cat.Lead, cat.Cadmium, cat.Heavy }, model.Rows.Cast<DataRow>().Select(r => r["ItemCode"].ToString()).OrderBy(c => c[0]));
+            Assert.Equal(cat.ID, model.Rows[0]["CateID"]);
+
+            using (var form = Open(cat.ID))
+            {
+                Ui.Answering(() => Ui.Click(form, "btnEditMode"), f =>
+                {
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgModels", true)[0];
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ModelName"].Value.ToString() == name).Cells[0];
+                    Assert.Equal(3, ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count);
+                    Press(f, "btnOK");
+                });
+                Ui.Pump();
+                Assert.Equal(3, Tree(form).AllNodesCount);
+                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+            }
+        }
+
+        [Fact]
+        public void RefreshKeepsAnAllowedMethodAndGivesTheDefaultToAnItemWithout()
+        {
+            var cat = new Cat();
+            string acceptID = Data.Acceptance(Data.Id("委托"), "大米", cat.ID);
+            string sampGuID = DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID).ToString();
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ParentItemCode\", \"ItemName\", \"MethodID\", \"MethodName\", \"GBValue\") " +
+                "values (@p0, @p1, '0', '铅', null, null, null), (@p0, @p2, '0', '镉', @p3, 'ICP-MS', 'old')", sampGuID, cat.Lead, cat.Cadmium, cat.M2);
+            using (var form = Ui.Open(acceptID))
+            {
+                Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Ui.Pump();
+                Ui.Click(form, "btnRefreshMethodAndStandard");
+                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                Assert.Equal("K01", Node(form, cat.Lead)["ControlNo"]);
+                Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);
+                Assert.Equal("0.1", Node(form, cat.Cadmium)["GBValue"]);
+                Assert.Equal("理化室", Node(form, cat.Cadmium)["DeptName"]);
+            }
+        }
+
+        [Fact]
+        public void ReselectingTheMethodOfAParentSetsItOnTheItemsUnderIt()
+        {
+            var cat = new Cat();
+            using (var form = Open(cat.ID))
+            {
+                Ui.Click(form, "btnFetchItemByStd");
+                Tree(form).FocusedNode = Node(form, cat.Heavy);
+                var said = Ui.Answering(() => Ui.Click(form, "tsmReelectMethod"), ChooseMethod(cat.M2, grid =>
+                {
+                    Assert.Equal(new[] { "铅", "铅、镉" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()));
+                }));
+                Assert.Equal(new[] { "重选方法" }, said);
+                Assert.Equal("ICP-MS", Node(form, cat.Lead)["MethodName"]);
+                Assert.Equal("0.3", Node(form, cat.Lead)["GBValue"]);
+                Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);
+                Assert.Equal("0.1", Node(form, cat.Cadmium)["GBValue"]);
+            }
+        }
+
+        [Fact]
+        public void BatchReselectSetsTheMethodOnTheCheckedItemsThatMayUseIt()
+        {
+            var cat = new Cat();
+            using (var form = Open(cat.ID))
+            {
+                Ui.Click(form, "btnFetchItemByStd");
+                ClickStateImage(form, Node(form, cat.Lead));          // a child: it is not left selected
+                Tree(form).FocusedNode = Node(form, cat.Cadmium);
+                Tree(form).PerformKeyDown(Keys.Space);
+                Assert.Null(Tree(form).Selection[0]);
+                Ui.Answering(() => Ui.Click(form, "tsmiMoreReelecMethod"), ChooseMethod(cat.M1));
+                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                Assert.Equal(DBNull.Value, Node(form, cat.Cadmium)["MethodID"]);   // M1 is not a method of 镉
+            }
+        }
+
+        [Fact]
+        public void CheckingAChildReachesItsParentAndDeleteRemovesTheCheckedItems()
+        {
+            var cat = new Cat();
+            using (var form = Open(cat.ID))
+            {
+                Ui.Click(form, "btnFetchItemByStd");
+                ClickStateImage(form, Node(form, cat.Lead));
+                Assert.Equal(CheckState.Checked, State(Node(form, cat.Lead)));
+                Assert.Equal(CheckState.Indeterminate, State(Node(form, cat.Heavy)));
+                Assert.Equal(2, Tree(form).GetNodeStateImageIndex(Node(form, cat.Heavy)));
+                ClickStateImage(form, Node(form, cat.Lead));         // unchecked again: so is the parent
+                Assert.Equal(CheckState.Unchecked, State(Node(form, cat.Heavy)));
+                ClickStateImage(form, Node(form, cat.Heavy));        // the parent checks its children
+                Assert.Equal(CheckState.Checked, State(Node(form, cat.Cadmium)));
+                Tree(form).FocusedNode = Node(form, cat.Lead);
+                Tree(form).PerformKeyDown(Keys.Space);
+                Assert.Equal(CheckState.Indeterminate, State(Node(form, cat.Heavy)));
+
+                Ui.Click(form, "tsmDel");
+                Assert.Null(Node(form, cat.Cadmium));
+                Assert.Equal(CheckState.Unchecked, State(Node(form, cat.Lead)));
+                Assert.Equal("项目的数量为：2", Count(form));
+            }
+        }
+    }
+}
