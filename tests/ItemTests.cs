@@ -16,7 +16,8 @@ namespace SampleInputsEx.Tests
     {
         /// <summary>
         /// A category whose standard prescribes 铅 and 镉 (both under 重金属), and 菌落总数 outside it. 铅 has the
-        /// default method 原子吸收法 (M1) and may use ICP-MS (M2); 镉 may use only M2 and has no default method.
+        /// default method 原子吸收法 (M1) and may use ICP-MS (M2); 镉 may use only M2 and has no default method;
+        /// 重金属 has the default method M2.
         /// </summary>
         private class Cat
         {
@@ -30,9 +31,10 @@ namespace SampleInputsEx.Tests
                     "(@p2, @p0, '镉', '理化室'), (@p3, '0', '菌落总数', '微生物室')", Heavy, Lead, Cadmium, Germs);
                 DbHelper.Execute("insert into \"LsMethod\" values (@p0, '原子吸收法', 'GB 5009.12', '食品中铅的测定', true, true), " +
                     "(@p1, 'ICP-MS', 'GB 5009.268', '多元素测定', false, true)", M1, M2);
-                DbHelper.Execute("insert into \"LsMethodLink\" values (@p0, @p1, @p3, true, 'GB 2762', '0.2', 'mg/kg', 'K01', '理化一室'), " +
+                DbHelper.Execute("insert into \"LsMethodLink\" values (@p0, @p5, @p4, true, null, null, null, null, null), " +
+                    "(@p0, @p1, @p3, true, 'GB 2762', '0.2', 'mg/kg', 'K01', '理化一室'), " +
                     "(@p0, @p1, @p4, false, 'GB 2762', '0.3', 'mg/kg', 'K02', null), (@p0, @p2, @p4, false, 'GB 2762', '0.1', 'mg/kg', null, null)",
-                    ID, Lead, Cadmium, M1, M2);
+                    ID, Lead, Cadmium, M1, M2, Heavy);
                 DbHelper.Execute("insert into \"LsCateStdItem\" values (@p0, @p1), (@p0, @p2)", ID, Lead, Cadmium);
             }
         }
@@ -62,12 +64,11 @@ namespace SampleInputsEx.Tests
         private static CheckState State(TreeListNode node) { return node.Tag == null ? CheckState.Unchecked : (CheckState)node.Tag; }
 
         /// <summary>Chooses the row of that method in the method dialog and presses OK.</summary>
-        private static Action<Form> ChooseMethod(int methodID, Action<DataGridView> see = null)
+        private static Action<Form> ChooseMethod(int methodID)
         {
             return f =>
             {
                 DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
-                if (see != null) see(grid);
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["MethodID"]) == methodID).Cells[0];
                 Press(f, "btnOK");
             };
@@ -207,10 +208,13 @@ namespace SampleInputsEx.Tests
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 Tree(form).FocusedNode = Node(form, cat.Heavy);
-                var said = Ui.Answering(() => Ui.Click(form, "tsmReelectMethod"), ChooseMethod(cat.M2, grid =>
+                var said = Ui.Answering(() => Ui.Click(form, "tsmReelectMethod"), f =>
                 {
-                    Assert.Equal(new[] { "铅", "铅、镉" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()));
-                }));
+                    DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
+                    Assert.Equal(new[] { "铅", "铅、镉、重金属" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()));
+                    Assert.Equal(cat.M2, ((DataRowView)grid.CurrentRow.DataBoundItem)["MethodID"]);   // the parent's method first
+                    Press(f, "btnOK");
+                });
                 Assert.Equal(new[] { "重选方法" }, said);
                 Assert.Equal("ICP-MS", Node(form, cat.Lead)["MethodName"]);
                 Assert.Equal("0.3", Node(form, cat.Lead)["GBValue"]);
