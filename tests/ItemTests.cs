@@ -19,7 +19,7 @@ namespace SampleInputsEx.Tests
         /// default method 原子吸收法 (M1) and may use ICP-MS (M2); 镉 may use only M2 and has no default method;
         /// 重金属 has the default method M2.
         /// </summary>
-        private class Cat
+        private class Cat : IDisposable
         {
             public readonly string ID = Data.Id("C"), Heavy = Data.Id("P"), Lead = Data.Id("A"), Cadmium = Data.Id("B"), Germs = Data.Id("D");
             public readonly int M1 = new Random().Next(1000000, 2000000000), M2;
@@ -37,12 +37,23 @@ namespace SampleInputsEx.Tests
                     ID, Lead, Cadmium, M1, M2, Heavy);
                 DbHelper.Execute("insert into \"LsCateStdItem\" values (@p0, @p1), (@p0, @p2)", ID, Lead, Cadmium);
             }
+
+            /// <summary>Takes the rows out again: the item dialog lists every item of LsItem.</summary>
+            public void Dispose()
+            {
+                foreach (string table in new[] { "LsMethodLink", "LsCateStdItem", "LsItemModel" })
+                    DbHelper.Execute("delete from \"" + table + "\" where \"CateID\" = @p0", ID);
+                DbHelper.Execute("delete from \"LsMethod\" where \"MethodID\" in (@p0, @p1)", M1, M2);
+                DbHelper.Execute("delete from \"LsItem\" where \"ItemCode\" in (@p0, @p1, @p2, @p3)", Heavy, Lead, Cadmium, Germs);
+            }
         }
 
-        /// <summary>A stored acceptance of that category, opened on the sub-samples' page.</summary>
-        private static FrmMultiSampleInputDist Open(string cateID)
+        private static string Accept(string cateID) { return Data.Acceptance(Data.Id("委托"), "大米", cateID); }
+
+        /// <summary>A stored acceptance, opened on the sub-samples' page.</summary>
+        private static FrmMultiSampleInputDist Open(string acceptID)
         {
-            FrmMultiSampleInputDist form = Ui.Open(Data.Acceptance(Data.Id("委托"), "大米", cateID));
+            FrmMultiSampleInputDist form = Ui.Open(acceptID);
             Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
             Ui.Pump();
             return form;
@@ -77,8 +88,8 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void ByStandardPutsTheItemsUnderTheirParentWithTheirDefaultMethod()
         {
-            var cat = new Cat();
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
+            using (var form = Open(Accept(cat.ID)))
             {
                 Assert.Equal(0, Tree(form).AllNodesCount);
                 Ui.Get<Control>(form, "txtSampCate").Focus();      // leaving the category fetches them (SampCateToStdProd)
@@ -105,7 +116,7 @@ namespace SampleInputsEx.Tests
         public void ACategoryWithoutStandardItemsAddsNone()
         {
             string cateID = Data.Id("C");
-            using (var form = Open(cateID))
+            using (var form = Open(Accept(cateID)))
             {
                 var said = Ui.Answering(() => Ui.Click(form, "btnFetchItemByStd"));
                 Assert.Empty(said);
@@ -116,8 +127,8 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void EditItemsAddsTheTickedWithTheirMethodsAndDropsTheUntickedButKeepsNeededParents()
         {
-            var cat = new Cat();
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
+            using (var form = Open(Accept(cat.ID)))
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 var said = Ui.Answering(() => Ui.Click(form, "btnEditItem"), Ui.Cancel);
@@ -144,67 +155,69 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void ATemplateSavedFromOneSampleFillsAnother()
         {
-            var cat = new Cat();
-            string name = Data.Id("模板");
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
             {
-                Ui.Click(form, "btnFetchItemByStd");
-                Form dialog = null;                                    // OK without a name first: asked for one
-                var said = Ui.Answering(() => Ui.Click(form, "btnSaveModel"),
-                    f => { dialog = f; f.BeginInvoke((Action)(() => Press(f, "btnOK"))); },
-                    m =>
-                    {
-                        m.DialogResult = DialogResult.OK;
-                        dialog.BeginInvoke((Action)(() => { dialog.Controls.Find("txtModelName", true)[0].Text = name; Press(dialog, "btnOK"); }));
-                    });
-                Assert.Equal(new[] { "保存项目模板", "请输入模板名称！" }, said);
-            }
-            DataTable model = DbHelper.Query("select m.\"CateID\", d.\"ItemCode\" from \"LsItemModel\" m join \"LsItemModelDetail\" d using (\"MId\") " +
-                "where m.\"ModelName\" = @p0 order by 2", name);
-            Assert.Equal(new[] { cat.Lead, cat.Cadmium, cat.Heavy }, model.Rows.Cast<DataRow>().Select(r => r["ItemCode"].ToString()).OrderBy(c => c[0]));
-            Assert.Equal(cat.ID, model.Rows[0]["CateID"]);
-
-            using (var form = Open(cat.ID))
-            {
-                Ui.Answering(() => Ui.Click(form, "btnEditMode"), f =>
+                string name = Data.Id("模板");
+                using (var form = Open(Accept(cat.ID)))
                 {
-                    DataGridView grid = (DataGridView)f.Controls.Find("dgModels", true)[0];
-                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ModelName"].Value.ToString() == name).Cells[0];
-                    Assert.Equal(3, ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count);
-                    Press(f, "btnOK");
-                });
-                Ui.Pump();
-                Assert.Equal(3, Tree(form).AllNodesCount);
-                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                    Ui.Click(form, "btnFetchItemByStd");
+                    Form dialog = null;                                    // OK without a name first: asked for one
+                    var said = Ui.Answering(() => Ui.Click(form, "btnSaveModel"),
+                        f => { dialog = f; f.BeginInvoke((Action)(() => Press(f, "btnOK"))); },
+                        m =>
+                        {
+                            m.DialogResult = DialogResult.OK;
+                            dialog.BeginInvoke((Action)(() => { dialog.Controls.Find("txtModelName", true)[0].Text = name; Press(dialog, "btnOK"); }));
+                        });
+                    Assert.Equal(new[] { "保存项目模板", "请输入模板名称！" }, said);
+                }
+                DataTable model = DbHelper.Query("select m.\"CateID\", d.\"ItemCode\" from \"LsItemModel\" m join \"LsItemModelDetail\" d using (\"MId\") " +
+                    "where m.\"ModelName\" = @p0 order by 2", name);
+                Assert.Equal(new[] { cat.Lead, cat.Cadmium, cat.Heavy }, model.Rows.Cast<DataRow>().Select(r => r["ItemCode"].ToString()).OrderBy(c => c[0]));
+                Assert.Equal(cat.ID, model.Rows[0]["CateID"]);
+
+                using (var form = Open(Accept(cat.ID)))
+                {
+                    Ui.Answering(() => Ui.Click(form, "btnEditMode"), f =>
+                    {
+                        DataGridView grid = (DataGridView)f.Controls.Find("dgModels", true)[0];
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ModelName"].Value.ToString() == name).Cells[0];
+                        Assert.Equal(3, ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count);
+                        Press(f, "btnOK");
+                    });
+                    Ui.Pump();
+                    Assert.Equal(3, Tree(form).AllNodesCount);
+                    Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                }
             }
         }
 
         [Fact]
         public void RefreshKeepsAnAllowedMethodAndGivesTheDefaultToAnItemWithout()
         {
-            var cat = new Cat();
-            string acceptID = Data.Acceptance(Data.Id("委托"), "大米", cat.ID);
-            string sampGuID = DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID).ToString();
-            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ParentItemCode\", \"ItemName\", \"MethodID\", \"MethodName\", \"GBValue\") " +
-                "values (@p0, @p1, '0', '铅', null, null, null), (@p0, @p2, '0', '镉', @p3, 'ICP-MS', 'old')", sampGuID, cat.Lead, cat.Cadmium, cat.M2);
-            using (var form = Ui.Open(acceptID))
+            using (var cat = new Cat())
             {
-                Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                Ui.Pump();
-                Ui.Click(form, "btnRefreshMethodAndStandard");
-                Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
-                Assert.Equal("K01", Node(form, cat.Lead)["ControlNo"]);
-                Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);
-                Assert.Equal("0.1", Node(form, cat.Cadmium)["GBValue"]);
-                Assert.Equal("理化室", Node(form, cat.Cadmium)["DeptName"]);
+                string acceptID = Accept(cat.ID);
+                string sampGuID = DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID).ToString();
+                DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ParentItemCode\", \"ItemName\", \"MethodID\", \"MethodName\", \"GBValue\") " +
+                    "values (@p0, @p1, '0', '铅', null, null, null), (@p0, @p2, '0', '镉', @p3, 'ICP-MS', 'old')", sampGuID, cat.Lead, cat.Cadmium, cat.M2);
+                using (var form = Open(acceptID))
+                {
+                    Ui.Click(form, "btnRefreshMethodAndStandard");
+                    Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
+                    Assert.Equal("K01", Node(form, cat.Lead)["ControlNo"]);
+                    Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);
+                    Assert.Equal("0.1", Node(form, cat.Cadmium)["GBValue"]);
+                    Assert.Equal("理化室", Node(form, cat.Cadmium)["DeptName"]);
+                }
             }
         }
 
         [Fact]
         public void ReselectingTheMethodOfAParentSetsItOnTheItemsUnderIt()
         {
-            var cat = new Cat();
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
+            using (var form = Open(Accept(cat.ID)))
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 Tree(form).FocusedNode = Node(form, cat.Heavy);
@@ -226,8 +239,8 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void BatchReselectSetsTheMethodOnTheCheckedItemsThatMayUseIt()
         {
-            var cat = new Cat();
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
+            using (var form = Open(Accept(cat.ID)))
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 ClickStateImage(form, Node(form, cat.Lead));          // a child: it is not left selected
@@ -243,8 +256,8 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void CheckingAChildReachesItsParentAndDeleteRemovesTheCheckedItems()
         {
-            var cat = new Cat();
-            using (var form = Open(cat.ID))
+            using (var cat = new Cat())
+            using (var form = Open(Accept(cat.ID)))
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 ClickStateImage(form, Node(form, cat.Lead));

@@ -26,7 +26,7 @@ namespace ALSALIO.ItemManage.App
             form.Controls.Add(bar);
             form.AcceptButton = ok;
             form.CancelButton = cancel;
-            form.StartPosition = FormStartPosition.CenterParent;
+            form.StartPosition = FormStartPosition.CenterScreen;
             form.MinimizeBox = false;
             form.MaximizeBox = false;
             form.ShowInTaskbar = false;
@@ -39,7 +39,7 @@ namespace ALSALIO.ItemManage.App
             {
                 Name = name, Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 AutoGenerateColumns = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-                RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
+                RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window
             };
             for (int i = 0; i + 1 < columns.Length; i += 2)
             {
