@@ -74,14 +74,15 @@ namespace SampleInputsEx.Tests
 
         private static CheckState State(TreeListNode node) { return node.Tag == null ? CheckState.Unchecked : (CheckState)node.Tag; }
 
-        /// <summary>Chooses the row of that method in the method dialog and presses OK.</summary>
+        /// <summary>Chooses the row of that method in the method dialog and presses OK (Cancel when it is not offered).</summary>
         private static Action<Form> ChooseMethod(int methodID)
         {
             return f =>
             {
                 DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["MethodID"]) == methodID).Cells[0];
-                Press(f, "btnOK");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["MethodID"]) == methodID);
+                if (row != null) grid.CurrentCell = row.Cells[0];
+                Press(f, row != null ? "btnOK" : "btnCancel");
             };
         }
 
@@ -135,16 +136,19 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "选择检测项目" }, said);
                 Assert.Equal(3, Tree(form).AllNodesCount);
 
+                bool leadTicked = false, germsTicked = true;                 // (asserts in a dialog's answer would leave it open)
                 Ui.Answering(() => Ui.Click(form, "btnEditItem"), f =>
                 {
                     TreeView tv = (TreeView)f.Controls.Find("tvItem", true)[0];
-                    Assert.True(tv.Nodes.Find(cat.Lead, true)[0].Checked);
-                    Assert.False(tv.Nodes.Find(cat.Germs, true)[0].Checked);
+                    leadTicked = tv.Nodes.Find(cat.Lead, true)[0].Checked;
+                    germsTicked = tv.Nodes.Find(cat.Germs, true)[0].Checked;
                     tv.Nodes.Find(cat.Heavy, true)[0].Checked = false;     // the parent of 铅, which stays ticked
                     tv.Nodes.Find(cat.Cadmium, true)[0].Checked = false;
                     tv.Nodes.Find(cat.Germs, true)[0].Checked = true;
                     Press(f, "btnOK");
                 });
+                Assert.True(leadTicked);
+                Assert.False(germsTicked);
                 Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, Tree(form).GetAllNodes().Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
                 Assert.Equal("微生物室", Node(form, cat.Germs)["DeptName"]);
                 Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
@@ -178,14 +182,16 @@ namespace SampleInputsEx.Tests
 
                 using (var form = Open(Accept(cat.ID)))
                 {
+                    int shown = 0;
                     Ui.Answering(() => Ui.Click(form, "btnEditMode"), f =>
                     {
                         DataGridView grid = (DataGridView)f.Controls.Find("dgModels", true)[0];
-                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ModelName"].Value.ToString() == name).Cells[0];
-                        Assert.Equal(3, ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count);
-                        Press(f, "btnOK");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells["ModelName"].Value.ToString() == name);
+                        if (row != null) grid.CurrentCell = row.Cells[0];
+                        shown = ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count;
+                        Press(f, row != null ? "btnOK" : "btnCancel");
                     });
-                    Ui.Pump();
+                    Assert.Equal(3, shown);                                  // the template's items
                     Assert.Equal(3, Tree(form).AllNodesCount);
                     Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
                 }
@@ -221,14 +227,18 @@ namespace SampleInputsEx.Tests
             {
                 Ui.Click(form, "btnFetchItemByStd");
                 Tree(form).FocusedNode = Node(form, cat.Heavy);
+                string[] suits = null;
+                object first = null;
                 var said = Ui.Answering(() => Ui.Click(form, "tsmReelectMethod"), f =>
                 {
                     DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
-                    Assert.Equal(new[] { "铅", "铅、镉、重金属" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()));
-                    Assert.Equal(cat.M2, ((DataRowView)grid.CurrentRow.DataBoundItem)["MethodID"]);   // the parent's method first
+                    suits = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()).ToArray();
+                    first = ((DataRowView)grid.CurrentRow.DataBoundItem)["MethodID"];
                     Press(f, "btnOK");
                 });
                 Assert.Equal(new[] { "重选方法" }, said);
+                Assert.Equal(new[] { "铅", "铅、镉、重金属" }, suits);
+                Assert.Equal(cat.M2, first);                                     // the parent's method first
                 Assert.Equal("ICP-MS", Node(form, cat.Lead)["MethodName"]);
                 Assert.Equal("0.3", Node(form, cat.Lead)["GBValue"]);
                 Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);
