@@ -26,7 +26,7 @@ namespace ALSALIO.USampleInputsEx
         public void RowFilterBySampGuID(string sampGuID)
         {
             CurrentSampGuID = sampGuID;
-            SampItem.DefaultView.RowFilter = "SampGuID = '" + sampGuID.Replace("'", "''") + "'";
+            SampItem.DefaultView.RowFilter = USampleInputsEx.BySampGuID(sampGuID);
         }
 
         /// <summary>The item rows of a sub-sample (deleted rows left out).</summary>

@@ -19,7 +19,7 @@ namespace ALSALIO.USampleInputsEx
         /// <summary>Shows only the distribution rows of that sub-sample.</summary>
         public void RowFilterDistDetailBySampGuID(string sampGuID)
         {
-            _owner.DistAssignDt.DefaultView.RowFilter = "SampGuID = '" + sampGuID.Replace("'", "''") + "'";
+            _owner.DistAssignDt.DefaultView.RowFilter = USampleInputsEx.BySampGuID(sampGuID);
         }
 
         /// <summary>Rows for the departments of each stored sub-sample's items, in the table and the database.</summary>

@@ -20,7 +20,7 @@ namespace ALSALIO.USampleInputsEx
         /// <summary>A copy of the sub-sample's items in SampItemDtByView.</summary>
         public void GetSampItemByDefaultView(string sampGuID)
         {
-            DataView view = new DataView(Items.SampItem, "SampGuID = '" + sampGuID.Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
+            DataView view = new DataView(Items.SampItem, BySampGuID(sampGuID), "", DataViewRowState.CurrentRows);
             Items.SampItemDtByView = view.ToTable("SampItemByView");
         }
 

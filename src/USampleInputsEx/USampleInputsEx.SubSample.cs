@@ -50,11 +50,6 @@ namespace ALSALIO.USampleInputsEx
             }
         }
 
-        private static string BySampGuID(string sampGuID)
-        {
-            return "SampGuID = '" + sampGuID.Replace("'", "''") + "'";
-        }
-
         /// <summary>A new sub-sample placed before the given one: it takes that row's SubIDSort, the rows from there on move down one.</summary>
         public void InsertSubSample(DataRowView row)
         {

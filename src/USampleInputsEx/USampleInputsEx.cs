@@ -201,6 +201,12 @@ namespace ALSALIO.USampleInputsEx
         }
         #endregion
 
+        /// <summary>The row filter of one sub-sample's rows.</summary>
+        internal static string BySampGuID(string sampGuID)
+        {
+            return "SampGuID = '" + sampGuID.Replace("'", "''") + "'";
+        }
+
         /// <summary>The next code after prevCode: its trailing number plus one, keeping its width.</summary>
         public static string NextCode(string prevCode)
         {
