@@ -60,6 +60,32 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void SaveAfterTheDueDatesWereRecomputedKeepsTheChosenChargeSchemeAndItsTotal()
+        {
+            string rule = Rule("SampCode", 0), priced = Data.Id("I");
+            DbHelper.Execute("insert into \"LsItemPrice\" (\"ChargeID\", \"ItemCode\", \"Price\") values (1, @p0, 12.5)", priced);
+            try
+            {
+                using (var form = Ui.Open())
+                {
+                    var biz = Biz(form);
+                    var testCause = Ui.Get<SF.ComboBox>(form, "cobTestCause");
+                    testCause.SelectedIndex = testCause.Items.Count - 1;
+                    Ui.Get<DateTimePicker>(form, "dtpAcceptDT").Value = DateTime.Today.AddDays(1);
+                    Ui.Get<SF.ComboBox>(form, "cobChargeID").SelectedValue = 1;
+                    Ui.Get<SF.CheckBox>(form, "chkIsShowFei").Checked = true;
+                    Ui.Get<SF.ComboBox>(form, "cobSampCode").SelectedValue = rule;
+                    AddItem(biz, biz._sampPubBusiness.SampPub.Rows[0]["SampGuID"].ToString(), priced, "铅", "化学室");
+
+                    Assert.Empty(Ui.Answering(() => Ui.Click(form, "tsbSave")));
+                    Assert.Equal("12.50", Ui.Get<Control>(form, "txtPaymentAmount").Text);
+                    Assert.Equal(1, DbHelper.Scalar("select \"ChargeID\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", biz._acceptID));
+                }
+            }
+            finally { DropRules(rule); }
+        }
+
+        [Fact]
         public void NewRecordWithoutCodeRuleOrWithAFailingSaveIsNotStoredAndLeavesNoCodeTable()
         {
             string rule = Rule("SampCode", 0);

@@ -23,7 +23,7 @@ namespace ALSALIO.USampleInputsEx
             DataRow current = accept.Rows[0];
             foreach (string field in SelectContractFields)
                 current[field] = row[field];
-            current.EndEdit();   // the form shows the carried fields once the binding's edit of the row ends
+            ShowInForm(current);
         }
     }
 

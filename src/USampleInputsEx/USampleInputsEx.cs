@@ -197,7 +197,18 @@ namespace ALSALIO.USampleInputsEx
             DataRow row = _acceptInfoBusiness.SampleAcceptInfo.Rows[0];
             row["TestDue"] = acceptDT.Date.AddDays(Convert.ToInt32(dt.Rows[0]["TestDays"]));
             row["RepDue"] = acceptDT.Date.AddDays(Convert.ToInt32(dt.Rows[0]["RepDays"]));
-            row.EndEdit();   // a row still in a binding's edit tells the form of the new dates only when the edit ends
+            ShowInForm(row);
+        }
+
+        /// <summary>
+        /// A row still in a binding's edit shows the values written to it only when the edit ends; it then goes on in
+        /// an edit, as the binding had it: out of its edit, each later write makes Mono push every binding of the row
+        /// back, and the empty ChargeName then clears the chosen charge scheme.
+        /// </summary>
+        internal static void ShowInForm(DataRow row)
+        {
+            row.EndEdit();
+            row.BeginEdit();
         }
         #endregion
 
