@@ -137,6 +137,27 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void Delete_AMiddleRow_LeavesTheGridOnTheDataAndShowsTheNextRowsItems()
+        {
+            string acceptID = Stored("1", "2", "3");
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", GuidOf(acceptID, "3"));
+            FrmMultiSampleInputDist form = Open(acceptID);
+            try
+            {
+                Select(form, 1);
+                Assert.Equal(new[] { "是否要删除选定的样品？" }, Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes));
+                Assert.Equal(new[] { "1", "3" }, Codes(form));
+                DataGridView grid = Grid(form);
+                Assert.Equal("3", ((DataRowView)grid.CurrentRow.DataBoundItem)["SubCode"]);
+                Assert.Equal("铅", Ui.Get<DevExpress.XtraTreeList.TreeList>(form, "trlSampItem").Nodes.Single()["ItemName"]);
+
+                Ui.Answering(() => Ui.Click(form, "tsbSave"));
+                Assert.Equal("1,3", DbHelper.Scalar("select string_agg(\"SubCode\", ',' order by \"SubIDSort\") from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
         public void Delete_TheOnlySubSample_EmptiesTheGridAndAddStartsAgainAtOne()
         {
             FrmMultiSampleInputDist form = Open();

@@ -68,6 +68,9 @@ namespace ALSALIO.USampleInputsEx
             foreach (DataTable child in new[] { _sampPubBusiness._sampItemBusiness.SampItem, _sampPubBusiness.SampColInstr, SampleDs.Tables["LsSampDist"] })
                 foreach (DataRow r in child.Select(filter))
                     r.Delete();
+            // The row leaves from the end of the list: Mono's grid, losing its current row in the middle, makes current a
+            // row that the list no longer holds
+            row.Row["SubIDSort"] = int.MaxValue;
             row.Row.Delete();
         }
 
