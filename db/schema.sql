@@ -101,7 +101,7 @@ create table "LsSampPub" (
   "PersonalName" varchar(50), "Sex" varchar(10), "Age" varchar(10), "UserSampCate" varchar(100),
   "SendDept" varchar(100), "SampSize" varchar(100), "ColLength" varchar(50), "ColLocation" varchar(200),
   "SendDate" timestamp, "Remark5" varchar(200), "Remark6" varchar(200), "Remark7" varchar(200),
-  "Remark8" varchar(200), "Remark9" varchar(200), "ReserveNums" int
+  "Remark8" varchar(200), "Remark9" varchar(200)
 );
 
 -- 检测项目, 方法, 标准

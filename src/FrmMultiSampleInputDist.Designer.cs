@@ -686,6 +686,7 @@ namespace ALSALIO.SampleInputsEx.App
             this.tsmPrintLesgin.Name = "tsmPrintLesgin";
             this.tsmPrintLesgin.Size = new System.Drawing.Size(130, 22);
             this.tsmPrintLesgin.Text = "打印标签";
+            this.tsmPrintLesgin.Click += new System.EventHandler(this.tsbPrintLesgin_Click);
             // 
             // tsmGroup
             // 

@@ -15,16 +15,15 @@ namespace SampleInputsEx.Tests
         private const string SaveFirst = "请先保存样品!";
 
         /// <summary>
-        /// A stored acceptance under charge scheme 1 with one sub-sample (ReserveNums as given) and three items:
+        /// A stored acceptance under charge scheme 1 with one sub-sample (no 留样数量) and three items:
         /// priced 12.50 and 30.00, the third without a price. Returns the AcceptID.
         /// </summary>
-        private static string Record(out string sampGuID, out string cateID, object reserveNums)
+        private static string Record(out string sampGuID, out string cateID)
         {
             cateID = Data.Id("C");
             string acceptID = Data.Acceptance("打印测试委托单位", "打印苹果", cateID);
             sampGuID = (string)DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID);
             DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"ChargeID\" = 1, \"ChargeName\" = '标准收费' where \"AcceptID\" = @p0", acceptID);
-            DbHelper.Execute("update \"LsSampPub\" set \"ReserveNums\" = @p1 where \"SampGuID\" = @p0", sampGuID, reserveNums ?? DBNull.Value);
             var prices = new object[] { 12.5m, 30m, null };
             string itemCodes = Data.Id("I");
             for (int i = 0; i < prices.Length; i++)
@@ -41,7 +40,7 @@ namespace SampleInputsEx.Tests
         private static string Record()
         {
             string sampGuID, cateID;
-            return Record(out sampGuID, out cateID, 2);
+            return Record(out sampGuID, out cateID);
         }
 
         private static void Dist(string sampGuID, string deptName, int quantity)
@@ -70,9 +69,12 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
-        public void RealPrice_ShowsEachItemPriceAndTheTotal_ItemWithoutPriceLeftOut()
+        public void RealPrice_ShowsEachItemPriceAndTheTotal_ItemWithoutPriceLeftOut_GroupNotCountedAsUnpriced()
         {
-            string acceptID = Record();
+            string sampGuID, cateID, group = Data.Id("G");
+            string acceptID = Record(out sampGuID, out cateID);
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, @p1, '重金属')", sampGuID, group);
+            DbHelper.Execute("update \"LsSampItem\" set \"ParentItemCode\" = @p1 where \"SampGuID\" = @p0 and \"ItemName\" = '项目1'", sampGuID, group);
             var form = Ui.Open(acceptID);
             try
             {
@@ -85,14 +87,14 @@ namespace SampleInputsEx.Tests
                     f.DialogResult = DialogResult.OK;
                 });
                 Assert.Equal(new[] { "实时划价" }, said);
-                Assert.Equal(new object[] { 12.5m, 30m, DBNull.Value }, prices);
+                Assert.Equal(new object[] { DBNull.Value, 12.5m, 30m, DBNull.Value }, prices);
                 Assert.Equal("合计：42.50 元（1 个项目未定价）", total);
             }
             finally { form.Dispose(); }
         }
 
         [Fact]
-        public void PrintConsign_WritesTheRecordItsSamplesAndItemPrices()
+        public void PrintConsignAndPrice_WriteTheRecordItsTotalAndItemPrices_TheConsignAlsoItsSamples()
         {
             string acceptID = Record();
             var form = Ui.Open(acceptID);
@@ -105,6 +107,11 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(42.5m, ds.Tables["LsSampleAcceptInfo"].Rows[0]["TotalPrice"]);
                 Assert.Equal("打印苹果", ds.Tables["LsSampPub"].Rows[0]["SampName"]);
                 Assert.Equal(new[] { 12.5m, 30m, -1m }, Prices(ds.Tables["LsSampItem"]));
+
+                ds = Print(form, "tsbtnPrintPrice");
+                Assert.Contains("划价单", (string)ds.ExtendedProperties["Message"]);
+                Assert.Equal(42.5m, ds.Tables["LsSampleAcceptInfo"].Rows[0]["TotalPrice"]);
+                Assert.False(ds.Tables.Contains("LsSampPub"));
             }
             finally { form.Dispose(); }
         }
@@ -136,42 +143,32 @@ namespace SampleInputsEx.Tests
                 DataTable labels = Print(form, "tsbPrintLesgin").Tables["Label"];
                 Assert.Equal(new[] { "1 打印苹果", "2 打印梨" }, labels.Rows.Cast<DataRow>().Select(r => r["SubCode"] + " " + r["SampName"]));
                 Assert.Equal("打印测试委托单位", labels.Rows[1]["Delegation"]);
+                Assert.Equal(2, Print(form, "tsmPrintLesgin").Tables["Label"].Rows.Count);   // the sub-sample menu's 打印标签
             }
             finally { form.Dispose(); }
         }
 
         [Fact]
-        public void PrintPrice_WritesTheTotalAndEachPrice()
-        {
-            string acceptID = Record();
-            var form = Ui.Open(acceptID);
-            try
-            {
-                DataSet ds = Print(form, "tsbtnPrintPrice");
-                Assert.Contains("划价单", (string)ds.ExtendedProperties["Message"]);
-                Assert.Equal(42.5m, ds.Tables["LsSampleAcceptInfo"].Rows[0]["TotalPrice"]);
-                Assert.Equal(new[] { 12.5m, 30m, -1m }, Prices(ds.Tables["LsSampItem"]));
-            }
-            finally { form.Dispose(); }
-        }
-
-        [Fact]
-        public void PrintLiuYang_WritesTheLabelsOfTheSelectedDepartment()
+        public void PrintLiuYang_WritesTheLabelsOfTheSelectedDepartment_WithThe留样数量TypedIn()
         {
             string sampGuID, cateID;
-            string acceptID = Record(out sampGuID, out cateID, 3);
+            string acceptID = Record(out sampGuID, out cateID);
             Dist(sampGuID, "理化室", 2);
             Dist(sampGuID, "留样室", 1);
             var form = Ui.Open(acceptID);
             try
             {
+                Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Ui.Pump();
+                Ui.Get<TextBox>(form, "txtSampNum").Text = "3";
+                Ui.Answering(() => Ui.Click(form, "tsbSave"));
                 var grid = Ui.Get<DataGridView>(form, "dgDistDetail");
                 grid.ClearSelection();
                 grid.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["DeptName"].ToString() == "留样室").Selected = true;
                 DataTable labels = Print(form, "tsbtnLiuYangLe").Tables["LiuYang"];
                 Assert.Equal(1, labels.Rows.Count);
                 Assert.Equal("留样室", labels.Rows[0]["DeptName"]);
-                Assert.Equal(3, labels.Rows[0]["ReserveNums"]);
+                Assert.Equal("3", labels.Rows[0]["SampNum"]);
             }
             finally { form.Dispose(); }
         }
@@ -187,7 +184,7 @@ namespace SampleInputsEx.Tests
             }
             finally { notDistributed.Dispose(); }
 
-            string acceptID = Record(out sampGuID, out cateID, null);
+            string acceptID = Record(out sampGuID, out cateID);
             Dist(sampGuID, "留样室", 1);
             var noQuantity = Ui.Open(acceptID);
             try
@@ -207,7 +204,7 @@ namespace SampleInputsEx.Tests
         public void PrintByTemplate_ListsTheCategorysAndUnlimitedTemplates_PrintsTheChosenOne()
         {
             string sampGuID, cateID;
-            string acceptID = Record(out sampGuID, out cateID, 2);
+            string acceptID = Record(out sampGuID, out cateID);
             string mine = Data.Id("本类模板"), any = Data.Id("通用模板"), other = Data.Id("他类模板");
             const string insert = "insert into \"LsRptTemplate\" (\"RptType\", \"CateID\", \"TemplateName\") values ('划价单', @p0, @p1)";
             DbHelper.Execute(insert, cateID, mine);

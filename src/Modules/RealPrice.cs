@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,7 +9,8 @@ namespace ALSALIO.RealPrice.APP
 {
     /// <summary>
     /// 实时划价: the price of each test item of a saved acceptance under its charge scheme (LsSampleAcceptInfo.ChargeID
-    /// in LsItemPrice), and the total. Items without a price show an empty price and do not count in the total.
+    /// in LsItemPrice), and the total. Items without a price show an empty price and do not count in the total; the
+    /// count of unpriced items leaves out groups, as the save does.
     /// </summary>
     public class FrmSampRealPrice : Form
     {
@@ -49,14 +51,9 @@ namespace ALSALIO.RealPrice.APP
             AddColumn("Price", "单价(元)").DefaultCellStyle.Format = "f2";
             dgvPrice.DataSource = items;
 
-            decimal total = 0;
-            int noPrice = 0;
-            foreach (DataRow row in items.Rows)
-            {
-                if (row["Price"] == DBNull.Value) noPrice++;
-                else total += Convert.ToDecimal(row["Price"]);
-            }
-            lblTotal.Text = "合计：" + total.ToString("f2") + " 元" + (noPrice > 0 ? "（" + noPrice + " 个项目未定价）" : "");
+            var noPrice = new List<string>();
+            decimal total = USampleInputsEx.USampleInputsEx.TotalPrice(items.Select(), noPrice);
+            lblTotal.Text = "合计：" + total.ToString("f2") + " 元" + (noPrice.Count > 0 ? "（" + noPrice.Count + " 个项目未定价）" : "");
             lblTotal.SetBounds(8, 362, 440, 20);
             lblTotal.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 

@@ -8,11 +8,7 @@ namespace ALSALIO.USampleInputsEx
     public partial class USampleInputsEx
     {
         #region 打印
-        // The acceptance with the total of its item prices under its charge scheme.
-        private const string ReportAcceptSql =
-            "select a.*, coalesce((select sum(ip.\"Price\") from \"LsSampItem\" i join \"LsSampPub\" p on p.\"SampGuID\" = i.\"SampGuID\" " +
-            "join \"LsItemPrice\" ip on ip.\"ItemCode\" = i.\"ItemCode\" and ip.\"ChargeID\" = a.\"ChargeID\" where p.\"AcceptID\" = a.\"AcceptID\"), 0) as \"TotalPrice\" " +
-            "from \"LsSampleAcceptInfo\" a where a.\"AcceptID\" = @p0";
+        private const string ReportAcceptSql = "select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0";
         private const string ReportSampSql = "select * from \"LsSampPub\" where \"AcceptID\" = @p0 order by \"SubIDSort\"";
         // Each item of the sub-samples with its price under the acceptance's charge scheme (null: no price).
         private const string ReportItemSql =
@@ -26,7 +22,7 @@ namespace ALSALIO.USampleInputsEx
             "a.\"AcceptCode\", a.\"Delegation\", a.\"AcceptDT\", a.\"TestDue\" " +
             "from \"LsSampPub\" p join \"LsSampleAcceptInfo\" a on a.\"AcceptID\" = p.\"AcceptID\" where p.\"AcceptID\" = @p0 order by p.\"SubIDSort\"";
         private const string ReportLiuYangSql =
-            "select d.\"DeptName\", d.\"Quantity\", p.\"SampCode\", p.\"SubCode\", p.\"SampName\", p.\"ReserveNums\", p.\"ReserveTime\", " +
+            "select d.\"DeptName\", d.\"Quantity\", p.\"SampCode\", p.\"SubCode\", p.\"SampName\", p.\"SampNum\", p.\"ReserveTime\", " +
             "p.\"SaveCondition\", a.\"AcceptCode\", a.\"AcceptDT\" " +
             "from \"LsSampDist\" d join \"LsSampPub\" p on p.\"SampGuID\" = d.\"SampGuID\" join \"LsSampleAcceptInfo\" a on a.\"AcceptID\" = p.\"AcceptID\" " +
             "where p.\"AcceptID\" = @p0";
@@ -49,11 +45,11 @@ namespace ALSALIO.USampleInputsEx
             return GetSystemMangaeParams("IsErrorPrint") == "1";
         }
 
-        /// <summary>The message naming the sub-samples without a retained quantity (ReserveNums); "" when all have one.</summary>
+        /// <summary>The message naming the sub-samples without a retained quantity (留样数量, SampNum); "" when all have one.</summary>
         public string IsReservedNums()
         {
             DataTable dt = DbHelper.Query("select \"SubCode\", \"SampName\" from \"LsSampPub\" where \"AcceptID\" = @p0 " +
-                "and coalesce(\"ReserveNums\", 0) <= 0 order by \"SubIDSort\"", ReportAcceptID);
+                "and coalesce(trim(\"SampNum\"), '') in ('', '0') order by \"SubIDSort\"", ReportAcceptID);
             if (dt.Rows.Count == 0) return "";
             var names = new List<string>();
             foreach (DataRow row in dt.Rows)
@@ -92,22 +88,36 @@ namespace ALSALIO.USampleInputsEx
                     else
                         AddReportTable(ds, "LiuYang", ReportLiuYangSql + " and d.\"DeptName\" = @p1 order by p.\"SubIDSort\"", acceptID, deptName);
                     break;
-                case "划价单":
-                    AddReportTable(ds, "LsSampleAcceptInfo", ReportAcceptSql, acceptID);
-                    AddReportTable(ds, "LsSampItem", ReportItemSql, acceptID);
-                    break;
                 case "送检单":
-                    AddReportTable(ds, "LsSampleAcceptInfo", ReportAcceptSql, acceptID).Columns.Remove("TotalPrice");
+                    AddReportTable(ds, "LsSampleAcceptInfo", ReportAcceptSql, acceptID);
                     AddReportTable(ds, "LsSampPub", ReportSampSql, acceptID);
                     AddReportTable(ds, "LsSampItem", ReportItemSql, acceptID).Columns.Remove("Price");
                     break;
-                default:    // 委托协议书
-                    AddReportTable(ds, "LsSampleAcceptInfo", ReportAcceptSql, acceptID);
-                    AddReportTable(ds, "LsSampPub", ReportSampSql, acceptID);
-                    AddReportTable(ds, "LsSampItem", ReportItemSql, acceptID);
+                default:    // 委托协议书, 划价单 (without the sub-samples): the acceptance with the total of its item prices
+                    DataTable accept = AddReportTable(ds, "LsSampleAcceptInfo", ReportAcceptSql, acceptID);
+                    if (rptType != "划价单") AddReportTable(ds, "LsSampPub", ReportSampSql, acceptID);
+                    DataTable items = AddReportTable(ds, "LsSampItem", ReportItemSql, acceptID);
+                    accept.Columns.Add("TotalPrice", typeof(decimal));
+                    foreach (DataRow row in accept.Rows) row["TotalPrice"] = TotalPrice(items.Select(), new List<string>());
                     break;
             }
             return ds;
+        }
+
+        /// <summary>
+        /// The total of the items' prices (Price; DBNull: none); noPrice gets the names, each once, of the items
+        /// without a price, leaving out groups (an item that is the parent of another of its sub-sample is not priced itself).
+        /// </summary>
+        public static decimal TotalPrice(IList<DataRow> items, List<string> noPrice)
+        {
+            decimal total = 0;
+            foreach (DataRow r in items)
+            {
+                if (r["Price"] != DBNull.Value) total += Convert.ToDecimal(r["Price"]);
+                else if (!IsParentItem(r, items) && !noPrice.Contains(r["ItemName"].ToString()))
+                    noPrice.Add(r["ItemName"].ToString());
+            }
+            return total;
         }
 
         /// <summary>The items of the acceptance with their prices under its charge scheme (实时划价).</summary>

@@ -149,17 +149,13 @@ namespace ALSALIO.USampleInputsEx
                 }
             }
 
-            totalPrice = 0;
-            var noPrice = new List<string>();
             foreach (DataRow r in items)
             {
                 decimal price;
-                bool priced = prices.TryGetValue(r["ItemCode"].ToString(), out price);
-                r["Price"] = priced ? (object)price : DBNull.Value;
-                if (priced) totalPrice += price;
-                else if (!IsParentItem(r, items) && !noPrice.Contains(r["ItemName"].ToString()))
-                    noPrice.Add(r["ItemName"].ToString());
+                r["Price"] = prices.TryGetValue(r["ItemCode"].ToString(), out price) ? (object)price : DBNull.Value;
             }
+            var noPrice = new List<string>();
+            totalPrice = TotalPrice(items, noPrice);
             info = noPrice.Count == 0 ? "" : "以下项目没有价格：" + string.Join("、", noPrice);
 
             SampleDs.AcceptChanges();
@@ -274,7 +270,7 @@ namespace ALSALIO.USampleInputsEx
         }
 
         /// <summary>An item whose code is the ParentItemCode of another item of its sub-sample (a group, not priced itself).</summary>
-        private static bool IsParentItem(DataRow item, List<DataRow> items)
+        private static bool IsParentItem(DataRow item, IList<DataRow> items)
         {
             return items.Any(r => r["SampGuID"].ToString() == item["SampGuID"].ToString() && r["ParentItemCode"].ToString() == item["ItemCode"].ToString());
         }
