@@ -189,6 +189,7 @@ namespace SampleInputsEx.Tests
 
             string acceptID = Record(out sampGuID, out cateID, null);
             Dist(sampGuID, "留样室", 1);
+            object allowed = DbHelper.Scalar("select \"ParamValue\" from \"SysParam\" where \"ParamName\" = 'IsErrorPrint'");
             var noQuantity = Ui.Open(acceptID);
             try
             {
@@ -198,7 +199,7 @@ namespace SampleInputsEx.Tests
             }
             finally
             {
-                DbHelper.Execute("update \"SysParam\" set \"ParamValue\" = '1' where \"ParamName\" = 'IsErrorPrint'");
+                DbHelper.Execute("update \"SysParam\" set \"ParamValue\" = @p0 where \"ParamName\" = 'IsErrorPrint'", allowed);
                 noQuantity.Dispose();
             }
         }
