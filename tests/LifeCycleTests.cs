@@ -37,14 +37,14 @@ namespace SampleInputsEx.Tests
 
                     Assert.Equal(new[] { "以下项目没有价格：菌落总数" }, said);
                     Assert.Equal("12.50", Ui.Get<Control>(form, "txtPaymentAmount").Text);
-                    string sampCode = CodeRegulationsBusiness.MakeCode(sampRule, 7, DateTime.Now);
+                    string sampCode = Code(sampRule, "0007");
                     Assert.Equal(sampCode, Ui.Get<SF.TextBox>(form, "txtSampCode").Text);
                     Assert.False(biz.IsSave());
                     Assert.False(biz.SampleDs.Tables.Contains(USampleInputsEx.CodeTableName));
                     Assert.Equal(biz._acceptID, biz._acceptInfoBusiness.SampleAcceptInfo.Rows[0]["AcceptID"]);
                     DataRow head = Row("select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", biz._acceptID);
                     Assert.Equal(sampCode, head["SampCode"]);
-                    Assert.Equal(CodeRegulationsBusiness.MakeCode(acceptRule, 1, DateTime.Now), head["AcceptCode"]);
+                    Assert.Equal(Code(acceptRule, "0001"), head["AcceptCode"]);
                     Assert.Equal("面粉", Row("select * from \"LsSampPub\" where \"SampGuID\" = @p0 and \"SampCode\" = @p1", guid, sampCode)["SampName"]);
                     Assert.Equal(12.5m, Row("select * from \"LsSampItem\" where \"SampGuID\" = @p0 and \"ItemCode\" = @p1", guid, priced)["Price"]);
                     Assert.Equal(DBNull.Value, Row("select * from \"LsSampItem\" where \"SampGuID\" = @p0 and \"ItemCode\" = @p1", guid, unpriced)["Price"]);
@@ -106,7 +106,7 @@ namespace SampleInputsEx.Tests
                     Ui.Click(form, "tsbNew");
                     Ui.Get<SF.ComboBox>(form, "cobSampCode").SelectedValue = rule;
                     Ui.Answering(() => Ui.Click(form, "tsbSave"));
-                    Assert.Equal(CodeRegulationsBusiness.MakeCode(rule, 42, DateTime.Now),
+                    Assert.Equal(Code(rule, "0042"),
                         DbHelper.Scalar("select \"SampCode\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", biz._acceptID));
                 }
             }
@@ -333,11 +333,14 @@ namespace SampleInputsEx.Tests
         /// <summary>A numbering rule of its own (no date part) whose last number given is currentNo.</summary>
         private static string Rule(string numberingID, int currentNo)
         {
-            string rule = Data.Id("T") + "-{0000}";
+            string rule = Data.Id("T") + "{yyyyMMdd}{0000}";
             DbHelper.Execute("insert into \"LsNumbering\" (\"NumberingID\", \"DisplayMember\", \"ValueMember\", \"CurrentNo\") values (@p0, @p1, @p1, @p2)",
                 numberingID, rule, currentNo);
             return rule;
         }
+
+        /// <summary>What a rule of Rule() gives today for that number.</summary>
+        private static string Code(string rule, string number) { return rule.Replace("{yyyyMMdd}{0000}", DateTime.Now.ToString("yyyyMMdd") + number); }
 
         private static void DropRules(params string[] rules)
         {
