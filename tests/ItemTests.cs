@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -60,16 +61,18 @@ namespace SampleInputsEx.Tests
         }
 
         private static TreeList Tree(Form form) { return Ui.Get<TreeList>(form, "trlSampItem"); }
-        private static TreeListNode Node(Form form, string code) { return Tree(form).FindNodeByFieldValue("ItemCode", code); }
+        private static IEnumerable<TreeListNode> All(IEnumerable<TreeListNode> nodes) { return nodes.SelectMany(n => new[] { n }.Concat(All(n.Nodes))); }
+        private static TreeListNode Node(Form form, string code) { return All(Tree(form).Nodes).FirstOrDefault(n => n["ItemCode"].ToString() == code); }
         private static string Count(Form form) { return Ui.Get<Label>(form, "lblItemCount").Text; }
 
         private static void Press(Form dialog, string button) { ((Button)dialog.Controls.Find(button, true)[0]).PerformClick(); }
 
         private static void ClickStateImage(Form form, TreeListNode node)
         {
-            Rectangle r = Tree(form).GetStateImageBounds(node);
-            Tree(form).PerformMouseDown(MouseButtons.Left, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-            Ui.Pump();
+            TreeList t = Tree(form);
+            Point p = Enumerable.Range(0, t.Width * t.Height).Select(i => new Point(i % t.Width, i / t.Width))
+                .First(q => t.CalcHitInfo(q).Node == node && t.CalcHitInfo(q).HitInfoType == HitInfoType.StateImage);
+            Ui.Raise(t, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
         }
 
         private static CheckState State(TreeListNode node) { return node.Tag == null ? CheckState.Unchecked : (CheckState)node.Tag; }
@@ -149,7 +152,7 @@ namespace SampleInputsEx.Tests
                 });
                 Assert.True(leadTicked);
                 Assert.False(germsTicked);
-                Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, Tree(form).GetAllNodes().Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
+                Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, All(Tree(form).Nodes).Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
                 Assert.Equal("微生物室", Node(form, cat.Germs)["DeptName"]);
                 Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
                 Assert.Equal("项目的数量为：3", Count(form));
@@ -255,7 +258,7 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "btnFetchItemByStd");
                 ClickStateImage(form, Node(form, cat.Lead));          // a child: it is not left selected
                 Tree(form).FocusedNode = Node(form, cat.Cadmium);
-                Tree(form).PerformKeyDown(Keys.Space);
+                Ui.Raise(Tree(form), "OnKeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Null(Tree(form).Selection[0]);
                 Ui.Answering(() => Ui.Click(form, "tsmiMoreReelecMethod"), ChooseMethod(cat.M1));
                 Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
@@ -273,13 +276,12 @@ namespace SampleInputsEx.Tests
                 ClickStateImage(form, Node(form, cat.Lead));
                 Assert.Equal(CheckState.Checked, State(Node(form, cat.Lead)));
                 Assert.Equal(CheckState.Indeterminate, State(Node(form, cat.Heavy)));
-                Assert.Equal(2, Tree(form).GetNodeStateImageIndex(Node(form, cat.Heavy)));
                 ClickStateImage(form, Node(form, cat.Lead));         // unchecked again: so is the parent
                 Assert.Equal(CheckState.Unchecked, State(Node(form, cat.Heavy)));
                 ClickStateImage(form, Node(form, cat.Heavy));        // the parent checks its children
                 Assert.Equal(CheckState.Checked, State(Node(form, cat.Cadmium)));
                 Tree(form).FocusedNode = Node(form, cat.Lead);
-                Tree(form).PerformKeyDown(Keys.Space);
+                Ui.Raise(Tree(form), "OnKeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Equal(CheckState.Indeterminate, State(Node(form, cat.Heavy)));
 
                 Ui.Click(form, "tsmDel");

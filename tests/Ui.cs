@@ -49,6 +49,13 @@ namespace SampleInputsEx.Tests
             Pump();
         }
 
+        /// <summary>Raises a control's protected On… method (OnMouseDown, OnKeyDown, OnKeyPress) as Windows Forms does for input.</summary>
+        public static void Raise(Control c, string on, EventArgs e)
+        {
+            c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+            Pump();
+        }
+
         /// <summary>
         /// Runs the action; each modal form it opens (a dialog or a message box) is handed to the next answer, which
         /// closes it. Forms beyond the answers are cancelled. Returns what each one said: a message box's message,
