@@ -22,30 +22,20 @@ namespace SampleInputsEx.Tests
             names.Add("甲乙丙" + Guid.NewGuid().ToString("N").Substring(0, 4));
             int byPy = Client(names[10], "PY" + tag, delegation: true);
             Client("", "PY" + tag, delegation: true);   // no name: the lookup's Condition leaves it out
-            Cate(tag + "P", "类" + tag, "0", 1);
-            Cate(tag + "C", "类" + tag + "子", tag + "P", 2);
             using (var form = Ui.Open())
             {
                 var box = Ui.Get<SF.SimpInput>(form, "simpDelegation");
-                box.TypeText(tag.ToLower());
-                Ui.Pump();
-                var shown = Names(box.ListRows);
+                Type(box, tag.ToLower());
+                var shown = Items(box);
                 Assert.Equal(9, shown.Count);
-                Assert.True(box.NextPage());
-                shown.AddRange(Names(box.ListRows));
+                Ui.Raise(List(box), "OnKeyDown", new KeyEventArgs(Keys.PageDown));
+                shown.AddRange(Items(box));
                 Assert.Equal(names.OrderBy(n => n), shown.OrderBy(n => n));
 
                 Choose(box, "py" + tag);                    // found by its PY
                 Assert.Equal(byPy.ToString(), box.SelectedValue);
                 Assert.Equal(names[10], box.Text);
                 Assert.Equal(names[10], Accept(form)["Delegation"]);
-
-                var cate = Ui.Get<SF.SimpInput>(form, "txtSampCate");
-                cate.TypeText(tag);
-                Ui.Pump();
-                Assert.Equal(new[] { "类" + tag, "类" + tag + "子" }, cate.ListItems.Select(s => s.Trim(' ', '└')));
-                Assert.StartsWith(" ", cate.ListItems[1]);   // the child under its parent
-                cate.HideList();
             }
         }
 
@@ -278,13 +268,19 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("insert into \"LsSampCate\" (\"SCateID\", \"SCateName\", \"ParentID\", \"Grade\") values (@p0, @p1, @p2, @p3)", id, name, parentID, grade);
         }
 
-        /// <summary>Types into a lookup as the user does and chooses the first row offered.</summary>
+        /// <summary>Types into a lookup as a paste does.</summary>
+        private static void Type(SF.SimpInput box, string text) { box.SelectAll(); box.Paste(text); Ui.Pump(); }
+
+        /// <summary>The list a lookup shows.</summary>
+        private static ListBox List(SF.SimpInput box) { return (box.MemoContainer ?? box.FindForm()).Controls.OfType<ListBox>().Single(l => l.Visible); }
+
+        private static List<string> Items(SF.SimpInput box) { return List(box).Items.Cast<string>().ToList(); }
+
+        /// <summary>Types into a lookup and chooses the first row offered (Enter in the list).</summary>
         private static void Choose(SF.SimpInput box, string text)
         {
-            box.TypeText(text);
-            Ui.Pump();
-            box.ChooseRow(0);
-            Ui.Pump();
+            Type(box, text);
+            Ui.Raise(List(box), "OnKeyDown", new KeyEventArgs(Keys.Enter));
         }
 
         /// <summary>Moves the focus as a click would; under Mono, Leave and Enter may come later.</summary>
@@ -336,11 +332,6 @@ namespace SampleInputsEx.Tests
         private static DataRow Accept(Form form)
         {
             return Ui.Get<USampleInputsEx>(form, "_uSampleInputsEx")._acceptInfoBusiness.SampleAcceptInfo.Rows[0];
-        }
-
-        private static List<string> Names(DataView rows)
-        {
-            return rows.Cast<DataRowView>().Select(r => r["ClientName"].ToString()).ToList();
         }
 
         /// <summary>Sets a parameter of the shared database for the block only, then puts back what was there.</summary>

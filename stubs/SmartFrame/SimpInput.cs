@@ -43,7 +43,6 @@ namespace SmartFrame.UI.WinControls
         private string _queryText = "";
         private int _pageIndex;
         private readonly List<DataRowView> _shown = new List<DataRowView>(); // rows in display order
-        private DataView _shownView;                        // ListRows (a copy in display order when a tree)
         private PopupList _list;
         private Control _listHost;
         private bool _open;                                 // the list is open (shown when its host is)
@@ -119,36 +118,10 @@ namespace SmartFrame.UI.WinControls
             }
         }
 
-        #region what the user does (also the test surface)
-        /// <summary>
-        /// The rows of the page offered last, in the order the list shows them: null before a lookup and after the
-        /// user empties the box, kept after a choice, empty when the last lookup found nothing.
-        /// </summary>
-        public DataView ListRows { get { return _shownView; } }
-
-        /// <summary>The texts the list shows now (tree rows are indented by grade).</summary>
-        public string[] ListItems
+        #region what the user does
+        /// <summary>Chooses row <paramref name="index"/> of the list, as a click or Enter on it does.</summary>
+        private void ChooseRow(int index)
         {
-            get
-            {
-                var r = new string[_shown.Count];
-                for (int i = 0; i < r.Length; i++) r[i] = ItemText(i);
-                return r;
-            }
-        }
-
-        /// <summary>Types text as the user would: the lookup runs as for keyboard input.</summary>
-        public void TypeText(string text)
-        {
-            base.Text = text ?? "";   // not through the Text override: counts as user input
-            SelectionStart = TextLength;
-        }
-
-        /// <summary>Chooses row <paramref name="index"/> of ListRows, as a click or Enter on it would.</summary>
-        public void ChooseRow(int index)
-        {
-            if (index < 0 || index >= _shown.Count)
-                throw new ArgumentOutOfRangeException("index", "没有第 " + index + " 行可选。");
             DataRowView row = _shown[index];
             string value = ColumnText(row, string.IsNullOrEmpty(ValueMember) ? DisplayMember : ValueMember);
             string display = ColumnText(row, string.IsNullOrEmpty(DisplayMember) ? ValueMember : DisplayMember);
@@ -166,7 +139,7 @@ namespace SmartFrame.UI.WinControls
         }
 
         /// <summary>Handles a navigation key as the box does when it has the focus. Returns true when used.</summary>
-        public bool PressKey(Keys key)
+        private bool PressKey(Keys key)
         {
             if (!_open)
             {
@@ -203,7 +176,7 @@ namespace SmartFrame.UI.WinControls
         }
 
         /// <summary>Asks the handler for the next page; stays on this page when that one is empty.</summary>
-        public bool NextPage()
+        private bool NextPage()
         {
             return LoadPage(_pageIndex + 1, false);
         }
@@ -215,7 +188,7 @@ namespace SmartFrame.UI.WinControls
         }
 
         /// <summary>Closes the list without choosing.</summary>
-        public void HideList()
+        private void HideList()
         {
             _open = false;
             if (_list != null) _list.Visible = false;
@@ -270,7 +243,6 @@ namespace SmartFrame.UI.WinControls
                 {
                     _pageIndex = 0;
                     ClearRows();
-                    _shownView = dv;
                     HideList();
                 }
                 return false;
@@ -284,7 +256,6 @@ namespace SmartFrame.UI.WinControls
         private void ClearRows()
         {
             _shown.Clear();
-            _shownView = null;
             if (_list != null) _list.Items.Clear();
         }
 
@@ -304,7 +275,6 @@ namespace SmartFrame.UI.WinControls
             if (!IsTree(dv))
             {
                 foreach (DataRowView r in dv) { _shown.Add(r); _levels.Add(0); }
-                _shownView = dv;
                 return;
             }
             var byNode = new Dictionary<string, DataRowView>();
@@ -346,10 +316,6 @@ namespace SmartFrame.UI.WinControls
             };
             foreach (var r in roots) walk(r, 0);
             foreach (var r in all) walk(r, 0);   // rows caught in a parent cycle
-
-            DataTable copy = dv.Table.Clone();
-            foreach (var r in _shown) copy.ImportRow(r.Row);
-            _shownView = copy.DefaultView;
         }
 
         private int Grade(DataRowView r)
