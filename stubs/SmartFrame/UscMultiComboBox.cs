@@ -77,25 +77,6 @@ namespace SmartFrame.UI.WinControls
             }
         }
 
-        /// <summary>Ticks or unticks item <paramref name="index"/> of the list, as the user does in it.</summary>
-        public void SetItemChecked(int index, bool isChecked)
-        {
-            string[] items = ItemTexts;
-            if (index < 0 || index >= items.Length)
-                throw new ArgumentOutOfRangeException("index", "没有第 " + index + " 项可选。");
-            var chosen = new List<string>(CheckedTexts);
-            chosen.Remove(items[index]);
-            if (isChecked) chosen.Add(items[index]);
-            // keep the order of the list
-            txtText.Text = string.Join(Separator, items.Where(chosen.Contains).Concat(chosen.Where(c => !items.Contains(c))).Distinct());
-            if (DroppedDown)
-            {
-                _filling = true;
-                _list.SetItemChecked(index, isChecked);
-                _filling = false;
-            }
-        }
-
         private void ShowDropDown()
         {
             if (_list == null)
