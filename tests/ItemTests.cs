@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -61,8 +60,8 @@ namespace SampleInputsEx.Tests
         }
 
         private static TreeList Tree(Form form) { return Ui.Get<TreeList>(form, "trlSampItem"); }
-        private static IEnumerable<TreeListNode> All(IEnumerable<TreeListNode> nodes) { return nodes.SelectMany(n => new[] { n }.Concat(All(n.Nodes))); }
-        private static TreeListNode Node(Form form, string code) { return All(Tree(form).Nodes).FirstOrDefault(n => n["ItemCode"].ToString() == code); }
+        private static TreeListNode[] All(Form form) { return Tree(form).Nodes.SelectMany(n => n.Nodes.Prepend(n)).ToArray(); }
+        private static TreeListNode Node(Form form, string code) { return All(form).FirstOrDefault(n => n["ItemCode"].ToString() == code); }
         private static string Count(Form form) { return Ui.Get<Label>(form, "lblItemCount").Text; }
 
         private static void Press(Form dialog, string button) { ((Button)dialog.Controls.Find(button, true)[0]).PerformClick(); }
@@ -152,7 +151,7 @@ namespace SampleInputsEx.Tests
                 });
                 Assert.True(leadTicked);
                 Assert.False(germsTicked);
-                Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, All(Tree(form).Nodes).Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
+                Assert.Equal(new[] { cat.Lead, cat.Germs, cat.Heavy }, All(form).Select(n => n["ItemCode"].ToString()).OrderBy(c => c[0]));
                 Assert.Equal("微生物室", Node(form, cat.Germs)["DeptName"]);
                 Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
                 Assert.Equal("项目的数量为：3", Count(form));

@@ -330,7 +330,7 @@ namespace SampleInputsEx.Tests
             return Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
         }
 
-        /// <summary>A numbering rule of its own (no date part) whose last number given is currentNo.</summary>
+        /// <summary>A numbering rule of its own (prefix, date, number) whose last number given is currentNo.</summary>
         private static string Rule(string numberingID, int currentNo)
         {
             string rule = Data.Id("T") + "{yyyyMMdd}{0000}";
@@ -339,7 +339,6 @@ namespace SampleInputsEx.Tests
             return rule;
         }
 
-        /// <summary>What a rule of Rule() gives today for that number.</summary>
         private static string Code(string rule, string number) { return rule.Replace("{yyyyMMdd}{0000}", DateTime.Now.ToString("yyyyMMdd") + number); }
 
         private static void DropRules(params string[] rules)

@@ -71,8 +71,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void AddThenInsert_PutsTheNewRowBeforeTheSelectedOne()
         {
-            FrmMultiSampleInputDist form = Open();
-            try
+            using (var form = Open())
             {
                 Ui.Click(form, "btnAddSub");
                 Assert.Equal(new[] { "1", "2" }, Codes(form));
@@ -81,7 +80,6 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "1", "3", "2" }, Codes(form));
                 Assert.Equal(new[] { "1", "2", "3" }, Column(form, "SubIDSort"));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
@@ -92,8 +90,7 @@ namespace SampleInputsEx.Tests
             string instr = Data.Id("YQ");
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, instr);
-            FrmMultiSampleInputDist form = Open(acceptID);
-            try
+            using (var form = Open(acceptID))
             {
                 var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
                 Select(form, 0);
@@ -111,7 +108,6 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "1", "2", "3", "4" }, Codes(form));
                 Assert.All(Column(form, "SampGuID").Skip(2), g => Assert.Single(Rows(u, "LsSampItem", g)));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
@@ -122,8 +118,7 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Data.Id("YQ"));
             DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
-            FrmMultiSampleInputDist form = Open(acceptID);
-            try
+            using (var form = Open(acceptID))
             {
                 var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
                 Select(form, 1);
@@ -133,14 +128,12 @@ namespace SampleInputsEx.Tests
                 foreach (string table in new[] { "LsSampItem", "LsSampColInstr", "LsSampDist" })
                     Assert.Empty(Rows(u, table, guid));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void Delete_TheOnlySubSample_EmptiesTheGridAndAddStartsAgainAtOne()
         {
-            FrmMultiSampleInputDist form = Open();
-            try
+            using (var form = Open())
             {
                 Select(form, 0);
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes);
@@ -149,14 +142,12 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "btnAddSub");
                 Assert.Equal(new[] { "1" }, Codes(form));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void MoveUpAndDown_TradePlacesInSubIDSortOrder()
         {
-            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3"));
-            try
+            using (var form = Open(Stored("1", "2", "3")))
             {
                 Select(form, 1, 2);
                 Ui.Click(form, "tsmMoveUp");
@@ -168,27 +159,23 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "btnAddSub");   // numbered on from the highest code, not the last row's
                 Assert.Equal(new[] { "3", "2", "1", "4" }, Codes(form));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void ContinueNumber_NumbersOnFromTheRowAbove()
         {
-            FrmMultiSampleInputDist form = Open(Stored("A-07", "X", "Y"));
-            try
+            using (var form = Open(Stored("A-07", "X", "Y")))
             {
                 Select(form, 1);
                 Ui.Click(form, "tsmContinueNumber");
                 Assert.Equal(new[] { "A-07", "A-08", "A-09" }, Codes(form));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void FirstAndLastRows_MoveUpDownAndContinueNumberLeaveThemAlone()
         {
-            FrmMultiSampleInputDist form = Open(Stored("5", "9", "7"));
-            try
+            using (var form = Open(Stored("5", "9", "7")))
             {
                 Select(form, 0);
                 Ui.Click(form, "tsmMoveUp");
@@ -197,14 +184,12 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "tsmMoveDown");
                 Assert.Equal(new[] { "5", "9", "7" }, Codes(form));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void Groups_SetCancelAndRenumber()
         {
-            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3", "4"));
-            try
+            using (var form = Open(Stored("1", "2", "3", "4")))
             {
                 Select(form, 0, 1);
                 Ui.Click(form, "tsmGroup");
@@ -217,14 +202,12 @@ namespace SampleInputsEx.Tests
                 Ui.Click(form, "tsmRefGroup");
                 Assert.Equal(new[] { "", "", "1", "1" }, Column(form, "GroupNo"));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
         public void Group_WhenASelectedRowIsAlreadyGrouped_IsRefused()
         {
-            FrmMultiSampleInputDist form = Open(Stored("1", "2", "3"));
-            try
+            using (var form = Open(Stored("1", "2", "3")))
             {
                 Select(form, 0, 1);
                 Ui.Click(form, "tsmGroup");
@@ -233,7 +216,6 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "已有分好组的样品，要分组请先将其取消分组！" }, said);
                 Assert.Equal(new[] { "1", "1", "" }, Column(form, "GroupNo"));
             }
-            finally { form.Dispose(); }
         }
 
         /// <summary>Ticks (or unticks) the instruments with these codes in the instrument dialog, then OK.</summary>

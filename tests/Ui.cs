@@ -49,12 +49,8 @@ namespace SampleInputsEx.Tests
             Pump();
         }
 
-        /// <summary>Raises a control's protected On… method (OnMouseDown, OnKeyDown, OnKeyPress) as Windows Forms does for input.</summary>
-        public static void Raise(Control c, string on, EventArgs e)
-        {
-            c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-            Pump();
-        }
+        /// <summary>Input as Windows Forms hands it on: calls the control's protected OnMouseDown, OnKeyDown, ….</summary>
+        public static void Raise(Control c, string on, EventArgs e) { c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e }); Pump(); }
 
         /// <summary>
         /// Runs the action; each modal form it opens (a dialog or a message box) is handed to the next answer, which
