@@ -49,6 +49,9 @@ namespace SampleInputsEx.Tests
             Pump();
         }
 
+        /// <summary>Input as Windows Forms hands it on: calls the control's protected OnMouseDown, OnKeyDown, ….</summary>
+        public static void Raise(Control c, string on, EventArgs e) { c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e }); Pump(); }
+
         /// <summary>
         /// Runs the action; each modal form it opens (a dialog or a message box) is handed to the next answer, which
         /// closes it. Forms beyond the answers are cancelled. Returns what each one said: a message box's message,
