@@ -111,11 +111,12 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
-        public void Delete_RemovesTheRowWithItsItemsInstrumentsAndDistribution()
+        public void Delete_AMiddleRow_RemovesItWithItsItemsInstrumentsAndDistribution_TheNextRowShowsItsItems()
         {
-            string acceptID = Stored("1", "2");
+            string acceptID = Stored("1", "2", "3");
             string guid = GuidOf(acceptID, "2");
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", guid);
+            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '镉')", GuidOf(acceptID, "3"));
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, Data.Id("YQ"));
             DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
             using (var form = Open(acceptID))
@@ -124,31 +125,15 @@ namespace SampleInputsEx.Tests
                 Select(form, 1);
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes);
                 Assert.Equal(new[] { "是否要删除选定的样品？" }, said);
-                Assert.Equal(new[] { "1" }, Codes(form));
+                Assert.Equal(new[] { "1", "3" }, Codes(form));
                 foreach (string table in new[] { "LsSampItem", "LsSampColInstr", "LsSampDist" })
                     Assert.Empty(Rows(u, table, guid));
-            }
-        }
-
-        [Fact]
-        public void Delete_AMiddleRow_LeavesTheGridOnTheDataAndShowsTheNextRowsItems()
-        {
-            string acceptID = Stored("1", "2", "3");
-            DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\") values (@p0, 'X1', '铅')", GuidOf(acceptID, "3"));
-            FrmMultiSampleInputDist form = Open(acceptID);
-            try
-            {
-                Select(form, 1);
-                Assert.Equal(new[] { "是否要删除选定的样品？" }, Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes));
-                Assert.Equal(new[] { "1", "3" }, Codes(form));
-                DataGridView grid = Grid(form);
-                Assert.Equal("3", ((DataRowView)grid.CurrentRow.DataBoundItem)["SubCode"]);
-                Assert.Equal("铅", Ui.Get<DevExpress.XtraTreeList.TreeList>(form, "trlSampItem").Nodes.Single()["ItemName"]);
+                Assert.Equal("3", ((DataRowView)Grid(form).CurrentRow.DataBoundItem)["SubCode"]);
+                Assert.Equal("镉", Ui.Get<DevExpress.XtraTreeList.TreeList>(form, "trlSampItem").Nodes.Single()["ItemName"]);
 
                 Ui.Answering(() => Ui.Click(form, "tsbSave"));
                 Assert.Equal("1,3", DbHelper.Scalar("select string_agg(\"SubCode\", ',' order by \"SubIDSort\") from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID));
             }
-            finally { form.Dispose(); }
         }
 
         [Fact]
