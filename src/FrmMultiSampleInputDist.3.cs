@@ -215,6 +215,7 @@ namespace ALSALIO.SampleInputsEx.App
             simpDelegation.TextChanged += simpDelegation.SimpInputTextChanged;
             simpColFrom.TextChanged += simpColFrom.SimpInputTextChanged;
             txtSampCate.TextChanged += txtSampCate.SimpInputTextChanged;
+            dtpAcceptDT.ValueChanged += new EventHandler(dtpAcceptDT_ValueChanged);
         }
 
         /// <summary>

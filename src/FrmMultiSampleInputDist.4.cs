@@ -221,6 +221,7 @@ namespace ALSALIO.SampleInputsEx.App
             // 样品类别值改变
             if (txtSampCate != null)
                 txtSampCate.SelectedValueChange += new SmartFrame.UI.WinControls.SimpInput.TextChangeHandler(txtSampCate_SelectedValueChange);
+            dtpAcceptDT.ValueChanged -= new EventHandler(dtpAcceptDT_ValueChanged);   // SubscribeClientInfoEvent may have added it
             dtpAcceptDT.ValueChanged += new EventHandler(dtpAcceptDT_ValueChanged);
             cobTestCause.SelectedIndexChanged += new EventHandler(cobTestCause_SelectedIndexChanged);
         }
@@ -722,7 +723,6 @@ namespace ALSALIO.SampleInputsEx.App
                 {
                     txtPaymentAmount.Text = "";
                 }
-                AddEvent();
                 // Buttons switch to the saved state only when the control is not in limited-edit
                 // mode.
                 if (!_uSampleInputsEx._isFinityEdit)
@@ -736,9 +736,10 @@ namespace ALSALIO.SampleInputsEx.App
             }
             finally
             {
-                // The code table added before saving is dropped in finally, so it is removed even
-                // when the save throws.
+                // The code table added before saving is dropped and the handlers come back in
+                // finally, so both happen even when the save is refused or throws.
                 _uSampleInputsEx.DropCodeTable();
+                AddEvent();
             }
         }
 

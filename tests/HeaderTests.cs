@@ -147,6 +147,32 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void DueDatesFollowAgainAfterARefusedSaveAndAfterChoosingAnAcceptance()
+        {
+            string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
+            string acceptCode = DbHelper.Scalar("select \"AcceptCode\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID).ToString();
+            using (var form = Ui.Open())
+            {
+                var accepted = Ui.Get<DateTimePicker>(form, "dtpAcceptDT");
+                DateTime[] dues = Dues(form);
+                Assert.Equal(new[] { "样品编号规则不能为空！" }, Ui.Answering(() => Ui.Click(form, "tsbSave")));
+                accepted.Value = accepted.Value.AddDays(1);
+                Ui.Pump();
+                Assert.Equal(dues.Select(d => d.AddDays(1)), Dues(form));
+
+                Ui.Answering(() => Ui.Click(form, "btnSelectAcceptCode"), f =>
+                {
+                    Ui.Get<TextBox>(f, "txtAcceptCode").Text = acceptCode;
+                    Ui.Click(f, "btnQuery");
+                    Ui.Click(f, "btnOK");
+                });
+                accepted.Value = accepted.Value.AddDays(1);
+                Ui.Pump();
+                Assert.Equal(dues.Select(d => d.AddDays(2)), Dues(form));
+            }
+        }
+
+        [Fact]
         public void ChoosingAManufacturersSampleFillsTheSampleFields()
         {
             string tag = Data.Id("M"), manuf = "厂家" + tag, sampNo = Data.Id("S");
