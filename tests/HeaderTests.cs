@@ -173,6 +173,25 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void ADictionaryDefaultOnASecondRowIsShownAndKeptOnTheSamplePage()
+        {
+            const string toggle = "update \"SysDict\" set \"IsHaveDefault\" = 1 - \"IsHaveDefault\" where \"ParentDictID\" in ('0340', '0341', '0342', '0343')";
+            DbHelper.Execute(toggle);   // the second row of each list becomes its default
+            try
+            {
+                using (var form = Ui.Open())
+                {
+                    Tab(form, 1);
+                    var second = new[] { "留样用", "有影响", "6个月", "特殊样品" };
+                    Assert.Equal(second, Texts(form, "cobList5", "cobList6", "cobList7", "cobList8"));
+                    DataRow sample = Ui.Get<USampleInputsEx>(form, "_uSampleInputsEx")._sampPubBusiness.SampPub.Rows[0];
+                    Assert.Equal(second, new[] { "Remark5", "Remark6", "Remark7", "Remark8" }.Select(c => sample[c]));
+                }
+            }
+            finally { DbHelper.Execute(toggle); }
+        }
+
+        [Fact]
         public void ChoosingAManufacturersSampleFillsTheSampleFields()
         {
             string tag = Data.Id("M"), manuf = "厂家" + tag, sampNo = Data.Id("S");

@@ -1,6 +1,7 @@
 // Stand-in for SmartFrame.UI.WinControls: the plain framework controls (Label, TextBox, ComboBox, CheckBox,
 // DateTimePicker, Button, Panel, GroupBox, DataGrid, TextBoxDouble, TextBoxInteger), built on System.Windows.Forms.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -78,6 +79,19 @@ namespace SmartFrame.UI.WinControls
         {
             _lastText = Text;
             base.OnTextChanged(e);
+        }
+
+        /// <summary>
+        /// A selection made before the combo is first shown (Mono binds it only then) goes into the row its Text
+        /// binding names, so that the binding then reads it back instead of the row's empty value.
+        /// </summary>
+        protected override void OnSelectedValueChanged(EventArgs e)
+        {
+            base.OnSelectedValueChanged(e);
+            Binding b = DataBindings["Text"];
+            if (b == null || b.IsBinding || b.BindingManagerBase == null || b.BindingManagerBase.Position < 0) return;
+            object row = b.BindingManagerBase.Current;
+            TypeDescriptor.GetProperties(row).Find(b.BindingMemberInfo.BindingField, true).SetValue(row, Text);
         }
     }
 
