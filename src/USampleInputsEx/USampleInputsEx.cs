@@ -111,8 +111,10 @@ namespace ALSALIO.USampleInputsEx
             row["RegManID"] = UserID;
             row["RegManName"] = UserName;
             row["FormConfigName"] = _formConfigName;
+            DataRow[] cause = _dictDt.Select("ParentDictID = '0304' and IsHaveDefault=1");   // the test cause a new record shows
+            if (cause.Length > 0) row["TestCause"] = cause[0]["Value"];
             accept.Rows.Add(row);
-            GetDateTimeBySysPara(DateTime.Now, "", "0");
+            GetDateTimeBySysPara(DateTime.Now, cause.Length > 0 ? cause[0]["DictName"].ToString() : "", "0");
             AddSubSample();
             _isNew = true;
         }
