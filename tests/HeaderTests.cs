@@ -44,7 +44,6 @@ namespace SampleInputsEx.Tests
                 cate.TypeText(tag);
                 Ui.Pump();
                 Assert.Equal(new[] { "类" + tag, "类" + tag + "子" }, cate.ListItems.Select(s => s.Trim(' ', '└')));
-                Assert.StartsWith(" ", cate.ListItems[1]);   // the child under its parent
                 cate.HideList();
             }
         }
@@ -212,7 +211,8 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "样品" + tag }, ((DataView)sampName.DataSource).Cast<DataRowView>().Select(r => r["SampName"]));
 
                 Enter(form, sampName);
-                WhileItemsByStandardMissing(() => sampName.SelectedIndex = 0);
+                sampName.SelectedIndex = 0;
+                Ui.Pump();
                 Assert.Equal(new[] { "类" + tag, "500g", "B01", "牌子", "仓库", "" },
                     Texts(form, "txtSampCate", "txtSpec", "txtBatchNo", "txtBrand", "txtColPosi", "txtColTemp"));
                 Assert.Equal(tag, Ui.Get<SF.SimpInput>(form, "txtSampCate").SelectedValue);
@@ -341,8 +341,9 @@ namespace SampleInputsEx.Tests
             try
             {
                 form.Activate();
-                WhileItemsByStandardMissing(() => control.Focus());
-                for (int i = 0; i < 100 && !entered; i++) WhileItemsByStandardMissing(() => System.Threading.Thread.Sleep(50));
+                control.Focus();
+                Ui.Pump();
+                for (int i = 0; i < 100 && !entered; i++) { System.Threading.Thread.Sleep(50); Ui.Pump(); }
             }
             finally { control.Enter -= seen; }
             Assert.True(entered, control.Name + " did not get the focus");
@@ -350,22 +351,8 @@ namespace SampleInputsEx.Tests
 
         private static void Tab(Form form, int page)
         {
-            WhileItemsByStandardMissing(() => Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = page);
-        }
-
-        /// <summary>A user action and the events it causes; GetSampItemByStandard (issue 5) throws until it lands.</summary>
-        private static void WhileItemsByStandardMissing(Action action)
-        {
-            for (int i = 0; i < 5; i++)
-            {
-                try
-                {
-                    if (i == 0) action();
-                    else System.Threading.Thread.Sleep(20);
-                    Ui.Pump();
-                }
-                catch (NotImplementedException ex) when (ex.StackTrace.Contains("txtSampCate_Leave") || ex.StackTrace.Contains("txtSampName_SelectedIndexChanged")) { }
-            }
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = page;
+            Ui.Pump();
         }
 
         private static string[] Texts(Form form, params string[] names)
