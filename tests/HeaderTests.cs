@@ -137,6 +137,51 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void DueDatesFollowAgainAfterARefusedSaveAndAfterChoosingAnAcceptance()
+        {
+            string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
+            string acceptCode = DbHelper.Scalar("select \"AcceptCode\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID).ToString();
+            using (var form = Ui.Open())
+            {
+                var accepted = Ui.Get<DateTimePicker>(form, "dtpAcceptDT");
+                DateTime[] dues = Dues(form);
+                Assert.Equal(new[] { "样品编号规则不能为空！" }, Ui.Answering(() => Ui.Click(form, "tsbSave")));
+                accepted.Value = accepted.Value.AddDays(1);
+                Ui.Pump();
+                Assert.Equal(dues.Select(d => d.AddDays(1)), Dues(form));
+
+                Ui.Answering(() => Ui.Click(form, "btnSelectAcceptCode"), f =>
+                {
+                    Ui.Get<TextBox>(f, "txtAcceptCode").Text = acceptCode;
+                    Ui.Click(f, "btnQuery");
+                    Ui.Click(f, "btnOK");
+                });
+                accepted.Value = accepted.Value.AddDays(1);
+                Ui.Pump();
+                Assert.Equal(dues.Select(d => d.AddDays(2)), Dues(form));
+            }
+        }
+
+        [Fact]
+        public void ADictionaryDefaultOnASecondRowIsShownAndKeptOnTheSamplePage()
+        {
+            const string toggle = "update \"SysDict\" set \"IsHaveDefault\" = 1 - \"IsHaveDefault\" where \"ParentDictID\" in ('0340', '0341', '0342', '0343')";
+            DbHelper.Execute(toggle);   // the second row of each list becomes its default
+            try
+            {
+                using (var form = Ui.Open())
+                {
+                    Tab(form, 1);
+                    var second = new[] { "留样用", "有影响", "6个月", "特殊样品" };
+                    Assert.Equal(second, Texts(form, "cobList5", "cobList6", "cobList7", "cobList8"));
+                    DataRow sample = Ui.Get<USampleInputsEx>(form, "_uSampleInputsEx")._sampPubBusiness.SampPub.Rows[0];
+                    Assert.Equal(second, new[] { "Remark5", "Remark6", "Remark7", "Remark8" }.Select(c => sample[c]));
+                }
+            }
+            finally { DbHelper.Execute(toggle); }
+        }
+
+        [Fact]
         public void ChoosingAManufacturersSampleFillsTheSampleFields()
         {
             string tag = Data.Id("M"), manuf = "厂家" + tag, sampNo = Data.Id("S");
@@ -157,7 +202,8 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "样品" + tag }, ((DataView)sampName.DataSource).Cast<DataRowView>().Select(r => r["SampName"]));
 
                 Enter(form, sampName);
-                WhileItemsByStandardMissing(() => sampName.SelectedIndex = 0);
+                sampName.SelectedIndex = 0;
+                Ui.Pump();
                 Assert.Equal(new[] { "类" + tag, "500g", "B01", "牌子", "仓库", "" },
                     Texts(form, "txtSampCate", "txtSpec", "txtBatchNo", "txtBrand", "txtColPosi", "txtColTemp"));
                 Assert.Equal(tag, Ui.Get<SF.SimpInput>(form, "txtSampCate").SelectedValue);
@@ -292,8 +338,9 @@ namespace SampleInputsEx.Tests
             try
             {
                 form.Activate();
-                WhileItemsByStandardMissing(() => control.Focus());
-                for (int i = 0; i < 100 && !entered; i++) WhileItemsByStandardMissing(() => System.Threading.Thread.Sleep(50));
+                control.Focus();
+                Ui.Pump();
+                for (int i = 0; i < 100 && !entered; i++) { System.Threading.Thread.Sleep(50); Ui.Pump(); }
             }
             finally { control.Enter -= seen; }
             Assert.True(entered, control.Name + " did not get the focus");
@@ -301,22 +348,8 @@ namespace SampleInputsEx.Tests
 
         private static void Tab(Form form, int page)
         {
-            WhileItemsByStandardMissing(() => Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = page);
-        }
-
-        /// <summary>A user action and the events it causes; GetSampItemByStandard (issue 5) throws until it lands.</summary>
-        private static void WhileItemsByStandardMissing(Action action)
-        {
-            for (int i = 0; i < 5; i++)
-            {
-                try
-                {
-                    if (i == 0) action();
-                    else System.Threading.Thread.Sleep(20);
-                    Ui.Pump();
-                }
-                catch (NotImplementedException ex) when (ex.StackTrace.Contains("txtSampCate_Leave") || ex.StackTrace.Contains("txtSampName_SelectedIndexChanged")) { }
-            }
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = page;
+            Ui.Pump();
         }
 
         private static string[] Texts(Form form, params string[] names)
