@@ -203,9 +203,9 @@ namespace ALSALIO.USampleInputsEx
         }
 
         /// <summary>
-        /// A row still in a binding's edit shows the values written to it only when the edit ends; it then goes on in
-        /// an edit, as the binding had it: out of its edit, each later write makes Mono push every binding of the row
-        /// back, and the empty ChargeName then clears the chosen charge scheme.
+        /// A row in a binding's edit shows the values written to it only once the edit ends; it then goes back into an
+        /// edit: out of one, each later write makes Mono push every binding of the row back, and the empty ChargeName
+        /// then clears the chosen charge scheme.
         /// </summary>
         internal static void ShowInForm(DataRow row)
         {
