@@ -137,28 +137,53 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
-        public void DueDatesFollowAgainAfterARefusedSaveAndAfterChoosingAnAcceptance()
+        public void DueDatesAndAChosenAcceptanceAreShownAfterARefusedAndAfterASuccessfulSave()
         {
+            string cate = Data.Id("D"), contractNo = Data.Id("HT");
+            Cate(cate, "期限" + cate, "0", 1);
+            DbHelper.Execute("insert into \"LsDuePeriod\" values ('委托检验', @p0, 3, 4), ('监督抽查', @p0, 10, 12)", cate);
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
-            string acceptCode = DbHelper.Scalar("select \"AcceptCode\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID).ToString();
+            DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"ContractNo\" = @p1, \"Tel\" = '444' where \"AcceptID\" = @p0", acceptID, contractNo);
+            DataRow chosen = DbHelper.Query("select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID).Rows[0];
             using (var form = Ui.Open())
             {
                 var accepted = Ui.Get<DateTimePicker>(form, "dtpAcceptDT");
-                DateTime[] dues = Dues(form);
+                DateTime day = accepted.Value.Date;
+                Tab(form, 1);
+                var box = Ui.Get<SF.SimpInput>(form, "txtSampCate");
+                Enter(form, box);
+                Choose(box, cate);
+                Tab(form, 0);
                 Assert.Equal(new[] { "样品编号规则不能为空！" }, Ui.Answering(() => Ui.Click(form, "tsbSave")));
-                accepted.Value = accepted.Value.AddDays(1);
+                accepted.Value = day.AddDays(1);
                 Ui.Pump();
-                Assert.Equal(dues.Select(d => d.AddDays(1)), Dues(form));
+                Assert.Equal(new[] { day.AddDays(4), day.AddDays(5) }, Dues(form));
 
+                Ui.Get<ComboBox>(form, "cobSampCode").SelectedValue = "YP{yyyyMMdd}{0000}";
+                Assert.Empty(Ui.Answering(() => Ui.Click(form, "tsbSave")));
+                var cause = Ui.Get<ComboBox>(form, "cobTestCause");
+                cause.SelectedIndex = cause.FindStringExact("监督抽查");
+                Ui.Pump();
+                accepted.Value = day.AddDays(2);
+                Ui.Pump();
+                Assert.Equal(new[] { day.AddDays(12), day.AddDays(14) }, Dues(form));
+                Assert.Equal(Dues(form), new[] { "TestDue", "RepDue" }.Select(c => (DateTime)Accept(form)[c]));
+                Assert.Empty(Ui.Answering(() => Ui.Click(form, "tsbSave")));
+                Assert.Equal(day.AddDays(14), DbHelper.Scalar("select \"RepDue\" from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", Accept(form)["AcceptID"]));
+
+                Ui.Click(form, "tsbCopy");                            // a saved record offers 选择 again once copied
                 Ui.Answering(() => Ui.Click(form, "btnSelectAcceptCode"), f =>
                 {
-                    Ui.Get<TextBox>(f, "txtAcceptCode").Text = acceptCode;
+                    Ui.Get<TextBox>(f, "txtAcceptCode").Text = chosen["AcceptCode"].ToString();
                     Ui.Click(f, "btnQuery");
                     Ui.Click(f, "btnOK");
                 });
-                accepted.Value = accepted.Value.AddDays(1);
+                var fields = new[] { "AcceptCode", "ContractNo", "Delegation", "Tel" };
+                Assert.Equal(fields.Select(c => chosen[c].ToString()), Texts(form, "txtAcceptCode", "txtContractNo", "simpDelegation", "txtTel"));
+                Assert.Equal(fields.Select(c => chosen[c]), fields.Select(c => Accept(form)[c]));
+                accepted.Value = day.AddDays(3);
                 Ui.Pump();
-                Assert.Equal(dues.Select(d => d.AddDays(2)), Dues(form));
+                Assert.Equal(new[] { day.AddDays(13), day.AddDays(15) }, Dues(form));
             }
         }
 

@@ -64,8 +64,6 @@ namespace SampleInputsEx.Tests
         private static TreeListNode Node(Form form, string code) { return All(form).FirstOrDefault(n => n["ItemCode"].ToString() == code); }
         private static string Count(Form form) { return Ui.Get<Label>(form, "lblItemCount").Text; }
 
-        private static void Press(Form dialog, string button) { ((Button)dialog.Controls.Find(button, true)[0]).PerformClick(); }
-
         private static void ClickStateImage(Form form, TreeListNode node)
         {
             TreeList t = Tree(form);
@@ -81,10 +79,10 @@ namespace SampleInputsEx.Tests
         {
             return f =>
             {
-                DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
+                DataGridView grid = Ui.Get<DataGridView>(f, "dgMethod");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["MethodID"]) == methodID);
                 if (row != null) grid.CurrentCell = row.Cells[0];
-                Press(f, row != null ? "btnOK" : "btnCancel");
+                Ui.Click(f, row != null ? "btnOK" : "btnCancel");
             };
         }
 
@@ -141,13 +139,13 @@ namespace SampleInputsEx.Tests
                 bool leadTicked = false, germsTicked = true;                 // (asserts in a dialog's answer would leave it open)
                 Ui.Answering(() => Ui.Click(form, "btnEditItem"), f =>
                 {
-                    TreeView tv = (TreeView)f.Controls.Find("tvItem", true)[0];
+                    TreeView tv = Ui.Get<TreeView>(f, "tvItem");
                     leadTicked = tv.Nodes.Find(cat.Lead, true)[0].Checked;
                     germsTicked = tv.Nodes.Find(cat.Germs, true)[0].Checked;
                     tv.Nodes.Find(cat.Heavy, true)[0].Checked = false;     // the parent of 铅, which stays ticked
                     tv.Nodes.Find(cat.Cadmium, true)[0].Checked = false;
                     tv.Nodes.Find(cat.Germs, true)[0].Checked = true;
-                    Press(f, "btnOK");
+                    Ui.Click(f, "btnOK");
                 });
                 Assert.True(leadTicked);
                 Assert.False(germsTicked);
@@ -169,11 +167,11 @@ namespace SampleInputsEx.Tests
                     Ui.Click(form, "btnFetchItemByStd");
                     Form dialog = null;                                    // OK without a name first: asked for one
                     var said = Ui.Answering(() => Ui.Click(form, "btnSaveModel"),
-                        f => { dialog = f; f.BeginInvoke((Action)(() => Press(f, "btnOK"))); },
+                        f => { dialog = f; f.BeginInvoke((Action)(() => Ui.Click(f, "btnOK"))); },
                         m =>
                         {
                             m.DialogResult = DialogResult.OK;
-                            dialog.BeginInvoke((Action)(() => { dialog.Controls.Find("txtModelName", true)[0].Text = name; Press(dialog, "btnOK"); }));
+                            dialog.BeginInvoke((Action)(() => { Ui.Get<Control>(dialog, "txtModelName").Text = name; Ui.Click(dialog, "btnOK"); }));
                         });
                     Assert.Equal(new[] { "保存项目模板", "请输入模板名称！" }, said);
                 }
@@ -187,11 +185,11 @@ namespace SampleInputsEx.Tests
                     int shown = 0;
                     Ui.Answering(() => Ui.Click(form, "btnEditMode"), f =>
                     {
-                        DataGridView grid = (DataGridView)f.Controls.Find("dgModels", true)[0];
+                        DataGridView grid = Ui.Get<DataGridView>(f, "dgModels");
                         DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells["ModelName"].Value.ToString() == name);
                         if (row != null) grid.CurrentCell = row.Cells[0];
-                        shown = ((DataGridView)f.Controls.Find("dgDetail", true)[0]).Rows.Count;
-                        Press(f, row != null ? "btnOK" : "btnCancel");
+                        shown = Ui.Get<DataGridView>(f, "dgDetail").Rows.Count;
+                        Ui.Click(f, row != null ? "btnOK" : "btnCancel");
                     });
                     Assert.Equal(3, shown);                                  // the template's items
                     Assert.Equal(3, Tree(form).AllNodesCount);
@@ -233,10 +231,10 @@ namespace SampleInputsEx.Tests
                 object first = null;
                 var said = Ui.Answering(() => Ui.Click(form, "tsmReelectMethod"), f =>
                 {
-                    DataGridView grid = (DataGridView)f.Controls.Find("dgMethod", true)[0];
+                    DataGridView grid = Ui.Get<DataGridView>(f, "dgMethod");
                     suits = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemNames"].Value.ToString()).ToArray();
                     first = ((DataRowView)grid.CurrentRow.DataBoundItem)["MethodID"];
-                    Press(f, "btnOK");
+                    Ui.Click(f, "btnOK");
                 });
                 Assert.Equal(new[] { "重选方法" }, said);
                 Assert.Equal(new[] { "铅", "铅、镉、重金属" }, suits);
@@ -259,9 +257,11 @@ namespace SampleInputsEx.Tests
                 Tree(form).FocusedNode = Node(form, cat.Cadmium);
                 Ui.Raise(Tree(form), "OnKeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Null(Tree(form).Selection[0]);
+                Ui.Answering(() => Ui.Click(form, "tsmiMoreReelecMethod"), ChooseMethod(cat.M2));
+                Assert.Equal(new object[] { "ICP-MS", "0.3", "ICP-MS" }, new[] { Node(form, cat.Lead)["MethodName"], Node(form, cat.Lead)["GBValue"], Node(form, cat.Cadmium)["MethodName"] });
                 Ui.Answering(() => Ui.Click(form, "tsmiMoreReelecMethod"), ChooseMethod(cat.M1));
                 Assert.Equal("原子吸收法", Node(form, cat.Lead)["MethodName"]);
-                Assert.Equal(DBNull.Value, Node(form, cat.Cadmium)["MethodID"]);   // M1 is not a method of 镉
+                Assert.Equal("ICP-MS", Node(form, cat.Cadmium)["MethodName"]);   // M1 is not a method of 镉
             }
         }
 

@@ -29,7 +29,7 @@ namespace SampleInputsEx.Tests
             return form;
         }
 
-        /// <summary>A field of the form (its controls and business objects are private fields).</summary>
+        /// <summary>A field of the form (its controls and business objects are private fields), else its control of that name.</summary>
         public static T Get<T>(object owner, string name)
         {
             for (Type t = owner.GetType(); t != null; t = t.BaseType)
@@ -37,6 +37,8 @@ namespace SampleInputsEx.Tests
                 FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 if (f != null) return (T)f.GetValue(owner);
             }
+            Control found = ((Control)owner).Controls.Find(name, true).FirstOrDefault();
+            if (found != null) return (T)(object)found;
             throw new ArgumentException("no field " + name);
         }
 

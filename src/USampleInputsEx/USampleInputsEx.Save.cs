@@ -158,12 +158,15 @@ namespace ALSALIO.USampleInputsEx
             totalPrice = TotalPrice(items, noPrice);
             info = noPrice.Count == 0 ? "" : "以下项目没有价格：" + string.Join("、", noPrice);
 
+            _isNew = false;
+            _acceptID = head["AcceptID"].ToString();
+            // The form ends the binding's edit of the acceptance before it saves, and Mono's CurrencyManager then shows
+            // no later change of the row until it takes a row anew, as on opening a record: read the stored row back.
+            DbHelper.Fill(accept, "select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", _acceptID);
             SampleDs.AcceptChanges();
             // Bound controls that take the new codes on AcceptChanges write them straight back to the row (Mono's
             // Binding does so): the values are the stored ones, accept them too.
             SampleDs.AcceptChanges();
-            _isNew = false;
-            _acceptID = head["AcceptID"].ToString();
         }
 
         /// <summary>
