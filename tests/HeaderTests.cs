@@ -110,17 +110,11 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void DueDatesFollowCategoryTestCauseAndAcceptanceDate()
         {
-            string cate = Data.Id("D");
-            Cate(cate, "期限" + cate, "0", 1);
-            DbHelper.Execute("insert into \"LsDuePeriod\" values ('委托检验', @p0, 3, 4), ('监督抽查', @p0, 10, 12)", cate);
             using (var form = Ui.Open())
             {
                 var accepted = Ui.Get<DateTimePicker>(form, "dtpAcceptDT");
                 DateTime day = accepted.Value.Date;
-                Tab(form, 1);
-                var box = Ui.Get<SF.SimpInput>(form, "txtSampCate");
-                Enter(form, box);
-                Choose(box, cate);
+                ChooseDueCategory(form);
                 Assert.Equal(new[] { day.AddDays(3), day.AddDays(4) }, Dues(form));
                 Tab(form, 0);
 
@@ -139,9 +133,7 @@ namespace SampleInputsEx.Tests
         [Fact]
         public void DueDatesAndAChosenAcceptanceAreShownAfterARefusedAndAfterASuccessfulSave()
         {
-            string cate = Data.Id("D"), contractNo = Data.Id("HT");
-            Cate(cate, "期限" + cate, "0", 1);
-            DbHelper.Execute("insert into \"LsDuePeriod\" values ('委托检验', @p0, 3, 4), ('监督抽查', @p0, 10, 12)", cate);
+            string contractNo = Data.Id("HT");
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
             DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"ContractNo\" = @p1, \"Tel\" = '444' where \"AcceptID\" = @p0", acceptID, contractNo);
             DataRow chosen = DbHelper.Query("select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID).Rows[0];
@@ -149,10 +141,7 @@ namespace SampleInputsEx.Tests
             {
                 var accepted = Ui.Get<DateTimePicker>(form, "dtpAcceptDT");
                 DateTime day = accepted.Value.Date;
-                Tab(form, 1);
-                var box = Ui.Get<SF.SimpInput>(form, "txtSampCate");
-                Enter(form, box);
-                Choose(box, cate);
+                ChooseDueCategory(form);
                 Tab(form, 0);
                 Assert.Equal(new[] { "样品编号规则不能为空！" }, Ui.Answering(() => Ui.Click(form, "tsbSave")));
                 accepted.Value = day.AddDays(1);
@@ -337,6 +326,18 @@ namespace SampleInputsEx.Tests
         private static void Cate(string id, string name, string parentID, int grade)
         {
             DbHelper.Execute("insert into \"LsSampCate\" (\"SCateID\", \"SCateName\", \"ParentID\", \"Grade\") values (@p0, @p1, @p2, @p3)", id, name, parentID, grade);
+        }
+
+        /// <summary>Chooses, on the sample page, a new category whose due periods are 委托检验 +3/+4 and 监督抽查 +10/+12.</summary>
+        private static void ChooseDueCategory(Form form)
+        {
+            string cate = Data.Id("D");
+            Cate(cate, "期限" + cate, "0", 1);
+            DbHelper.Execute("insert into \"LsDuePeriod\" values ('委托检验', @p0, 3, 4), ('监督抽查', @p0, 10, 12)", cate);
+            Tab(form, 1);
+            var box = Ui.Get<SF.SimpInput>(form, "txtSampCate");
+            Enter(form, box);
+            Choose(box, cate);
         }
 
         /// <summary>Types into a lookup as a paste does.</summary>
