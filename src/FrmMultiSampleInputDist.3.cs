@@ -308,11 +308,11 @@ namespace ALSALIO.SampleInputsEx.App
         /// </summary>
         private void SetAddrInfo()
         {
-            // With no address selected, the contact selection is cleared and the postcode is left
-            // as it was.
+            // With no address selected, the contact selection and the postcode are cleared.
             if (cobAddr.SelectedIndex < 0)
             {
                 cobPpl.SelectedIndex = -1;
+                txtPostCode.Text = "";
                 return;
             }
             string strAddressID = "";
@@ -450,11 +450,11 @@ namespace ALSALIO.SampleInputsEx.App
         /// </summary>
         private void SetCAddrInfo()
         {
-            // With no address selected, the linkman selection is cleared and the postcode is left
-            // as it was.
+            // With no address selected, the linkman selection and the postcode are cleared.
             if (cobCAddr.SelectedIndex < 0)
             {
                 cobCLinkman.SelectedIndex = -1;
+                txtCPostCode.Text = "";
                 return;
             }
             string strAddressID = "";

@@ -90,6 +90,7 @@ namespace ALSALIO.SampleInputsEx.App
                 this.Focus();
 
             }
+            frmSampleAcceptQuery.Dispose();
         }
       
 
@@ -151,8 +152,9 @@ namespace ALSALIO.SampleInputsEx.App
 
         private void trlSampItem_KeyDown(object sender, KeyEventArgs e)
         {
-            // Space toggles the focused node, the same as clicking its state image.
-            if (e.KeyData == Keys.Space) SetCheckedNode(trlSampItem.FocusedNode);
+            // Space toggles the focused node, the same as clicking its state image; with no focused
+            // node (an empty tree) it does nothing.
+            if (e.KeyData == Keys.Space && trlSampItem.FocusedNode != null) SetCheckedNode(trlSampItem.FocusedNode);
         }
 
         private void trlSampItem_MouseDown(object sender, MouseEventArgs e)

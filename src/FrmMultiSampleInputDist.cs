@@ -629,13 +629,13 @@ namespace ALSALIO.SampleInputsEx.App
         private void process_BackgroundWorkerCompleted(object sender, EventArgs e)
         {
             BackGroundExceptionEventArgs de = e as BackGroundExceptionEventArgs;
+            // Whatever the result, the progress panel is hidden and input comes back first.
+            this.panelProcess.Visible = false;
+            EnableWindow(this.Handle, true);
             if (de.BackGroundException == null)
             {
-                // On success the progress panel is hidden and input comes back before binding,
-                // then the steps follow the same order as the normal load: bind, defaults, then
-                // handlers.
-                this.panelProcess.Visible = false;
-                EnableWindow(this.Handle, true);
+                // On success the steps follow the same order as the normal load: bind, defaults,
+                // then handlers.
                 BindSampInputInfo();
                 SetSampleDefaultValue();
                 AddEvent();               

@@ -316,6 +316,18 @@ namespace SampleInputsEx.Tests
         }
 
         [Fact]
+        public void SubmitGoesNoFurtherWhenItsSaveIsRefused()
+        {
+            using (var form = Ui.Open())
+            {
+                Type(form, "simpDelegation", "委托甲");
+                Type(form, "txtSampName", "大米");
+                Assert.Equal(new[] { "样品编号规则不能为空！" }, Ui.Answering(() => Ui.Click(form, "tsbSubmit")));
+                Assert.Empty(Biz(form).DistAssignDt.Rows);
+            }
+        }
+
+        [Fact]
         public void ClosingAsksWhileChangesAreUnsaved()
         {
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
