@@ -27,8 +27,7 @@ namespace ALSALIO.SampleInputsEx.App
             List<DataRowView> selectRow = new List<DataRowView>();
             foreach (DataGridViewRow r in dgSubSample.SelectedRows)
             {
-                DataRowView da = r.DataBoundItem as DataRowView;
-                selectRow.Add(da);
+                selectRow.Add(r.DataBoundItem as DataRowView);
             }
             // A false result blocks grouping and asks the user to ungroup those rows first.
             if (!this._uSampleInputsEx.TestIsHaveGroupNo(selectRow))
@@ -48,8 +47,7 @@ namespace ALSALIO.SampleInputsEx.App
             List<DataRowView> selectRow = new List<DataRowView>();
             foreach (DataGridViewRow r in dgSubSample.SelectedRows)
             {
-                DataRowView da = r.DataBoundItem as DataRowView;
-                selectRow.Add(da);
+                selectRow.Add(r.DataBoundItem as DataRowView);
             }
             this._uSampleInputsEx.CancelGroup(selectRow);
             dgSubSample.Refresh();
@@ -247,8 +245,7 @@ namespace ALSALIO.SampleInputsEx.App
         private void SetItemCount()
         {
             // AllNodesCount counts every node at every level, not only checked ones.
-            int nCount = this.trlSampItem.AllNodesCount;
-            this.lblItemCount.Text = string.Format("项目的数量为：{0}", nCount);
+            this.lblItemCount.Text = string.Format("项目的数量为：{0}", this.trlSampItem.AllNodesCount);
         }
         #endregion 
 

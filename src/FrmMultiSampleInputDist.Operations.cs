@@ -117,8 +117,8 @@ namespace ALSALIO.SampleInputsEx.App
             // The three date checks enforce acceptance ≤ test ≤ report. For example, accepted on
             // the 10th, tested on the 12th and reported on the 11th fails the report-before-test
             // check.
-            DateTime dtpAcceptValue = Convert.ToDateTime(dtpAcceptDT.Value);
-            DateTime dtpReportValue = Convert.ToDateTime(dtpRepDue.Value);
+            DateTime dtpAcceptValue = dtpAcceptDT.Value;
+            DateTime dtpReportValue = dtpRepDue.Value;
             if (dtpReportValue < dtpAcceptValue)
             {
                 _validateMessage = "出报告日期不能早于受理日期！";
@@ -260,7 +260,7 @@ namespace ALSALIO.SampleInputsEx.App
                 // category-to-standard-product option is enabled.
                 if (_uSampleInputsEx._sampCateToStdProd)
                 {
-                    _uSampleInputsEx.GetSampItemByStandard(SelectCateID,(drvCur.Row["SampGuID"]).ToString());
+                    _uSampleInputsEx.GetSampItemByStandard(SelectCateID,drvCur.Row["SampGuID"].ToString());
                     LoadSampItemList();
                 }
 
@@ -411,7 +411,7 @@ namespace ALSALIO.SampleInputsEx.App
                 if (bdsSampPub.Current != null)
                 {
                     var drvCur = bdsSampPub.Current as DataRowView;
-                    _uSampleInputsEx.GetSampItemByStandard(SelectCateID,(drvCur.Row["SampGuID"]).ToString());
+                    _uSampleInputsEx.GetSampItemByStandard(SelectCateID,drvCur.Row["SampGuID"].ToString());
                     LoadSampItemList();
                 }
             }
@@ -469,8 +469,7 @@ namespace ALSALIO.SampleInputsEx.App
                 List<DataRowView> _listSub = new List<DataRowView>();
                 foreach (DataGridViewRow item in dgSubSample.SelectedRows)
                 {
-                    DataRowView drvSub = item.DataBoundItem as DataRowView;
-                    _listSub.Add(drvSub);
+                    _listSub.Add(item.DataBoundItem as DataRowView);
                 }
                 _uSampleInputsEx.CopySubSample(_listSub);
             }
@@ -537,8 +536,7 @@ namespace ALSALIO.SampleInputsEx.App
                         // what the selection is after each copy.
                         foreach (DataGridViewRow item in dgSubSample.SelectedRows)
                         {
-                            DataRowView drvSub = item.DataBoundItem as DataRowView;
-                            _listSub.Add(drvSub);
+                            _listSub.Add(item.DataBoundItem as DataRowView);
                         }
                         _uSampleInputsEx.CopySubSample(_listSub);
                     }
@@ -608,8 +606,7 @@ namespace ALSALIO.SampleInputsEx.App
                     // The imported acceptance ID drives GetSampInfo, and CopySample then turns it
                     // into a new record, which is why both code rules are cleared for the user to
                     // choose again.
-                    string strAcceptID = frmSampleImport._uSampleImport._selectedSample["AcceptID"].ToString();
-                    _uSampleInputsEx._acceptID = strAcceptID;
+                    _uSampleInputsEx._acceptID = frmSampleImport._uSampleImport._selectedSample["AcceptID"].ToString();
                     _uSampleInputsEx.GetSampInfo();
                     _uSampleInputsEx.CopySample();
                     BindDataInfo();
@@ -979,7 +976,7 @@ namespace ALSALIO.SampleInputsEx.App
             for (int i = index; i < dgSubSample.Rows.Count; i++)
             {
                 DataRowViewIndex currIndex = new DataRowViewIndex();
-                currIndex.CurrentRowView = (dgSubSample.Rows[i].DataBoundItem as DataRowView);
+                currIndex.CurrentRowView = dgSubSample.Rows[i].DataBoundItem as DataRowView;
                 currIndex.Index = i;
                 rowList.Add(currIndex);
             }

@@ -100,21 +100,21 @@ namespace ALSALIO.SampleInputsEx.App
                 // Select queries the whole underlying table, not the filtered view. The first row
                 // flagged IsHaveDefault=1 under this parent wins. If no row is flagged, the combo
                 // keeps whatever selection it already had.
-                DataRow[] drsCLiuChengYongTu = dvCLiuChengYongTu.Table.Select(String.Format("ParentDictID = '0340' and IsHaveDefault=1"));
+                DataRow[] drsCLiuChengYongTu = dvCLiuChengYongTu.Table.Select("ParentDictID = '0340' and IsHaveDefault=1");
                 // Setting SelectedValue changes the combo's Text, and the Text binding above then
                 // carries that value into Remark5 in bdsSampPub.
                 if (drsCLiuChengYongTu.Length > 0) this.cobList5.SelectedValue = drsCLiuChengYongTu[0]["Value"];
 
                 DataView dvBaoGuanYinXiang = this.cobList6.DataSource as DataView;
-                DataRow[] drsBaoGuanYinXiang = dvBaoGuanYinXiang.Table.Select(String.Format("ParentDictID = '0341' and IsHaveDefault=1"));
+                DataRow[] drsBaoGuanYinXiang = dvBaoGuanYinXiang.Table.Select("ParentDictID = '0341' and IsHaveDefault=1");
                 if (drsBaoGuanYinXiang.Length > 0) this.cobList6.SelectedValue = drsBaoGuanYinXiang[0]["Value"];
 
                 DataView dvBaoGuanQiXian = this.cobList7.DataSource as DataView;
-                DataRow[] drsBaoGuanQiXian = dvBaoGuanQiXian.Table.Select(String.Format("ParentDictID = '0342' and IsHaveDefault=1"));
+                DataRow[] drsBaoGuanQiXian = dvBaoGuanQiXian.Table.Select("ParentDictID = '0342' and IsHaveDefault=1");
                 if (drsBaoGuanQiXian.Length > 0) this.cobList7.SelectedValue = drsBaoGuanQiXian[0]["Value"];
 
                 DataView dvYangPinLeiBie = this.cobList8.DataSource as DataView;
-                DataRow[] drsYangPinLeiBie = dvYangPinLeiBie.Table.Select(String.Format("ParentDictID = '0343' and IsHaveDefault=1"));
+                DataRow[] drsYangPinLeiBie = dvYangPinLeiBie.Table.Select("ParentDictID = '0343' and IsHaveDefault=1");
                 if (drsYangPinLeiBie.Length > 0) this.cobList8.SelectedValue = drsYangPinLeiBie[0]["Value"];
             }
             #endregion

@@ -362,8 +362,7 @@ namespace SmartFrame.UI.WinControls
 
         private Control ListHost()
         {
-            Control host = MemoContainer ?? (Control)FindForm() ?? Parent;
-            return host;
+            return MemoContainer ?? FindForm() ?? Parent;
         }
 
         private void ShowList()
