@@ -93,11 +93,10 @@ namespace ALSALIO.SampleInputsEx.App
         /// 验证数据
         /// </summary>
         /// <returns></returns>
-        private bool ValidChecked()
+        private bool IsCateMissing()
         {
-            // This returns true when the category is missing, the opposite of a usual "is valid"
-            // check; callers abort on true. A category ID of "0" counts as missing just like an
-            // empty one.
+            // Callers abort on true. A category ID of "0" counts as missing just like an empty
+            // one.
             if (string.IsNullOrEmpty(SelectCateID) || SelectCateID.Equals("0"))
             {
                 Show("请录入类别！");
@@ -156,11 +155,10 @@ namespace ALSALIO.SampleInputsEx.App
 
         private bool ValidIsSave()
         {
-            // IsSave() returning true is treated here as "unsaved changes exist", and the check
-            // applies only when the underlying control is in read mode.
+            // The check applies only when the underlying control is in read mode.
             if (_uSampleInputsEx._isRead)
             {
-                if (_uSampleInputsEx.IsSave())
+                if (_uSampleInputsEx.NeedsSave())
                 {
                     Show("请先保存样品!");
                     return false;
@@ -311,7 +309,7 @@ namespace ALSALIO.SampleInputsEx.App
             try
             {
                 #region 先验证类别
-                if (ValidChecked())
+                if (IsCateMissing())
                     return;
                 #endregion
                 if (bdsSampPub.Current != null)
@@ -345,7 +343,7 @@ namespace ALSALIO.SampleInputsEx.App
         private void btnSaveModel_Click(object sender, EventArgs e)
         {
             #region 先验证类别
-            if (ValidChecked())
+            if (IsCateMissing())
                 return;
             #endregion
             if (bdsSampPub.Current != null)
@@ -370,7 +368,7 @@ namespace ALSALIO.SampleInputsEx.App
             try
             {
                 #region 先验证类别
-                if (ValidChecked())
+                if (IsCateMissing())
                     return;
                 #endregion
                 if (bdsSampPub.Current != null)
@@ -403,7 +401,7 @@ namespace ALSALIO.SampleInputsEx.App
         private void btnFetchItemByStd_Click(object sender, EventArgs e)
         {
             #region 先验证类别
-            if (ValidChecked())
+            if (IsCateMissing())
                 return;
             #endregion
             try
@@ -747,7 +745,7 @@ namespace ALSALIO.SampleInputsEx.App
         /// <param name="e"></param>
         private void tsbRealPrice_Click(object sender, EventArgs e)
         {
-            if (_uSampleInputsEx.IsSave())
+            if (_uSampleInputsEx.NeedsSave())
             {
                 Show("请先保存样品!");
             }
@@ -778,10 +776,10 @@ namespace ALSALIO.SampleInputsEx.App
                 // Submitting saves first if there are unsaved changes or no assignment rows;
                 // automatic assignment runs only when the assignment table is still empty after
                 // saving.
-                if (_uSampleInputsEx.IsSave()||_uSampleInputsEx.DistAssignDt.Rows.Count<=0)//保存样品
+                if (_uSampleInputsEx.NeedsSave()||_uSampleInputsEx.DistAssignDt.Rows.Count<=0)//保存样品
                 {
                     Save();
-                    if (_uSampleInputsEx.IsSave()) return;   // the save failed and said why
+                    if (_uSampleInputsEx.NeedsSave()) return;   // the save failed and said why
                     if(_uSampleInputsEx.DistAssignDt.Rows.Count<=0)
                     {
                         _uSampleInputsEx.AutoAssign();

@@ -183,7 +183,7 @@ namespace ALSALIO.SampleInputsEx.App
             this.cobAcceptCode.SelectedIndex = -1;
         }
         /// <summary>
-        /// 获取选中的咨询
+        /// 获取选中的类别
         /// </summary>
         private string SelectCateID
         {
@@ -237,7 +237,7 @@ namespace ALSALIO.SampleInputsEx.App
 
             // Only the dtpAcceptDT_ValueChanged handler is detached, and this happens through
             // reflection. Other handlers on the same event stay attached.
-            RemoveAllEventHandler(dtpAcceptDT);
+            RemoveAcceptDTValueChanged(dtpAcceptDT);
             
         }
 
@@ -245,7 +245,7 @@ namespace ALSALIO.SampleInputsEx.App
         /// 解除事件
         /// </summary>
         /// <param name="control"></param>
-        public void RemoveAllEventHandler(Control control)
+        public void RemoveAcceptDTValueChanged(Control control)
         {
 
             Type control_type = control.GetType();

@@ -39,7 +39,7 @@ namespace SampleInputsEx.Tests
                     Assert.Equal("12.50", Ui.Get<Control>(form, "txtPaymentAmount").Text);
                     string sampCode = Code(sampRule, "0007");
                     Assert.Equal(sampCode, Ui.Get<SF.TextBox>(form, "txtSampCode").Text);
-                    Assert.False(biz.IsSave());
+                    Assert.False(biz.NeedsSave());
                     Assert.False(biz.SampleDs.Tables.Contains(USampleInputsEx.CodeTableName));
                     Assert.Equal(biz._acceptID, biz._acceptInfoBusiness.SampleAcceptInfo.Rows[0]["AcceptID"]);
                     DataRow head = Row("select * from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", biz._acceptID);
@@ -104,7 +104,7 @@ namespace SampleInputsEx.Tests
 
                     Assert.False(biz.SampleDs.Tables.Contains(USampleInputsEx.CodeTableName));
                     Assert.False(biz.SampleDs.Tables.Contains(USampleInputsEx.ParamTableName));
-                    Assert.True(biz.IsSave());
+                    Assert.True(biz.NeedsSave());
                     Assert.Null(DbHelper.Scalar("select 1 from \"LsSampleAcceptInfo\" where \"AcceptID\" = @p0", acceptID));
                 }
             }
@@ -162,7 +162,7 @@ namespace SampleInputsEx.Tests
                     Assert.NotEqual(sourceGuid, sample["SampGuID"]);
                     Assert.Equal(sample["SampGuID"], item["SampGuID"]);
                     Assert.True(biz.SampleDs.Tables.Cast<DataTable>().All(t => t.Rows.Cast<DataRow>().All(r => r.RowState == DataRowState.Added)));
-                    Assert.True(biz.IsSave());
+                    Assert.True(biz.NeedsSave());
                     Assert.True(Ui.Get<SF.ComboBox>(form, "cobSampCode").Enabled);
 
                     Ui.Get<SF.ComboBox>(form, "cobSampCode").SelectedValue = rule;
@@ -268,7 +268,7 @@ namespace SampleInputsEx.Tests
                 });
                 Assert.Equal(new[] { "编辑分配数量" }, said);
                 Assert.Equal(3, DbHelper.Scalar("select \"Quantity\" from \"LsSampDist\" where \"SampGuID\" = @p0 and \"DeptName\" = @p1", guid, dept));
-                Assert.False(Biz(form).IsSave());
+                Assert.False(Biz(form).NeedsSave());
             }
         }
 

@@ -25,7 +25,7 @@ namespace ALSALIO.USampleInputsEx
         /// <summary>Rows for the departments of each stored sub-sample's items, in the table and the database.</summary>
         public void AutoAssign()
         {
-            if (_owner.IsSave()) throw new ApplicationException("请先保存样品!");
+            if (_owner.NeedsSave()) throw new ApplicationException("请先保存样品!");
             DataTable dist = _owner.DistAssignDt;
             var wanted = new HashSet<string>();
             foreach (DataRow sample in USampleInputsEx.CurrentRows(_owner._sampPubBusiness.SampPub))

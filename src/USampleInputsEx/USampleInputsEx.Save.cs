@@ -173,7 +173,7 @@ namespace ALSALIO.USampleInputsEx
         /// True while the record has unsaved changes (a new record counts as unsaved, so do edits still open on a row
         /// that change a value; Mono's bindings write back what they show, "" for an empty value, on opening a record).
         /// </summary>
-        public bool IsSave()
+        public bool NeedsSave()
         {
             return _isNew || SampleDs.HasChanges() ||
                 SampleDs.Tables.Cast<DataTable>().Any(t => t.Rows.Cast<DataRow>().Any(r => r.HasVersion(DataRowVersion.Proposed) &&

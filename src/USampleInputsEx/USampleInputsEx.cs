@@ -157,11 +157,11 @@ namespace ALSALIO.USampleInputsEx
         internal static DataView LazyBind(SimpInput sender, string inputText, int pageIndex)
         {
             string display = string.IsNullOrEmpty(sender.DisplayMember) ? "ClientName" : sender.DisplayMember;
-            DataTable all = DbHelper.Query("select * from \"" + sender.TableName.Replace("\"", "") + "\" limit 0");
-            string column = all.Columns[display].ColumnName;
+            DataTable schema = DbHelper.Query("select * from \"" + sender.TableName.Replace("\"", "") + "\" limit 0");
+            string column = schema.Columns[display].ColumnName;
             string py = string.IsNullOrEmpty(sender.PyField) ? "PY" : sender.PyField;
             string sql = "select * from \"" + sender.TableName.Replace("\"", "") + "\" where \"" + column + "\" ilike @p0";
-            if (all.Columns.Contains(py)) sql += " or \"" + all.Columns[py].ColumnName + "\" ilike @p0";
+            if (schema.Columns.Contains(py)) sql += " or \"" + schema.Columns[py].ColumnName + "\" ilike @p0";
             DataTable found = DbHelper.Query(sql + " order by \"" + column + "\"", "%" + (inputText ?? "").Trim() + "%");
             DataView dv = new DataView(found);
             if (!string.IsNullOrEmpty(sender.Condition)) dv.RowFilter = sender.Condition;
