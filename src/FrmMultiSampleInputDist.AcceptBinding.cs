@@ -240,67 +240,67 @@ namespace ALSALIO.SampleInputsEx.App
             if (_uSampleInputsEx._isNew)
             {
                 //委托性质                    
-                DataView _dv1 = (DataView)cobColMode.DataSource;
+                DataView dvColMode = (DataView)cobColMode.DataSource;
                 // Only the first row marked IsHaveDefault=1 under the parent code is used; if none
                 // is marked, the bound value is left as it is. The combo's data source must
                 // already be a DataView here, or the cast throws.
-                DataRow[] _rowArray1 = _dv1.Table.Select("ParentDictID = '0305' and IsHaveDefault=1");
-                if (_rowArray1.Length > 0) cobColMode.Text = _rowArray1[0]["DictName"].ToString();
+                DataRow[] drsColMode = dvColMode.Table.Select("ParentDictID = '0305' and IsHaveDefault=1");
+                if (drsColMode.Length > 0) cobColMode.Text = drsColMode[0]["DictName"].ToString();
 
                 //出具报告 检验判定方式
-                DataView _dv2 = (DataView)cobDetermMode.DataSource;
-                DataRow[] _rowArray2 = _dv2.Table.Select("ParentDictID = '0323' and IsHaveDefault=1");
-                if (_rowArray2.Length > 0) cobDetermMode.Text = _rowArray2[0]["DictName"].ToString();
+                DataView dvDetermMode = (DataView)cobDetermMode.DataSource;
+                DataRow[] drsDetermMode = dvDetermMode.Table.Select("ParentDictID = '0323' and IsHaveDefault=1");
+                if (drsDetermMode.Length > 0) cobDetermMode.Text = drsDetermMode[0]["DictName"].ToString();
 
                 //检验类别
-                DataView _dv3 = (DataView)cobTestCause.DataSource;
-                DataRow[] _rowArray3 = _dv3.Table.Select("ParentDictID = '0304' and IsHaveDefault=1");
-                if (_rowArray3.Length > 0) cobTestCause.Text = _rowArray3[0]["DictName"].ToString();
+                DataView dvTestCause = (DataView)cobTestCause.DataSource;
+                DataRow[] drsTestCause = dvTestCause.Table.Select("ParentDictID = '0304' and IsHaveDefault=1");
+                if (drsTestCause.Length > 0) cobTestCause.Text = drsTestCause[0]["DictName"].ToString();
 
                 //报告领取
-                DataView _dv4 = (DataView)cobFetchRep.DataSource;
-                DataRow[] _rowArray4 = _dv4.Table.Select("ParentDictID = '0307' and IsHaveDefault=1");
-                if (_rowArray4.Length > 0) cobFetchRep.Text = _rowArray4[0]["DictName"].ToString();
+                DataView dvFetchRep = (DataView)cobFetchRep.DataSource;
+                DataRow[] drsFetchRep = dvFetchRep.Table.Select("ParentDictID = '0307' and IsHaveDefault=1");
+                if (drsFetchRep.Length > 0) cobFetchRep.Text = drsFetchRep[0]["DictName"].ToString();
 
                 //报告种类
-                DataView _dv5 = (DataView)cobTestFor.DataSource;
-                DataRow[] _rowArray5 = _dv5.Table.Select("ParentDictID = '0303' and IsHaveDefault=1");
-                if (_rowArray5.Length > 0) cobTestFor.Text = _rowArray5[0]["DictName"].ToString();
+                DataView dvTestFor = (DataView)cobTestFor.DataSource;
+                DataRow[] drsTestFor = dvTestFor.Table.Select("ParentDictID = '0303' and IsHaveDefault=1");
+                if (drsTestFor.Length > 0) cobTestFor.Text = drsTestFor[0]["DictName"].ToString();
 
                 //是否评价
-                DataView _dv6 = (DataView)cobIsEval.DataSource;
-                DataRow[] _rowArray6 = _dv6.Table.Select("ParentDictID = '0322' and IsHaveDefault=1");
-                if (_rowArray6.Length > 0) cobIsEval.Text = _rowArray6[0]["DictName"].ToString();
+                DataView dvIsEval = (DataView)cobIsEval.DataSource;
+                DataRow[] drsIsEval = dvIsEval.Table.Select("ParentDictID = '0322' and IsHaveDefault=1");
+                if (drsIsEval.Length > 0) cobIsEval.Text = drsIsEval[0]["DictName"].ToString();
 
-                DataView _dv7 = (DataView)cobStdType.DataSource;
-                DataRow[] _rowArray7 = _dv7.Table.Select("ParentDictID = '0315' and IsHaveDefault=1");
-                if (_rowArray7.Length > 0) cobStdType.Text = _rowArray7[0]["DictName"].ToString();
+                DataView dvStdType = (DataView)cobStdType.DataSource;
+                DataRow[] drsStdType = dvStdType.Table.Select("ParentDictID = '0315' and IsHaveDefault=1");
+                if (drsStdType.Length > 0) cobStdType.Text = drsStdType[0]["DictName"].ToString();
 
                 //是否分包
-                DataView _dv8 = (DataView)cobIsSubcon.DataSource;
-                DataRow[] _rowArray8 = _dv8.Table.Select("ParentDictID = '0324' and IsHaveDefault=1");
-                if (_rowArray8.Length > 0) cobIsSubcon.Text = _rowArray8[0]["DictName"].ToString();
+                DataView dvIsSubcon = (DataView)cobIsSubcon.DataSource;
+                DataRow[] drsIsSubcon = dvIsSubcon.Table.Select("ParentDictID = '0324' and IsHaveDefault=1");
+                if (drsIsSubcon.Length > 0) cobIsSubcon.Text = drsIsSubcon[0]["DictName"].ToString();
 
                 // The remark lists pick their default by the Value column through SelectedValue,
                 // while the combos above match on the shown DictName text.
-                DataView _dv9 = (DataView)cobList1.DataSource;
-                DataRow[] _rowArray9 = _dv9.Table.Select("ParentDictID = '0336' and IsHaveDefault=1");
-                if (_rowArray9.Length > 0) cobList1.SelectedValue = _rowArray9[0]["Value"];
-                DataView _dv10 = (DataView)cobList2.DataSource;
-                DataRow[] _rowArray10 = _dv10.Table.Select("ParentDictID = '0337' and IsHaveDefault=1");
-                if (_rowArray10.Length > 0) cobList2.SelectedValue = _rowArray10[0]["Value"];
-                DataView _dv11 = (DataView)cobList3.DataSource;
-                DataRow[] _rowArray11 = _dv11.Table.Select("ParentDictID = '0338' and IsHaveDefault=1");
-                if (_rowArray11.Length > 0) cobList3.SelectedValue = _rowArray11[0]["Value"];
-                DataView _dv12 = (DataView)cobList4.DataSource;
-                DataRow[] _rowArray12 = _dv12.Table.Select("ParentDictID = '0339' and IsHaveDefault=1");
-                if (_rowArray12.Length > 0) cobList4.SelectedValue = _rowArray12[0]["Value"];
+                DataView dvList1 = (DataView)cobList1.DataSource;
+                DataRow[] drsList1 = dvList1.Table.Select("ParentDictID = '0336' and IsHaveDefault=1");
+                if (drsList1.Length > 0) cobList1.SelectedValue = drsList1[0]["Value"];
+                DataView dvList2 = (DataView)cobList2.DataSource;
+                DataRow[] drsList2 = dvList2.Table.Select("ParentDictID = '0337' and IsHaveDefault=1");
+                if (drsList2.Length > 0) cobList2.SelectedValue = drsList2[0]["Value"];
+                DataView dvList3 = (DataView)cobList3.DataSource;
+                DataRow[] drsList3 = dvList3.Table.Select("ParentDictID = '0338' and IsHaveDefault=1");
+                if (drsList3.Length > 0) cobList3.SelectedValue = drsList3[0]["Value"];
+                DataView dvList4 = (DataView)cobList4.DataSource;
+                DataRow[] drsList4 = dvList4.Table.Select("ParentDictID = '0339' and IsHaveDefault=1");
+                if (drsList4.Length > 0) cobList4.SelectedValue = drsList4[0]["Value"];
 
-                DataView _dv13 = (DataView)cobIsNonStandard.DataSource;
+                DataView dvIsNonStandard = (DataView)cobIsNonStandard.DataSource;
                 // Unlike the other four-digit parent codes, this lookup uses the parent code '31'
                 // exactly as it stands.
-                DataRow[] _rowArray13 = _dv13.Table.Select("ParentDictID = '31' and IsHaveDefault=1");
-                if (_rowArray13.Length > 0) cobIsNonStandard.Text = _rowArray13[0]["DictName"].ToString();
+                DataRow[] drsIsNonStandard = dvIsNonStandard.Table.Select("ParentDictID = '31' and IsHaveDefault=1");
+                if (drsIsNonStandard.Length > 0) cobIsNonStandard.Text = drsIsNonStandard[0]["DictName"].ToString();
 
             }
         }

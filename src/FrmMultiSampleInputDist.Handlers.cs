@@ -214,16 +214,16 @@ namespace ALSALIO.SampleInputsEx.App
         {
             if (node.ParentNode != null)
             {
-                bool b = false;
+                bool isMixed = false;
                 for (int i = 0; i < node.ParentNode.Nodes.Count; i++)
                 {
                     if (!check.Equals(GetCheckState(node.ParentNode.Nodes[i].Tag)))
                     {
-                        b = !b;
+                        isMixed = true;
                         break;
                     }
                 }
-                node.ParentNode.Tag = b ? CheckState.Indeterminate : check;
+                node.ParentNode.Tag = isMixed ? CheckState.Indeterminate : check;
                 SetCheckedParentNodes(node.ParentNode, check);
             }
         }

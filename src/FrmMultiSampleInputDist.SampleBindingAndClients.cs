@@ -269,19 +269,19 @@ namespace ALSALIO.SampleInputsEx.App
             //获取委托方地址
             this._uSampleInputsEx._acceptInfoBusiness.GetDAddressByClientID(strClientID);
             //获取委托方信息
-            DataView dvDeleation = this._uSampleInputsEx._acceptInfoBusiness.GetDelegationByClientID(strClientID);
+            DataView dvDelegation = this._uSampleInputsEx._acceptInfoBusiness.GetDelegationByClientID(strClientID);
             // A missing row or a DBNull Leader both clear the leader box, so an earlier client's
             // leader never lingers.
-            if (dvDeleation != null && dvDeleation.Count > 0)
+            if (dvDelegation != null && dvDelegation.Count > 0)
             {
                 //Leader
-                if (dvDeleation[0]["Leader"] == System.DBNull.Value)
+                if (dvDelegation[0]["Leader"] == System.DBNull.Value)
                 {
                     txtDelegationLeader.Text = "";
                 }
                 else
                 {
-                    txtDelegationLeader.Text = dvDeleation[0]["Leader"].ToString();
+                    txtDelegationLeader.Text = dvDelegation[0]["Leader"].ToString();
                 }
 
             }

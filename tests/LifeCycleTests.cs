@@ -144,7 +144,7 @@ namespace SampleInputsEx.Tests
         {
             string name = Data.Id("样品");
             string source = Data.Acceptance(Data.Id("委托"), name);
-            string sourceGuid = Guid(source);
+            string sourceGuid = GuidOf(source);
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, '铅', '化学室')", sourceGuid, Data.Id("I"));
             string rule = Rule("SampCode", 0);
             try
@@ -198,7 +198,7 @@ namespace SampleInputsEx.Tests
                 var biz = Biz(form);
                 Assert.Equal(name, ((DataRowView)Ui.Get<DataGridView>(form, "dgSubSample").Rows[0].DataBoundItem)["SampName"]);
                 Assert.NotEqual(source, biz._acceptInfoBusiness.SampleAcceptInfo.Rows[0]["AcceptID"]);
-                Assert.NotEqual(Guid(source), biz._sampPubBusiness.SampPub.Rows[0]["SampGuID"]);
+                Assert.NotEqual(GuidOf(source), biz._sampPubBusiness.SampPub.Rows[0]["SampGuID"]);
                 Assert.True(biz._isNew);
             }
         }
@@ -249,9 +249,9 @@ namespace SampleInputsEx.Tests
         public void SaveAndAssignGivesEachDepartmentOfTheItemsAPieceAndEditAmountStoresIt()
         {
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
-            string guid = Guid(acceptID);
-            foreach (var item in new[] { "化学室", "化学室", "微生物室" })
-                DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, 'x', @p2)", guid, Data.Id("I"), item);
+            string guid = GuidOf(acceptID);
+            foreach (var dept in new[] { "化学室", "化学室", "微生物室" })
+                DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, 'x', @p2)", guid, Data.Id("I"), dept);
             using (var form = Ui.Open(acceptID))
             {
                 Ui.Answering(() => Ui.Click(form, "tsBtnSaveAssign"));
@@ -276,7 +276,7 @@ namespace SampleInputsEx.Tests
         public void SubmitAssignsAndMarksTheAcceptanceSubmitted()
         {
             string acceptID = Data.Acceptance(Data.Id("委托"), "大米");
-            string guid = Guid(acceptID);
+            string guid = GuidOf(acceptID);
             DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, '铅', '化学室')", guid, Data.Id("I"));
             using (var form = Ui.Open(acceptID))
             {
@@ -389,7 +389,7 @@ namespace SampleInputsEx.Tests
             return Convert.ToInt32(DbHelper.Scalar("select \"CurrentNo\" from \"LsNumbering\" where \"ValueMember\" = @p0", rule));
         }
 
-        private static string Guid(string acceptID)
+        private static string GuidOf(string acceptID)
         {
             return DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID).ToString();
         }

@@ -25,10 +25,10 @@ namespace SampleInputsEx.Tests
             sampGuID = (string)DbHelper.Scalar("select \"SampGuID\" from \"LsSampPub\" where \"AcceptID\" = @p0", acceptID);
             DbHelper.Execute("update \"LsSampleAcceptInfo\" set \"ChargeID\" = 1, \"ChargeName\" = '标准收费' where \"AcceptID\" = @p0", acceptID);
             var prices = new object[] { 12.5m, 30m, null };
-            string itemCodes = Data.Id("I");
+            string itemCodePrefix = Data.Id("I");
             for (int i = 0; i < prices.Length; i++)
             {
-                string itemCode = itemCodes + i;
+                string itemCode = itemCodePrefix + i;
                 DbHelper.Execute("insert into \"LsSampItem\" (\"SampGuID\", \"ItemCode\", \"ItemName\", \"DeptName\") values (@p0, @p1, @p2, '理化室')",
                     sampGuID, itemCode, "项目" + (i + 1));
                 if (prices[i] != null)

@@ -63,9 +63,9 @@ namespace SampleInputsEx.Tests
             Ui.Pump();
         }
 
-        private static DataRow[] Rows(USampleInputsEx u, string table, string sampGuID)
+        private static DataRow[] Rows(USampleInputsEx biz, string table, string sampGuID)
         {
-            return u.SampleDs.Tables[table].Select("SampGuID = '" + sampGuID + "'");
+            return biz.SampleDs.Tables[table].Select("SampGuID = '" + sampGuID + "'");
         }
 
         [Fact]
@@ -92,21 +92,21 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("insert into \"LsSampColInstr\" (\"SampGuID\", \"InstrCode\", \"InstrName\") values (@p0, @p1, '采样泵')", guid, instr);
             using (var form = Open(acceptID))
             {
-                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                var biz = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
                 Select(form, 0);
                 Ui.Click(form, "btnCopySub");
                 Assert.Equal(new[] { "1", "2" }, Codes(form));
                 Assert.Equal(new[] { "样品1", "样品1" }, Column(form, "SampName"));
                 string copy = Column(form, "SampGuID")[1];
                 Assert.NotEqual(guid, copy);
-                Assert.Equal("铅", Rows(u, "LsSampItem", copy).Single()["ItemName"]);
-                Assert.Equal(instr, Rows(u, "LsSampColInstr", copy).Single()["InstrCode"]);
+                Assert.Equal("铅", Rows(biz, "LsSampItem", copy).Single()["ItemName"]);
+                Assert.Equal(instr, Rows(biz, "LsSampColInstr", copy).Single()["InstrCode"]);
 
                 Ui.Get<TextBox>(form, "txtNumbers").Text = "2";
                 Select(form, 0);
                 Ui.Click(form, "btnBatch");
                 Assert.Equal(new[] { "1", "2", "3", "4" }, Codes(form));
-                Assert.All(Column(form, "SampGuID").Skip(2), g => Assert.Single(Rows(u, "LsSampItem", g)));
+                Assert.All(Column(form, "SampGuID").Skip(2), g => Assert.Single(Rows(biz, "LsSampItem", g)));
             }
         }
 
@@ -121,13 +121,13 @@ namespace SampleInputsEx.Tests
             DbHelper.Execute("insert into \"LsSampDist\" (\"DistID\", \"SampGuID\", \"DeptName\", \"Quantity\") values (@p0, @p1, '理化室', 1)", Guid.NewGuid().ToString(), guid);
             using (var form = Open(acceptID))
             {
-                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                var biz = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
                 Select(form, 1);
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnDelSub"), Ui.Yes);
                 Assert.Equal(new[] { "是否要删除选定的样品？" }, said);
                 Assert.Equal(new[] { "1", "3" }, Codes(form));
                 foreach (string table in new[] { "LsSampItem", "LsSampColInstr", "LsSampDist" })
-                    Assert.Empty(Rows(u, table, guid));
+                    Assert.Empty(Rows(biz, table, guid));
                 Assert.Equal("3", ((DataRowView)Grid(form).CurrentRow.DataBoundItem)["SubCode"]);
                 Assert.Equal("镉", Ui.Get<DevExpress.XtraTreeList.TreeList>(form, "trlSampItem").Nodes.Single()["ItemName"]);
 
@@ -253,7 +253,7 @@ namespace SampleInputsEx.Tests
             FrmMultiSampleInputDist form = Open(acceptID);
             try
             {
-                var u = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
+                var biz = Ui.Get<USampleInputsAssignEx>(form, "_uSampleInputsEx");
                 Select(form, 1);
                 var shown = new List<bool>();
                 List<string> said = Ui.Answering(() => Ui.Click(form, "btnColInstr"),
@@ -261,15 +261,15 @@ namespace SampleInputsEx.Tests
                 Assert.Equal(new[] { "选择采样设备" }, said);
                 Assert.Equal(new[] { false, true, false }, shown);
                 Assert.Equal("采样泵,流量计", Ui.Get<TextBox>(form, "txtColInstr").Text);
-                Assert.Equal(new[] { pump, meter }, Rows(u, "LsSampColInstr", guid).Select(r => r["InstrCode"].ToString()).OrderBy(c => c));
+                Assert.Equal(new[] { pump, meter }, Rows(biz, "LsSampColInstr", guid).Select(r => r["InstrCode"].ToString()).OrderBy(c => c));
 
                 shown.Clear();
                 Ui.Answering(() => Ui.Click(form, "btnColInstr"), Tick(new Dictionary<string, bool> { { pump, false }, { meter, true } }, shown));
                 Assert.Equal(new[] { true, true }, shown);
                 Assert.Equal("流量计", Ui.Get<TextBox>(form, "txtColInstr").Text);
-                Assert.Equal(meter, Rows(u, "LsSampColInstr", guid).Single()["InstrCode"]);
+                Assert.Equal(meter, Rows(biz, "LsSampColInstr", guid).Single()["InstrCode"]);
                 Assert.Equal(meter, Column(form, "ColInstrCode")[1]);
-                Assert.Empty(Rows(u, "LsSampColInstr", GuidOf(acceptID, "1")));
+                Assert.Empty(Rows(biz, "LsSampColInstr", GuidOf(acceptID, "1")));
             }
             finally
             {
