@@ -10,7 +10,7 @@ using SF = SmartFrame.UI.WinControls;
 
 namespace SampleInputsEx.Tests
 {
-    /// <summary>Jobs 3–9: the acceptance header (lookups, cascades, copying, due dates, manufacturer, acceptance query, reservation).</summary>
+    /// <summary>The acceptance header (lookups, cascades, copying, due dates, manufacturer, acceptance query, reservation).</summary>
     public class HeaderTests
     {
         [Fact]

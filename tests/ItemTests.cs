@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SampleInputsEx.Tests
 {
-    /// <summary>Jobs 14–19: the test items of a sub-sample in the tree trlSampItem.</summary>
+    /// <summary>The test items of a sub-sample in the tree trlSampItem.</summary>
     public class ItemTests
     {
         /// <summary>

@@ -10,7 +10,7 @@ using SF = SmartFrame.UI.WinControls;
 
 namespace SampleInputsEx.Tests
 {
-    /// <summary>Jobs 20–26: save, new and copy, import, Excel import, save and assign, submit, closing.</summary>
+    /// <summary>Save, new and copy, import, Excel import, save and assign, submit, closing.</summary>
     public class LifeCycleTests
     {
         [Fact]

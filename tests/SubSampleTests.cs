@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SampleInputsEx.Tests
 {
-    /// <summary>Sub-samples (jobs 10-13): the grid dgSubSample, its buttons and context menu, groups and sampling instruments.</summary>
+    /// <summary>Sub-samples: the grid dgSubSample, its buttons and context menu, groups and sampling instruments.</summary>
     public class SubSampleTests
     {
         /// <summary>A stored acceptance whose sub-samples have these SubCodes (SubIDSort 1, 2, ...); returns its AcceptID.</summary>
