@@ -161,8 +161,8 @@ namespace ALSALIO.SampleInputsEx.App
             this.dgSubSample = new System.Windows.Forms.DataGridView();
             this.clmSubCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmSampName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmSceneCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmGroupNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dgDistDetail = new System.Windows.Forms.DataGridView();
             this.DistToDeptName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Quantity = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -228,8 +228,8 @@ namespace ALSALIO.SampleInputsEx.App
             this.dgSubSample.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.clmSubCode,
             this.clmSampName,
-            this.Column3,
-            this.Column1});
+            this.clmSceneCode,
+            this.clmGroupNo});
             this.dgSubSample.ContextMenuStrip = this.cmsSubSample;
             this.dgSubSample.DataSource = this.bdsSampPub;
             this.dgSubSample.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -268,23 +268,23 @@ namespace ALSALIO.SampleInputsEx.App
             this.clmSampName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.clmSampName.Width = 60;
             // 
-            // Column3
+            // clmSceneCode
             // 
-            this.Column3.DataPropertyName = "SceneCode";
-            this.Column3.HeaderText = "现场采样编号";
-            this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
-            this.Column3.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Column3.Width = 50;
+            this.clmSceneCode.DataPropertyName = "SceneCode";
+            this.clmSceneCode.HeaderText = "现场采样编号";
+            this.clmSceneCode.Name = "clmSceneCode";
+            this.clmSceneCode.ReadOnly = true;
+            this.clmSceneCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.clmSceneCode.Width = 50;
             // 
-            // Column1
+            // clmGroupNo
             // 
-            this.Column1.DataPropertyName = "GroupNo";
-            this.Column1.HeaderText = "分组编号";
-            this.Column1.Name = "Column1";
-            this.Column1.ReadOnly = true;
-            this.Column1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Column1.Width = 40;
+            this.clmGroupNo.DataPropertyName = "GroupNo";
+            this.clmGroupNo.HeaderText = "分组编号";
+            this.clmGroupNo.Name = "clmGroupNo";
+            this.clmGroupNo.ReadOnly = true;
+            this.clmGroupNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.clmGroupNo.Width = 40;
             // 
             // dgDistDetail
             // 

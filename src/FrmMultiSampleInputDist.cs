@@ -169,8 +169,8 @@ namespace ALSALIO.SampleInputsEx.App
         public DataGridView dgSubSample;
         private DataGridViewTextBoxColumn clmSubCode;
         private DataGridViewTextBoxColumn clmSampName;
-        private DataGridViewTextBoxColumn Column3;
-        private DataGridViewTextBoxColumn Column1;
+        private DataGridViewTextBoxColumn clmSceneCode;
+        private DataGridViewTextBoxColumn clmGroupNo;
         private SplitContainer splitContainer2;
         protected SmartFrame.UI.WinControls.Panel pnlSubSample;
         private SmartFrame.UI.WinControls.Label lblCate;
