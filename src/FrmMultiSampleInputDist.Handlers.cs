@@ -198,9 +198,9 @@ namespace ALSALIO.SampleInputsEx.App
             trlSampItem.EndUpdate();
         }
 
-        private CheckState GetCheckState(object p)
+        private CheckState GetCheckState(object tag)
         {
-            if (p != null) return (CheckState)p;
+            if (tag != null) return (CheckState)tag;
             return CheckState.Unchecked;
         }
 
@@ -437,30 +437,30 @@ namespace ALSALIO.SampleInputsEx.App
 
         private void tsdrbConsign_Click(object sender, EventArgs e)
         {
-            PrintMitemMode("委托协议书");
+            PrintByTemplate("委托协议书");
         }
 
         private void tspbtnSendExam_Click(object sender, EventArgs e)
         {
-            PrintMitemMode("送检单");
+            PrintByTemplate("送检单");
         }
 
         private void tspLegin_Click(object sender, EventArgs e)
         {
-            PrintMitemMode("标签");
+            PrintByTemplate("标签");
         }
 
         private void tspPrintRealPrice_Click(object sender, EventArgs e)
         {
-            PrintMitemMode("划价单");
+            PrintByTemplate("划价单");
         }
 
         private void tsSbtnLiuYang_Click(object sender, EventArgs e)
         {
-            PrintMitemMode("留样标签");
+            PrintByTemplate("留样标签");
         }
 
-        private void PrintMitemMode(string rptType)
+        private void PrintByTemplate(string rptType)
         {
             if (ValidIsSave())
             {

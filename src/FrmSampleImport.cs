@@ -106,12 +106,12 @@ namespace ALSALIO.SampleInputsEx.App
                 string strSampCode = txtSampCode.Text.Trim();
                 //2.样品类别
                 string strSCateid = "";
-                string str = cobSampCate.SelectedValue.ToString();
+                string cateValue = cobSampCate.SelectedValue.ToString();
                 // Category value "0" means no category filter and is sent as an empty string,
                 // matching the Condition that leaves SCateID '0' out of the list.
-                if (str != "0")
+                if (cateValue != "0")
                 {
-                    strSCateid = str;
+                    strSCateid = cateValue;
                 }
                 //3.委托单位
                 string strDelegation = txtDelegation.Text.Trim();
